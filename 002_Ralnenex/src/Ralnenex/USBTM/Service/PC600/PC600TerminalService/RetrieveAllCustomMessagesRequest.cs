@@ -1,0 +1,22 @@
+namespace Ralnenex.USBTM.Service.PC600.PC600TerminalService {
+    using System.Xml.Serialization;
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://tempuri.org/", ElementName="RetrieveAllCustomMessages")]
+    public class RetrieveAllCustomMessagesRequest {
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://tempuri.org/", IsNullable=true, Order=0)]
+        public string deviceSerial;
+
+        [System.Xml.Serialization.XmlArrayAttribute(IsNullable=true, Namespace="http://tempuri.org/", Order=1)]
+        [System.Xml.Serialization.XmlArrayItemAttribute(Namespace="http://schemas.datacontract.org/2004/07/Ralnenex.USBTM.Service.PC600.PC600TerminalEntities")]
+        public CustomMessage[] customMessages;
+
+        public RetrieveAllCustomMessagesRequest() {
+        }
+
+        public RetrieveAllCustomMessagesRequest(string deviceSerial, CustomMessage[] customMessages) {
+            this.deviceSerial = deviceSerial;
+            this.customMessages = customMessages;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+namespace Ralnenex.USBTM.Service.PC600.PC600TerminalService {
+    using System.Xml.Serialization;
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://tempuri.org/", ElementName="RetrieveAllEmployeeBenefits")]
+    public class RetrieveAllEmployeeBenefitsRequest {
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://tempuri.org/", IsNullable=true, Order=0)]
+        public string deviceSerial;
+
+        public RetrieveAllEmployeeBenefitsRequest() {
+        }
+
+        public RetrieveAllEmployeeBenefitsRequest(string deviceSerial) {
+            this.deviceSerial = deviceSerial;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace PC600.Infrastructure.Constants
+{
+    /// <summary>
+    /// Chooses between 12-hour and 24-hour time display.
+    /// </summary>
+    public enum ClockType
+    {
+        Regular,
+        TwentyFourHour
+    }
+}

@@ -1,0 +1,12 @@
+namespace PC600.Infrastructure.Constants
+{
+    /// <summary>
+    /// Last known state of the link to the host. It is Unknown until first checked.
+    /// </summary>
+    public enum ConnectionState
+    {
+        Unknown,
+        Disconnected,
+        Connected
+    }
+}

@@ -1,0 +1,11 @@
+namespace PC600.Infrastructure.Constants
+{
+    /// <summary>
+    /// Role of an employee record, kept apart from the AccessMode of a session.
+    /// </summary>
+    public enum EmployeeClassification
+    {
+        Employee = 0x01,
+        Supervisor = 0x02
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace PC600.Infrastructure.Constants
+{
+    /// <summary>
+    /// Result codes for adding or updating an employee. Success is zero.
+    /// </summary>
+    [Flags]
+    public enum EmployeeErrorType
+    {
+        Success = 0x00,
+        Unspecified = 0x01,
+        DuplicatePIN = 0x02,
+        DuplicateBadge = 0x03,
+        DuplicateGuid = 0x04,
+        MaxEmployees = 0x05
+    }
+}

@@ -1,0 +1,13 @@
+namespace PC600.Infrastructure.Constants
+{
+    /// <summary>
+    /// Sort choices for the employee list in the admin screens.
+    /// </summary>
+    public enum EmployeeSortOrder
+    {
+        NameAscending,
+        NameDescending,
+        StatusAscending,
+        StatusDescending
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+
+namespace PC600.Infrastructure.Constants
+{
+    /// <summary>
+    /// Log categories. Severity bits sit in the low bits and build-type bits in the high bits, so a
+    /// single mask can select both.
+    /// </summary>
+    [Flags]
+    public enum LogZone : uint
+    {
+        Info = 0x00000001,
+        Warning = 0x00000002,
+        Error = 0x00000004,
+        Debug = 0x10000000,
+        Release = 0x20000000,
+        /// <summary>
+        /// Sets every bit, so it matches any zone.
+        /// </summary>
+        All = 0xFFFFFFFF
+    }
+}

@@ -1,0 +1,12 @@
+namespace PC600.Infrastructure.Constants
+{
+    /// <summary>
+    /// How the relay output is driven.
+    /// </summary>
+    public enum RelayMode
+    {
+        Off,
+        Access,
+        Signal
+    }
+}

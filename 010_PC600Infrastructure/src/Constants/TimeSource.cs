@@ -1,0 +1,11 @@
+namespace PC600.Infrastructure.Constants
+{
+    /// <summary>
+    /// Source used to set the clock's time.
+    /// </summary>
+    public enum TimeSource
+    {
+        NIST,
+        HostPC
+    }
+}

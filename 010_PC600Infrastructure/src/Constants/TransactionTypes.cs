@@ -1,0 +1,12 @@
+namespace PC600.Infrastructure.Constants
+{
+    /// <summary>
+    /// Kinds of recorded transaction.
+    /// </summary>
+    public enum TransactionTypes
+    {
+        Punch,
+        Transfer,
+        PunchAsSupervisor
+    }
+}
