@@ -5,6 +5,7 @@ using PC600.Infrastructure.Services;
 using System.Globalization;
 using System.Resources;
 using OpenNETCF.IoC;
+using OpenNETCF.Globalization;
 using System.Runtime.InteropServices;
 using PC600.Globalization.Properties;
 

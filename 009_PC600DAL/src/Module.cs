@@ -7,6 +7,7 @@ using PC600.DAL.Services;
 using PC600.Infrastructure;
 using PC600.Infrastructure.Services;
 using PC600.Infrastructure.BusinessEntities;
+using Constants = PC600.Infrastructure.Constants;
 
 namespace PC600.DAL
 {

@@ -30,14 +30,14 @@ namespace PC600.Shell.Views
         /// </summary>
         private void InitializeComponent()
         {
-            this.btnChangeBadge = new OpenNETCF.Windows.Forms.ImageButton();
-            this.btnDeleteBadge = new OpenNETCF.Windows.Forms.ImageButton();
-            this.btnBack = new OpenNETCF.Windows.Forms.ImageButton();
-            this.header = new OpenNETCF.Windows.Forms.ImageButton();
-            this.lblCurrentText = new OpenNETCF.Windows.Forms.ImageButton();
-            this.lblCurrentBadgeActual = new OpenNETCF.Windows.Forms.ImageButton();
-            this.btnBadgeDisableCheck = new OpenNETCF.Windows.Forms.ImageButton();
-            this.lblDisableBadgeText = new OpenNETCF.Windows.Forms.ImageButton();
+            this.btnChangeBadge = new ImageButton();
+            this.btnDeleteBadge = new ImageButton();
+            this.btnBack = new ImageButton();
+            this.header = new ImageButton();
+            this.lblCurrentText = new ImageButton();
+            this.lblCurrentBadgeActual = new ImageButton();
+            this.btnBadgeDisableCheck = new ImageButton();
+            this.lblDisableBadgeText = new ImageButton();
             this.SuspendLayout();
             // 
             // btnChangeBadge

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.SqlServerCe;
-using PC600.DAL.Entity;
 using PC600.Infrastructure.Constants;
 using PC600.Infrastructure.Services;
 using PC600.Utility;
@@ -20,8 +19,8 @@ using Microsoft.Win32;
 using OpenNETCF.Schedule;
 using System.Runtime.CompilerServices;
 using System.Globalization;
-using PC600.Utility.Helpers;
 using System.Text.RegularExpressions;
+using ConnectionState = PC600.Infrastructure.Constants.ConnectionState;
 
 namespace PC600.DAL.Services
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 
-using OpenNETCF.Extensions;
 using OpenNETCF.IoC;
 using OpenNETCF.Net;
 using OpenNETCF.Schedule;
@@ -435,6 +434,25 @@ namespace PC600.DAL.Services
         }
 
         public bool UpdateFingerprintFMD(IFingerprintFMD fmd, bool UpdateStoredOn)
+        {
+            return true;
+        }
+
+        public IFingerprintFMD[] FetchServerFingerPrintFMDs(bool IncludeAllTemplates)
+        {
+            return null;
+        }
+
+        public bool UpdateServerFingerPrintFMDs(DateTime SyncTime, IFingerprintFMD[] Fingers)
+        {
+            return true;
+        }
+
+        public void CompleteSyncOperation(DateTime UpdateTime, DateTime LastSync)
+        {
+        }
+
+        public bool UpdatePunchSentDate(Guid PunchGuid, DateTime SentDateTime)
         {
             return true;
         }

@@ -236,7 +236,7 @@ namespace PC600.DAL.Services
                                     int environmentID;
                                     using (SqlCeCommand dbCmd2 = new SqlCeCommand())
                                     {
-                                        dbCmd2.CommandText = SysInfoTable.SELECT_SQL;
+                                        dbCmd2.CommandText = SYSINFO_ENV_SELECT_SQL;
                                         dbCmd2.Connection = connection as SqlCeConnection;
                                         object systemInfo = dbCmd2.ExecuteScalar();
                                         if (systemInfo == null)
@@ -252,7 +252,7 @@ namespace PC600.DAL.Services
 
                                     using (SqlCeCommand dbCmd3 = new SqlCeCommand())
                                     {
-                                        dbCmd3.CommandText = EnvironmentTable.SELECT_SQL + EnvironmentTable.FIELDS_FROM_QUERY + String.Format(EnvironmentTable.TABLE_BY_ID_SELECT_SQL, environmentID);
+                                        dbCmd3.CommandText = String.Format(ENVIRONMENT_GLOBAL_SELECT_SQL, environmentID);
                                         dbCmd3.Connection = connection as SqlCeConnection;
                                         using (SqlCeResultSet rs2 = dbCmd3.ExecuteResultSet(ResultSetOptions.Scrollable))
                                         {

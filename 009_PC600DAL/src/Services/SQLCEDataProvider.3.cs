@@ -6,14 +6,10 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.Diagnostics;
 
-using PC600.DAL.Interface;
 using PC600.Infrastructure;
 using PC600.Infrastructure.BusinessEntities;
 using PC600.Infrastructure.Services;
 
-using OpenNETCF.Logging;
-using OpenNETCF.Threading;
-using OpenNETCF.Diagnostics;
 
 #endregion
 

@@ -5,6 +5,7 @@ using System.Data.SqlServerCe;
 using PC600.Infrastructure;
 using PC600.Infrastructure.BusinessEntities;
 using PC600.Infrastructure.Services;
+using Constants = PC600.Infrastructure.Constants;
 
 namespace PC600.DAL.Services
 {

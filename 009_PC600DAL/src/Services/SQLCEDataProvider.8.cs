@@ -72,7 +72,7 @@ namespace PC600.DAL.Services
         /// later reads. Passing rebuild discards the cached map first, which is needed when the
         /// result set's columns differ from those the cache was built from.
         /// </summary>
-        private void GetEmployeeFieldOrdinals(SqlCeResultSet rs, bool rebuild)
+        private void GetEmployeeFieldOrdinals(SqlCeResultSet rs, bool rebuild = false)
         {
             if (rebuild) m_employeeFieldOrdinals = null;
             if (m_employeeFieldOrdinals != null) return;

@@ -4,8 +4,6 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.Text;
 using System.Xml.Linq;
-using PC600.DAL.Interfaces;
-using OpenNETCF.ComponentModel;
 using OpenNETCF.IoC;
 using PC600.Padarn;
 using PC600.Infrastructure.BusinessEntities;
@@ -181,7 +179,7 @@ namespace PC600.DAL.Services
 			}
             // Listeners hear about the table only after the update has run. If the update throws,
             // no event is raised.
-            if (dj != null) dj(this, new OpenNETCF.GenericEventArgs<string>(tableName));
+            if (TableMarkedAsSent != null) TableMarkedAsSent(this, new OpenNETCF.GenericEventArgs<string>(tableName));
 		}
 
 		public void MarkEntitiesAsUnsent(string tableName)
@@ -259,7 +257,7 @@ namespace PC600.DAL.Services
 				if (transactionIds.Length > 0)
 					command.ExecuteNonQuery();
 			}
-            if (dj != null) dj(this, new OpenNETCF.GenericEventArgs<string>(tableName));
+            if (TableMarkedAsSent != null) TableMarkedAsSent(this, new OpenNETCF.GenericEventArgs<string>(tableName));
         }
 
 		public void MarkEntitiesAsSent(string tableName, string[] guids)
@@ -282,7 +280,7 @@ namespace PC600.DAL.Services
 					}
 				}
 			}
-            if (dj != null) dj(this, new OpenNETCF.GenericEventArgs<string>(tableName));
+            if (TableMarkedAsSent != null) TableMarkedAsSent(this, new OpenNETCF.GenericEventArgs<string>(tableName));
 		}
         #endregion
 
@@ -488,10 +486,10 @@ namespace PC600.DAL.Services
 
 		internal void RaiseSystemInfoChanged()
 		{
-            if (dh != null)
+            if (SystemInfoChanged != null)
             {
                 ISystemInfo info = GetSystemInfo(GetDatabaseConnection());
-                dh(null, new OpenNETCF.GenericEventArgs<ISystemInfo>(info));
+                SystemInfoChanged(null, new OpenNETCF.GenericEventArgs<ISystemInfo>(info));
             }
         }
         #endregion

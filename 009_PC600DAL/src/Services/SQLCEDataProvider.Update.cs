@@ -40,7 +40,7 @@ namespace PC600.DAL.Services
         {
             // The existence check runs first, so a missing row returns 0 before the cached command
             // is ever created.
-            if (!RowExists(EmployeeClassesTable, employeeClass.EmployeeClassID, connection))
+            if (!RowExists(EmployeeClassesTable, (int)employeeClass.EmployeeClassID, connection))
             {
                 return 0;
             }

@@ -424,17 +424,13 @@ namespace PC600.DAL.Services
         #region Properties
         private SqlCeCommand EmployeeClassInsertCommand { get; set; }
         private SqlCeCommand EmployeeTypeInsertCommand { get; set; }
-        private SqlCeCommand EmployeeTypeUpdateCommand { get; set; }
         private SqlCeCommand EmployeeTypeDeleteCommand { get; set; }
         private SqlCeCommand EmployeeInsertCommand { get; set; }
-        private SqlCeCommand EmployeeUpdateCommand { get; set; }
         private SqlCeCommand EmployeeDeleteCommand { get; set; }
         private SqlCeCommand DepartmentInsertCommand { get; set; }
         private SqlCeCommand DepartmentDeleteCommand { get; set; }
-        private SqlCeCommand DepartmentUpdateCommand { get; set; }
         private SqlCeCommand PayClassInsertCommand { get; set; }
         private SqlCeCommand PayClassesDeleteCommand { get; set; }
-        private SqlCeCommand PayClassesUpdateCommand { get; set; }
         private SqlCeCommand EnvironmentInsertCommand { get; set; }
         private SqlCeCommand EnvironmentUpdateCommand { get; set; }
         private SqlCeCommand EnvironmentDeleteCommand { get; set; }
@@ -445,25 +441,19 @@ namespace PC600.DAL.Services
         private SqlCeCommand PunchesDeleteCommand { get; set; }
         private SqlCeCommand TipsInsertCommand { get; set; }
         private SqlCeCommand TipsDeleteCommand { get; set; }
-        private SqlCeCommand TipsUpdateCommand { get; set; }
         private SqlCeCommand WorkedHoursInsertCommand { get; set; }
         private SqlCeCommand WorkedHoursDeleteCommand { get; set; }
         private SqlCeCommand AudioCuesInsertCommand { get; set; }
         private SqlCeCommand AudioCuesDeleteCommand { get; set; }
-        private SqlCeCommand AudioCuesUpdateCommand { get; set; }
         private SqlCeCommand EnvironmentMessageRangeInsertCommand { get; set; }
         private SqlCeCommand MessageRangesInsertCommand { get; set; }
         private SqlCeCommand MessageListInsertCommand { get; set; }
-        private SqlCeCommand MessageListUpdateCommand { get; set; }
         private SqlCeCommand MessageListDeleteCommand { get; set; }
         private SqlCeCommand CustomMessagesInsertCommand { get; set; }
         private SqlCeCommand BenefitsDeleteCommand { get; set; }
-        private SqlCeCommand BenefitUpdateCommand { get; set; }
         private SqlCeCommand BenefitInsertCommand { get; set; }
         private SqlCeCommand EmployeeClassUpdateCommand { get; set; }
-        private SqlCeCommand EmployeeClassDeleteCommand { get; set; }
         private SqlCeCommand EmployeeAllowedDepartmentInsertCommand { get; set; }
-        private SqlCeCommand EmployeeAllowedDepartmentDeleteCommand { get; set; }
         private SqlCeCommand LockoutsInsertCommand { get; set; }
         private SqlCeCommand LockoutsUpdateCommand { get; set; }
         private SqlCeCommand LockoutsDeleteCommand { get; set; }
@@ -471,20 +461,15 @@ namespace PC600.DAL.Services
         private SqlCeCommand SupervisorOverridesInsertCommand { get; set; }
         private SqlCeCommand SupervisorOverrideCodesInsertCommand { get; set; }
         private SqlCeCommand DaysOfWeekInsertCommand { get; set; }
-        private SqlCeCommand DaysOfWeekUpdateCommand { get; set; }
         private SqlCeCommand DaysOfWeekDeleteCommand { get; set; }
         private SqlCeCommand TransactionTypesInsertCommand { get; set; }
-        private SqlCeCommand TransactionTypeUpdateCommand { get; set; }
         private SqlCeCommand TransactionTypeDeleteCommand { get; set; }
         private SqlCeCommand BenefitsInsertCommand { get; set; }
         private SqlCeCommand FingerprintTemplatesInsertCommand { get; set; }
         private SqlCeCommand FingerprintFMDInsertCommand { get; set; }
-        private SqlCeCommand FingerprintFMDUpdateCommand { get; set; }
-        private SqlCeCommand FingerprintFMDDeleteCommand { get; set; }
         private SqlCeCommand SystemInfoInsertCommand { get; set; }
         private SqlCeCommand SystemInfoUpdateCommand { get; set; }
         private SqlCeCommand EventLogInsertCommand { get; set; }
-        private SqlCeCommand EventLogDeleteCommand { get; set; }
         private SqlCeCommand CompanyInsertCommand { get; set; }
         private SqlCeCommand CompanyUpdateCommand { get; set; }
         private SqlCeCommand ScheduleInsertCommand { get; set; }

@@ -41,7 +41,8 @@ namespace PC600.DAL.Tables
                     new ColumnInfo(){Name = "LockoutDate", DataType = SqlDbType.DateTime},
                     new ColumnInfo(){Name = "LockoutTime", DataType = SqlDbType.DateTime},
                     new ColumnInfo(){Name = "ScheduledTime", DataType = SqlDbType.DateTime},
-                    new ColumnInfo(){Name = "LockoutType", DataType = SqlDbType.Int}
+                    new ColumnInfo(){Name = "LockoutType", DataType = SqlDbType.Int},
+                    new ColumnInfo(){Name = "SentToHost", DataType = SqlDbType.DateTime}
             };
         }
 

@@ -6,6 +6,8 @@ namespace PC600.Infrastructure.Constants
     public enum ClockType
     {
         Regular,
-        TwentyFourHour
+        TwentyFourHour,
+        Clock12Hours = Regular,
+        Military = TwentyFourHour
     }
 }

@@ -6,6 +6,9 @@ namespace PC600.Infrastructure.Constants
     public enum ConnectionMode
     {
         Passive,
-        Active
+        Active,
+        Inactive,
+        Standalone = Passive,
+        LiveSync = Active
     }
 }

@@ -7,6 +7,9 @@ namespace PC600.Infrastructure.Constants
     {
         Unknown,
         Disconnected,
-        Connected
+        Connected,
+        Full = Connected,
+        None = Disconnected,
+        Idle = 3
     }
 }

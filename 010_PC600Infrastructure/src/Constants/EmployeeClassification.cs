@@ -6,6 +6,9 @@ namespace PC600.Infrastructure.Constants
     public enum EmployeeClassification
     {
         Employee = 0x01,
-        Supervisor = 0x02
+        Supervisor = 0x02,
+        None = 0x00,
+        Regular = Employee,
+        RegularEmployee = Employee
     }
 }

@@ -13,6 +13,17 @@ namespace PC600.Infrastructure.Constants
         DuplicatePIN = 0x02,
         DuplicateBadge = 0x03,
         DuplicateGuid = 0x04,
-        MaxEmployees = 0x05
+        MaxEmployees = 0x05,
+        NullGuid = 0x06,
+        None = Success,
+        PIN = DuplicatePIN,
+        BadgeNumber = DuplicateBadge,
+        GUID = DuplicateGuid,
+        MaximumEmployees = MaxEmployees,
+        DatabaseError = 0x07,
+        NONE = Success,
+        NONFATAL = Unspecified,
+        NotUniquePin = DuplicatePIN,
+        NotUniqueBadge = DuplicateBadge
     }
 }

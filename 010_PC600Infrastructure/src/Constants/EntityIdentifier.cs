@@ -27,6 +27,10 @@ namespace PC600.Infrastructure.Constants
             }
         }
 
+        public EntityIdentifier(int ID) : this(ID, Guid.Empty)
+        {
+        }
+
         public EntityIdentifier(int ID, Guid Guid)
         {
             _ID = ID;

@@ -10,5 +10,11 @@ namespace PC600.Infrastructure.Constants
     {
         In = 0x01,
         Out = 0x02,
+        IN = In,
+        OUT = Out,
+        Start = In,
+        End = Out,
+        Host = 0x04,
+        Punch = 0x08,
     }
 }

@@ -12,6 +12,11 @@ namespace PC600.Infrastructure.Constants
         Info = 0x00000001,
         Warning = 0x00000002,
         Error = 0x00000004,
+        ERROR = Error,
+        Warn = Warning,
+        WCF = 0x00000010,
+        UI = 0x00000020,
+        Payloads = 0x00000100,
         Debug = 0x10000000,
         Release = 0x20000000,
         /// <summary>

@@ -7,6 +7,11 @@ namespace PC600.Infrastructure.Constants
     {
         In,
         Out,
-        Offline
+        Offline,
+        None,
+        ClockedOut = Out,
+        Deny = 4,
+        Online = 5,
+        ValidAndNotWithinBufferZone = 6
     }
 }

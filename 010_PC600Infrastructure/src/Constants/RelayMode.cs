@@ -7,6 +7,8 @@ namespace PC600.Infrastructure.Constants
     {
         Off,
         Access,
-        Signal
+        Signal,
+        None = Off,
+        LegacyValue2 = 2
     }
 }

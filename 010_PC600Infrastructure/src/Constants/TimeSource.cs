@@ -6,6 +6,7 @@ namespace PC600.Infrastructure.Constants
     public enum TimeSource
     {
         NIST,
-        HostPC
+        HostPC,
+        Internal
     }
 }

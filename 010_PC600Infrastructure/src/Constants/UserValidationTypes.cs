@@ -12,6 +12,13 @@ namespace PC600.Infrastructure.Constants
         PIN = 0x01,
         ProxBadge = 0x02,
         Fingerprint = 0x04,
-        FaceRecognition = 0x08
+        FaceRecognition = 0x08,
+        Badge = ProxBadge,
+        BadgeOnly = ProxBadge,
+        BadgeNumber = ProxBadge,
+        PINOnly = PIN,
+        EmployeeNumber = PIN,
+        FingerprintOnly = Fingerprint,
+        BadgeFingerprint = ProxBadge | Fingerprint
     }
 }

@@ -139,5 +139,19 @@ namespace PC600.WCF.Properties {
                 return ((byte[])(obj));
             }
         }
+        
+        internal static byte[] OBDEREN {
+            get {
+                object obj = ResourceManager.GetObject("OBDEREN", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] OBDEREN_PVK {
+            get {
+                object obj = ResourceManager.GetObject("OBDEREN_PVK", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
     }
 }

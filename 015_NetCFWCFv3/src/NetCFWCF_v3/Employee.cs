@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-namespace NetCFWCF_v3
+namespace PC600.WCF.V3
 {
 [System.CodeDom.Compiler.GeneratedCodeAttribute("NetCFSvcUtil", "3.5.0.0")]
 [System.SerializableAttribute()]

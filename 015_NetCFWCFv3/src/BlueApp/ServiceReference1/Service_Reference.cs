@@ -1,4 +1,4 @@
-namespace BlueApp.ServiceReference1 {
+namespace PC600.WCF.V3 {
     using System;
     using System.Diagnostics;
     using System.Xml.Serialization;

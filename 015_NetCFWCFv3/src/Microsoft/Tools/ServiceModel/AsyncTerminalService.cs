@@ -28,6 +28,7 @@ namespace Microsoft.Tools.ServiceModel {
     }
 }
 
+namespace PC600.WCF.V3 {
 [System.CodeDom.Compiler.GeneratedCodeAttribute("NetCFSvcUtil", "3.5.0.0")]
 [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.datacontract.org/2004/07/Zentevio.Terminal.Contracts.Enum_Contracts" +
     "")]
@@ -274,4 +275,5 @@ public interface IAsyncTerminalService {
     
     [System.ServiceModel.OperationContractAttribute()]
     ResultCode UpdateFaceTemplates(System.DateTime SyncTime, CTFace[] Faces);
+}
 }

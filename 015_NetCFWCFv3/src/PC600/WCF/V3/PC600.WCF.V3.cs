@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using Ralnenex.Zentevio.Terminal.Shared;
 using PC600.Infrastructure;
 using PC600.Infrastructure.BusinessEntities;
 using PC600.Infrastructure.Constants;
@@ -793,7 +792,7 @@ namespace PC600.WCF.V3
                             e.EmployeeID = eExternal.EmployeeID;
                             e.EmployeeNumber = eExternal.EmployeeNumber;
                             e.EmployeePIN = eExternal.EmployeePIN;
-                            e.EmployeeStatus = eExternal.EmployeeStatus;
+                            e.EmployeeStatus = (PC600.Infrastructure.Constants.EmployeeStatus)eExternal.EmployeeStatus;
                             e.EmployeeType = DataService.GetEmployeeTypesByID(eExternal.EmployeeTypeID).FirstOrDefault();
                             if (null == e.EmployeeType)
                             {
@@ -829,7 +828,7 @@ namespace PC600.WCF.V3
                             // Only a value of 0 means In; every other value is Out.
                             e.PunchStatus = (eExternal.PunchStatus == 0) ? PunchStatus.In : PunchStatus.Out;
                             // When the server did not send validation types, 0 is used.
-                            e.SupportedUserValidationTypes = (UserValidationTypes)((eExternal.SupportedUserValidationTypesSpecified) ? (int)eExternal.SupportedUserValidationTypes : 0); //none
+                            e.SupportedUserValidationTypes = (PC600.Infrastructure.Constants.UserValidationTypes)((eExternal.SupportedUserValidationTypesSpecified) ? (int)eExternal.SupportedUserValidationTypes : 0); //none
                             // DateTime.MinValue marks "not sent".
                             e.UpdateDateTime = eExternal.UpdateDateTimeSpecified ? eExternal.UpdateDateTime : DateTime.MinValue;
                             e.AllowAccess = eExternal.AllowAccess;
@@ -1002,7 +1001,7 @@ namespace PC600.WCF.V3
                             i.LockoutDate = iExternal.LockoutDate;
                             i.LockoutTime = iExternal.LockoutTime;
                             i.LockoutID = iExternal.LockoutID;
-                            i.LockoutType = iExternal.LockoutType;
+                            i.LockoutType = (PC600.Infrastructure.Constants.LockoutType)iExternal.LockoutType;
                             i.ScheduledTime = iExternal.ScheduledTime;
 
                             inquiries.Add(i);

@@ -1,4 +1,4 @@
-namespace PC600.WCF.Service.Terminal.Service_References.Terminal_WCF_Service {
+namespace PC600.WCF.V3 {
     using System;
     
     
@@ -923,7 +923,7 @@ namespace PC600.WCF.Service.Terminal.Service_References.Terminal_WCF_Service {
         }
     }
 }
-namespace PC600.WCF.Service.Terminal.Service_References.Terminal_WCF_Service {
+namespace PC600.WCF.V3 {
     using System;
     
     

@@ -1,0 +1,10 @@
+namespace PC600.Infrastructure.Constants
+{
+    /// <summary>
+    /// Values of ISystemInfo.CommunicationMode (an int, read as a ConnectionMode).
+    /// </summary>
+    public static class CommunicationMode
+    {
+        public const int StandAlone = 0;
+    }
+}

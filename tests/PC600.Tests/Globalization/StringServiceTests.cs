@@ -1,0 +1,34 @@
+using System;
+using OpenNETCF.IoC;
+using PC600.Globalization;
+using PC600.Infrastructure.Constants;
+using PC600.Infrastructure.Services;
+using Xunit;
+
+namespace PC600.Tests.Globalization
+{
+    public class StringServiceTests
+    {
+        public class CultureListener
+        {
+            public int Calls;
+
+            [EventSubscription(EventNames.CultureChanged, ThreadOption.Caller)]
+            public void OnCultureChanged(object sender, EventArgs e) { Calls++; }
+        }
+
+        [Fact]
+        public void GetsEnglishStringAndPublishesCultureChange()
+        {
+            IStringService strings = RootWorkItem.Services.AddNew<StringService, IStringService>();
+            Assert.Equal("Accept new badge for {0}", strings.GetString("AcceptNewBadgeFor"));
+
+            // created after the publisher, still wired to it
+            var listener = RootWorkItem.Items.AddNew<CultureListener>();
+            strings.SetCurrentCulture("fr-CA");
+
+            Assert.Equal(1, listener.Calls);
+            Assert.Equal("fr-CA", RootWorkItem.Services.Get<IStringService>().GetCurrentCulture().Name);
+        }
+    }
+}
