@@ -5,10 +5,8 @@ using OpenNETCF.IoC.UI;
 using PC600.Infrastructure;
 using PC600.Infrastructure.BusinessEntities;
 using PC600.Infrastructure.Constants;
-using PC600.Infrastructure.Models;
 using PC600.Infrastructure.Presenters;
 using PC600.Infrastructure.Services;
-using PC600.Infrastructure.Firmware;
 using System.Linq;
 using System.Collections.Generic;
 
@@ -497,6 +495,16 @@ namespace PC600.Shell
             }
 
             return recordAdded;
+        }
+
+        public bool AddAmount(decimal amount, int amountDecimalPlaces)
+        {
+            return AddAmount(Math.Round(amount, amountDecimalPlaces));
+        }
+
+        public ConnectionMode GetCurrentConnectionMode()
+        {
+            return ConnectivityService.ConnectionMode;
         }
 
         public void WrongUserTypeErrorRequested()

@@ -5,11 +5,9 @@ using System.Windows.Forms;
 using OpenNETCF.IoC;
 using PC600.Infrastructure.Constants;
 using PC600.Infrastructure.Events;
-using PC600.Infrastructure.Helpers;
 using PC600.Infrastructure.Presenters;
 using PC600.Infrastructure.Services;
 using PC600.Shell.Properties;
-using PC600.Infrastructure.Controls;
 using PC600.Infrastructure.BusinessEntities;
 
 namespace PC600.Shell

@@ -1,4 +1,3 @@
-using PC600.Infrastructure.Controls;
 
 namespace PC600.Shell
 {

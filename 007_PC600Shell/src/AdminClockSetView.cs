@@ -7,12 +7,10 @@ using System.Windows.Forms;
 using OpenNETCF.IoC;
 using PC600.Infrastructure.Constants;
 using PC600.Infrastructure.Events;
-using PC600.Infrastructure.Helpers;
 using PC600.Infrastructure.Presenters;
 using PC600.Infrastructure.Services;
 using PC600.Shell.Properties;
 using PC600.Infrastructure.BusinessEntities;
-using PC600.Infrastructure.Controls;
 
 namespace PC600.Shell
 {

@@ -1087,6 +1087,24 @@ namespace PC600.Shell
             }
         }
 
+        public void HostSyncNow()
+        {
+            DoHostSync();
+        }
+
+        public void RequestSupportMenuView()
+        {
+            DoRaiseRequestNewView(typeof(AdminHomeView));
+        }
+
+        public void GetIpInformation(out string IpAddress, out string SubnetMask, out string Gateway)
+        {
+            NetworkInformation ni = GetNetworkInfo(null);
+            IpAddress = ni.ip.ToString();
+            SubnetMask = ni.subnet.ToString();
+            Gateway = ni.gateway.ToString();
+        }
+
         public void ForceHostSyncNow()
         {
             if (this.DoHostSyncImmediate != null)
@@ -1145,6 +1163,15 @@ namespace PC600.Shell
             DataService.UpdateSystemInfoNow(sysInfo);
         }
 
+        public void ConfigureLocalMode()
+        {
+            ISystemInfo sysInfo = DataService.GetSystemInfo(true);
+            sysInfo.CommunicationMode = 0;
+            sysInfo.IsHostedMode = false;
+            HostedModeHelper.HostedModeChanged = true;
+            DataService.UpdateSystemInfoNow(sysInfo);
+        }
+
         public bool TestHostedConnection()
         {
             return DataService.TestHostedMode();
@@ -1167,6 +1194,14 @@ namespace PC600.Shell
         /// attempt finishes.
         /// </summary>
         private IAccessPoint m_lastAPRequested;
+
+        public bool WifiEnabled { get { return WiFiService.WiFiEnabled; } }
+
+        public void ResetWifiAdapter()
+        {
+            WiFiService.WiFiUserDisabled = true;
+            WiFiService.WiFiUserDisabled = false;
+        }
 
         public void RequestWiFiConnection(IAccessPoint accessPoint, string passcode)
         {

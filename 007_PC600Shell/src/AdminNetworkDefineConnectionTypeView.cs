@@ -10,7 +10,6 @@ namespace PC600.Shell
 {
     using System.Drawing;
     using PC600.Shell.Properties;
-    using PC600.Infrastructure.Server.SharedServices;
 
     /// <summary>
     /// Admin screen to pick a local or hosted data source; the button for the current mode is drawn

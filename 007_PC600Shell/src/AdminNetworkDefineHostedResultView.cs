@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using NetLogger;
+using NETLogger;
 using OpenNETCF.IoC;
 using PC600.Infrastructure.Presenters;
 using PC600.Infrastructure.BusinessEntities;

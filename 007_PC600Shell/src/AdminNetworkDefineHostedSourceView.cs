@@ -9,9 +9,6 @@ namespace PC600.Shell
 {
     using System.Drawing;
     using PC600.Shell.Properties;
-    using PC600.Structures.Exceptions;
-    using PC600.Structures.Types;
-    using PC600.Infrastructure.Server.SharedServices;
     using System.Windows.Forms;
 
     /// <summary>

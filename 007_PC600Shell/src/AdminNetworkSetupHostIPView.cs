@@ -4,7 +4,6 @@ using System.Net;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
-using PC600.Infrastructure.Utilities;
 using PC600.Infrastructure.Services;
 using PC600.Infrastructure.BusinessEntities;
 using PC600.Infrastructure.Presenters;

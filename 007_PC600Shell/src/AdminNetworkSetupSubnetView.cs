@@ -194,7 +194,7 @@ namespace PC600.Shell
             string __subnet = this.GetSubnet(true);
             // The connectivity service decides validity; IPAddress.Parse below only runs on
             // strings it accepts.
-            if (this.ViewBase.ConnectivityService.IsValidIPv4(__subnet))
+            if (ViewBase.ConnectivityService.IsValidIPv4(__subnet))
             {
                 // update network info
                 IPAddress __ipAddress = null;

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using PC600.Infrastructure.BusinessEntities;
 using PC600.Infrastructure.Constants;
-using PC600.Infrastructure.Extensions;
+using PC600.Infrastructure;
 using PC600.Infrastructure.Services;
 using PC600.Infrastructure.Presenters;
 using OpenNETCF.IoC;

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using PC600.Infrastructure;
-using PC600.Infrastructure.Views;
-using PC600.Infrastructure.Interface.Forms;
 using PC600.Infrastructure.Services;
 using PC600.Infrastructure.BusinessEntities;
 using OpenNETCF.Fingerprint.Services;

@@ -1,4 +1,5 @@
 using System;
+using OpenNETCF;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;

@@ -1,4 +1,5 @@
 using System;
+using OpenNETCF;
 using PC600.Infrastructure.BusinessEntities;
 using System.Windows.Forms;
 using OpenNETCF.IoC;

@@ -195,7 +195,7 @@ namespace PC600.Shell
 
         #region Methods
 
-        [EventSubscription(SharedTopics.AdministeredEmployeeChanged, ThreadOption.UserInterface)]
+        [EventSubscription(EventNames.AdministeredEmployeeChanged, ThreadOption.UserInterface)]
         public void AdministeredEmployeeChangedHandler(object sender, GenericEventArgs<IEmployee> employee)
         {
             // Re-posts the call onto the UI thread and returns, so the labels are only touched

@@ -9,7 +9,7 @@ using PC600.Infrastructure.BusinessEntities;
 using PC600.Infrastructure.Presenters;
 using PC600.Infrastructure.Services;
 using PC600.Shell.Properties;
-using NetLogger;
+using NETLogger;
 using OpenNETCF;
 using OpenNETCF.Windows.Forms;
 using PC600.Infrastructure;

@@ -3,7 +3,6 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using OpenNETCF.IoC;
 using PC600.Infrastructure.BusinessEntities;
-using PC600.Infrastructure.Interface.Presenters;
 using PC600.Infrastructure.Presenters;
 using PC600.Infrastructure.Services;
 using PC600.Shell.Properties;

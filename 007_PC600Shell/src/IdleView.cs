@@ -160,8 +160,6 @@ namespace PC600.Shell
 
         private void InitializeControls()
         {
-            FontHelper fontHelper = new FontHelper();
-
             this.BackgroundImage = Properties.Resources.IdleBackground;
 
             this.time.Font = GraphicsConfiguration.IdleTimeFont;

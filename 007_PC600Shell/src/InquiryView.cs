@@ -1,4 +1,5 @@
 using System;
+using OpenNETCF;
 using System.Drawing;
 using OpenNETCF.IoC;
 using PC600.Infrastructure;
@@ -7,6 +8,7 @@ using PC600.Infrastructure.Presenters;
 using PC600.Infrastructure.Services;
 using PC600.Shell.Properties;
 using OpenNETCF.Windows.Forms;
+using EventTopicNames = PC600.Infrastructure.Constants.EventNames;
 
 namespace PC600.Shell
 {

@@ -33,6 +33,7 @@ namespace PC600.Shell
         /// </summary>
         public KioskForm()
         {
+            this.StartPosition = FormStartPosition.Manual;
             if (GetPlatform() == Platform.PocketPC)
             {
                 this.WindowState = FormWindowState.Maximized;

@@ -14,7 +14,6 @@ using OpenNETCF.Net;
 using PC600.Infrastructure;
 using PC600.Infrastructure.Presenters;
 using PC600.Infrastructure.Services;
-using PC600.Presentation.Shared;
 using System.ComponentModel;
 using System.Globalization;
 using OpenNETCF.Net.NetworkInformation;

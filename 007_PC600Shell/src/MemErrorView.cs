@@ -7,7 +7,6 @@ using PC600.Infrastructure.Services;
 using PC600.Infrastructure.BusinessEntities;
 using PC600.Infrastructure.Presenters;
 using PC600.Infrastructure;
-using PC600.Infrastructure.Controls;
 using System.Drawing.Imaging;
 using PC600.Infrastructure.Constants;
 

@@ -10,6 +10,8 @@ using PC600.Infrastructure.BusinessEntities;
 using PC600.Infrastructure.Presenters;
 using PC600.Infrastructure.Services;
 using PC600.Shell.Properties;
+using EventTopics = PC600.Infrastructure.Constants.EventNames;
+using Constants = PC600.Infrastructure.Constants;
 
 
 namespace PC600.Shell

@@ -6,7 +6,6 @@ namespace PC600.Shell {
     using PC600.Infrastructure.Constants;
     using PC600.Infrastructure.Presenters;
     using PC600.Infrastructure.Services;
-    using PC600.Infrastructure.TaskService;
     using PC600.Shell.Views;
 
     public class NotFoundPresenter : BasePresenter, INotFoundPresenter {

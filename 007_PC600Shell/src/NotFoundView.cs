@@ -8,6 +8,7 @@ using PC600.Infrastructure.Constants;
 using PC600.Infrastructure.Presenters;
 using PC600.Infrastructure.Services;
 using PC600.Shell.Properties;
+using ClockInClockOutTypes = PC600.Infrastructure.Constants.NavigationType;
 
 namespace PC600.Shell
 {

@@ -1,4 +1,5 @@
 using System;
+using OpenNETCF;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing;
@@ -14,7 +15,6 @@ using PC600.Infrastructure.BusinessEntities;
 using PC600.Infrastructure.Constants;
 using PC600.Infrastructure;
 using PC600.Shell.Views;
-using PC600.Infrastructure.Shell.Views;
 
 namespace PC600.Shell
 {
@@ -39,7 +39,7 @@ namespace PC600.Shell
         string m_administeredEmployeeNewBadge = null;
         IAudioCue m_administeredEmployeeAudioMessage = null;
         IMessage m_administeredEmployeeTextMessage = null;
-        MessageFormParameters _mfp = null;
+        MessageFormParameters _mfp;
 
         #endregion
 
@@ -184,6 +184,11 @@ namespace PC600.Shell
         }
 
         #endregion
+
+        public ConnectionMode GetCurrentConnectionMode()
+        {
+            return ConnectivityService.ConnectionMode;
+        }
 
         /// <summary>
         /// -1 means no add-employee prompt is pending. It is set when the prompt is shown and reset
@@ -953,7 +958,7 @@ namespace PC600.Shell
                 List<IEmployee> filteredEmployees = new List<IEmployee>();
                 foreach (var employee in employees)
                 {
-                    if (supervisedEmployeeIDs.Contains(employee.EmployeeID))
+                    if (supervisedEmployeeIDs.Contains(employee.GUID))
                         filteredEmployees.Add(employee);
                 }
                 employees = filteredEmployees.ToArray();

@@ -66,7 +66,7 @@ namespace PC600.Shell
         static void LoadLocalFonts()
         {
             // find the path from where this module is running
-            string path = Path.GetDirectoryName(Assembly.GetCallingAssembly().GetName().CodeBase);
+            string path = Path.GetDirectoryName(Assembly.GetCallingAssembly().Location);
 
             // load every TTF in that folder
             foreach (var fontFile in Directory.GetFiles(path, "*.ttf"))

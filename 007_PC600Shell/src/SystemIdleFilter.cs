@@ -14,7 +14,7 @@ using OpenNETCF.Windows.Forms;
 
 namespace PC600.Shell
 {
-    public class SystemIdleFilter : IMessageFilter
+    public class SystemIdleFilter : OpenNETCF.Windows.Forms.IMessageFilter
     {
         /// <summary>
         /// Two minutes, in milliseconds. Timer intervals here are all milliseconds.
@@ -34,8 +34,8 @@ namespace PC600.Shell
         private int m_lastIdle = 0;
         private int m_lastReset = 0;
 
-        [EventPublication(EventTopicNames.SystemIdle)]
-        public event MethodInvoker SystemIdle;
+        [EventPublication(EventNames.SystemIdle)]
+        public event OpenNETCF.Windows.Forms.MethodInvoker SystemIdle;
 
         internal event EventHandler IdleScreenTimeout;
 
@@ -165,7 +165,7 @@ namespace PC600.Shell
             this.SystemIdle();
         }
 
-        [EventSubscription(EventTopicNames.SystemInfoChanged, ThreadOption.UserInterface)]
+        [EventSubscription(EventNames.SystemInfoChanged, ThreadOption.UserInterface)]
         public void OnSystemInfoChanged(object sender, GenericEventArgs<ISystemInfo> sysInfo)
         {
             if (sysInfo.Value != null)
@@ -181,7 +181,7 @@ namespace PC600.Shell
             }
         }
 
-        [EventSubscription(EventTopicNames.ResetIdleTimerRequested, ThreadOption.UserInterface)]
+        [EventSubscription(EventNames.ResetIdleTimerRequested, ThreadOption.UserInterface)]
         public void OnResetIdleTimerRequested(object sender, EventArgs args)
         {
             // A stopped idle timer means timeouts are suspended, for example during auto-scroll or
@@ -195,7 +195,7 @@ namespace PC600.Shell
             m_idleScreenTimer.ResetIfRunning();
         }
 
-        [EventSubscription(EventTopicNames.AutoScrollingChanged, ThreadOption.UserInterface)]
+        [EventSubscription(EventNames.AutoScrollingChanged, ThreadOption.UserInterface)]
         public void OnAutoScrollingChanged(object sender, GenericEventArgs<bool> scrolling)
         {
             if (scrolling.Value)
@@ -210,7 +210,7 @@ namespace PC600.Shell
             }
         }
 
-        [EventSubscription(EventTopicNames.UseCaseChanged, ThreadOption.UserInterface)]
+        [EventSubscription(EventNames.UseCaseChanged, ThreadOption.UserInterface)]
         public void OnEmployeeValidatedAccessLevelChanged(object sender, GenericEventArgs<NavigationType> navType)
         {
 
@@ -242,7 +242,7 @@ namespace PC600.Shell
             }
         }
 
-        [EventSubscription(EventTopicNames.RequestEnableScreenTimeout, ThreadOption.UserInterface)]
+        [EventSubscription(EventNames.RequestEnableScreenTimeout, ThreadOption.UserInterface)]
         public void UpdateRequiredEndHandler(object sender, GenericEventArgs<bool> enabled)
         {
             if (enabled.Value)
@@ -262,7 +262,7 @@ namespace PC600.Shell
             }
         }
 
-        public bool PreFilterMessage(ref Message m)
+        public bool PreFilterMessage(ref Microsoft.WindowsCE.Forms.Message m)
         {
             WM msg = (WM)m.Msg;
 

@@ -1,12 +1,11 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using NetLogger;
+using NETLogger;
 using OpenNETCF;
 using OpenNETCF.IoC;
 using PC600.Infrastructure.BusinessEntities;
 using PC600.Infrastructure.Services;
-using PC600.Structures.Types;
 using PC600.Infrastructure.Presenters;
 using PC600.Shell.Properties;
 

@@ -10,7 +10,7 @@ namespace PC600.Shell
     using PC600.Infrastructure;
     using PC600.Infrastructure.BusinessEntities;
     using PC600.Infrastructure.Constants;
-    using PC600.Infrastructure.Logging;
+    using PINNavigationType = PC600.Infrastructure.Constants.NavigationType;
     using PC600.Infrastructure.Presenters;
     using PC600.Infrastructure.Services;
     using PC600.Shell.Properties;

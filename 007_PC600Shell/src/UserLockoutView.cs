@@ -1,4 +1,5 @@
 using System;
+using OpenNETCF;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;

@@ -9,6 +9,7 @@ using PC600.Infrastructure.BusinessEntities;
 using PC600.Infrastructure.Presenters;
 using PC600.Infrastructure.Services;
 using PC600.Shell.Properties;
+using EventTopics = PC600.Infrastructure.Constants.EventNames;
 
 namespace PC600.Shell
 {

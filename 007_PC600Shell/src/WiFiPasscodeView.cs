@@ -38,7 +38,7 @@ namespace PC600.Shell
         private IContainer components;
         private ImageButton back;
         private ImageButton header;
-        private OpenNETCF.Net.IWiFiService WiFiService { get; set; }
+        private Infrastructure.Services.IWiFiService WiFiService { get; set; }
         private ImageButton ok;
         private ImageButton pinDisplay;
         private ImageButton btnAlphaUpper;
@@ -73,7 +73,7 @@ namespace PC600.Shell
         }
 
         [OpenNETCF.IoC.InjectionConstructor]
-        public WiFiPasscodeView([OpenNETCF.IoC.ServiceDependency]Infrastructure.Presenters.IAdminMenuPresenter presenter, [OpenNETCF.IoC.ServiceDependency]Infrastructure.Services.IStringService stringService, [OpenNETCF.IoC.ServiceDependency]Infrastructure.Services.IConfigurationService configService, [OpenNETCF.IoC.ServiceDependency]OpenNETCF.Net.IWiFiService wiFiService)
+        public WiFiPasscodeView([OpenNETCF.IoC.ServiceDependency]Infrastructure.Presenters.IAdminMenuPresenter presenter, [OpenNETCF.IoC.ServiceDependency]Infrastructure.Services.IStringService stringService, [OpenNETCF.IoC.ServiceDependency]Infrastructure.Services.IConfigurationService configService, [OpenNETCF.IoC.ServiceDependency]Infrastructure.Services.IWiFiService wiFiService)
             : base(true)
         {
             this.Presenter = presenter;

@@ -79,8 +79,8 @@ namespace PC600.ProxBadge.Module.BusinessObjects
 				m_serialPort = new Port(proxReaderConfiguration.CommPort, settings);
 			}
 
-			// Zero or negative means no delimiter; the stored delimiter is not read anywhere else
-			// in this class.
+			// Zero or negative means no delimiter; without a digit count the delimiter ends each
+			// badge.
 			if (proxReaderConfiguration.Delimiter > 0)
 			{
                 m_delimiter = proxReaderConfiguration.Delimiter;
@@ -114,9 +114,9 @@ namespace PC600.ProxBadge.Module.BusinessObjects
                 Buffer.AddRange(m_serialPort.Input);
 
                 // Triggers only when the buffer holds a whole multiple of the badge length, e.g.
-                // 10 digits with 20 bytes queued fires once and yields two badges. Requires
-                // m_badgeDigits to be set.
-                if (Buffer.Count % m_badgeDigits.Value == 0)
+                // 10 digits with 20 bytes queued fires once and yields two badges. Without
+                // m_badgeDigits, a received delimiter triggers.
+                if (m_badgeDigits.HasValue ? Buffer.Count % m_badgeDigits.Value == 0 : Buffer.Contains((byte)m_delimiter.Value))
                 {
                     ThreadPool.QueueUserWorkItem(ParseBadgeNumberFromQueue);
                     RaiseBadgeBytesReceived(String.Empty); //using String.Empty because we don't yet know what the badge number is.
@@ -166,6 +166,15 @@ namespace PC600.ProxBadge.Module.BusinessObjects
                     }
 
                     Buffer.RemoveRange(0, numBadges * m_badgeDigits.Value);
+                }
+                else
+                {
+                    int end;
+                    while ((end = Buffer.IndexOf((byte)m_delimiter.Value)) >= 0)
+                    {
+                        badges.Add(Encoding.ASCII.GetString(Buffer.ToArray(), 0, end).Trim());
+                        Buffer.RemoveRange(0, end + 1);
+                    }
                 }
             }
             return badges;

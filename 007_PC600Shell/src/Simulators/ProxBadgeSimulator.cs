@@ -7,6 +7,7 @@ using OpenNETCF.Win32;
 using Microsoft.WindowsCE.Forms;
 using PC600.Infrastructure;
 using OpenNETCF.Windows.Forms;
+using EventTopicNames = PC600.Infrastructure.Constants.EventNames;
 
 namespace PC600.Shell.Simulators
 {

@@ -7,6 +7,10 @@ namespace PC600.Infrastructure.Constants
     {
         Employee = 0,
         Supervisor,
-        Administrator
+        Administrator,
+        None = Employee,
+        Punch = Employee,
+        UserAccess = Employee,
+        ClientAdmin = Administrator
     }
 }

@@ -12,5 +12,6 @@ namespace PC600.Infrastructure.Constants
         No = 0x01,
         Cancel = 0x02,
         OK = 0x03,
+        OKCancel = Cancel
     }
 }

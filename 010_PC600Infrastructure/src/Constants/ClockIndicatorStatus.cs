@@ -8,6 +8,15 @@ namespace PC600.Infrastructure.Constants
         None,
         Ready,
         Success,
-        Fail
+        Fail,
+        OFF = None,
+        PUNCH = Ready,
+        SUCCESS = Success,
+        REJECT = Fail,
+        Error = Fail,
+        FingerPresentBioEnrolled = Success,
+        Unregistered = None,
+        ReadyToPunch = Ready,
+        Offline = None
     }
 }

@@ -8,6 +8,16 @@ namespace PC600.Infrastructure.Constants
         Regular,
         TwentyFourHour,
         Clock12Hours = Regular,
-        Military = TwentyFourHour
+        TwelveHour = Regular,
+        Standard = Regular,
+        Military = TwentyFourHour,
+        TwelveHourClock = Regular,
+        Clock12hr = Regular,
+        FormatAmPm = Regular,
+        Clock24hr = TwentyFourHour,
+        C24 = TwentyFourHour,
+        H24 = TwentyFourHour,
+        FormatMilitary = TwentyFourHour,
+        Analog = 2
     }
 }

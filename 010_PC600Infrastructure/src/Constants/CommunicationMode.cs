@@ -6,5 +6,8 @@ namespace PC600.Infrastructure.Constants
     public static class CommunicationMode
     {
         public const int StandAlone = 0;
+        public const int Webservice = 1;
+        public const int Hosted = 1;
+        public const int LiveResult = 2;
     }
 }

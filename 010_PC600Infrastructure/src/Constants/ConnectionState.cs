@@ -10,6 +10,9 @@ namespace PC600.Infrastructure.Constants
         Connected,
         Full = Connected,
         None = Disconnected,
-        Idle = 3
+        Idle = 3,
+        Live = Connected,
+        Online = Connected,
+        Synchronised = Connected
     }
 }

@@ -24,6 +24,11 @@ namespace PC600.Infrastructure.Constants
         NONE = Success,
         NONFATAL = Unspecified,
         NotUniquePin = DuplicatePIN,
-        NotUniqueBadge = DuplicateBadge
+        NotUniqueBadge = DuplicateBadge,
+        NoError = Success,
+        DuplicateAuthValue = DuplicatePIN,
+        DuplicateCard = DuplicateBadge,
+        LocksConflict = DuplicateBadge,
+        DuplicateAlreadyExists = DuplicateGuid
     }
 }

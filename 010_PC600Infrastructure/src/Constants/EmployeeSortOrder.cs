@@ -8,6 +8,10 @@ namespace PC600.Infrastructure.Constants
         NameAscending,
         NameDescending,
         StatusAscending,
-        StatusDescending
+        StatusDescending,
+        ByNameAscending = NameAscending,
+        ByNameDescending = NameDescending,
+        None = 4,
+        LastPunchTime = 5
     }
 }

@@ -10,6 +10,9 @@ namespace PC600.Infrastructure.Constants
     {
         English = 0x00,
         Spanish = 0x01,
-        FrenchCanada = 0x02
+        FrenchCanada = 0x02,
+        US = English,
+        Mexico = Spanish,
+        NorthAmerica = FrenchCanada
     }
 }

@@ -12,5 +12,14 @@ namespace PC600.Infrastructure.Constants
         YesNo = 0x01,
         Cancel = 0x02,
         OK = 0x03,
+        Ok = OK,
+        DisplayOk = OK,
+        DisplayOkSrc = OK,
+        OKCancel = OK,
+        Ignore = OK,
+        BackToForm = OK,
+        DisplayYesNo = YesNo,
+        ContinueCancel = Cancel,
+        Blank = None
     }
 }

@@ -12,6 +12,13 @@ namespace PC600.Infrastructure.Constants
         ClockedOut = Out,
         Deny = 4,
         Online = 5,
-        ValidAndNotWithinBufferZone = 6
+        ValidAndNotWithinBufferZone = 6,
+        Queued = 7,
+        ClockedIn = In,
+        Unknown = None,
+        Synchronized = Online,
+        UnableToRetrieve = Offline,
+        TemporaryOut = 8,
+        Error = 9
     }
 }

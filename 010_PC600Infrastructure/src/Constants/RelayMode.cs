@@ -9,6 +9,11 @@ namespace PC600.Infrastructure.Constants
         Access,
         Signal,
         None = Off,
-        LegacyValue2 = 2
+        LegacyValue2 = 2,
+        StandardDuty = Signal,
+        NoBehavior = Off,
+        KeypadAccel = Access,
+        SignalAccel = Signal,
+        SignalDurationAccessGranted = Access
     }
 }

@@ -11,6 +11,24 @@ namespace PC600.Infrastructure.Constants
         EmployeeMax = 3,
         DepartmentTransferDuplicate = 4,
         PunchDuplicateAsEmployee = 5,
-        PunchDuplicateAsSupervisor = 6
+        PunchDuplicateAsSupervisor = 6,
+        UserInfoNotFound = NotFound,
+        JobCodeNotFound = NotFound,
+        DuplicatePIN = PINDuplicate,
+        PINAssignedToAnotherEmployee = PINDuplicate,
+        WRONG_PIN = PINDuplicate,
+        DuplicateBadge = BadgeDuplicate,
+        BadgeAssignedToAnotherEmployee = BadgeDuplicate,
+        WRONG_BADGE = BadgeDuplicate,
+        MaxEmployeesReached = EmployeeMax,
+        DuplicateDepartmentTransfer = DepartmentTransferDuplicate,
+        IllegalRepunch = DepartmentTransferDuplicate,
+        DuplicatePunch = PunchDuplicateAsEmployee,
+        AddedAsDuplicate = PunchDuplicateAsEmployee,
+        WRONG_SUPER_PUNCH = PunchDuplicateAsSupervisor,
+        DupedAlreadyExists = 7,
+        WRONG_CORRECT = DupedAlreadyExists,
+        WRONG_SUPER_PIN = 8,
+        MAX_ERROR = 9
     }
 }

@@ -7,6 +7,8 @@ namespace PC600.Infrastructure.Constants
     {
         NIST,
         HostPC,
-        Internal
+        Host = HostPC,
+        Internal,
+        Server = HostPC
     }
 }

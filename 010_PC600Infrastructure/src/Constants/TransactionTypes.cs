@@ -7,6 +7,8 @@ namespace PC600.Infrastructure.Constants
     {
         Punch,
         Transfer,
-        PunchAsSupervisor
+        PunchAsSupervisor,
+        In = Punch,
+        Missed = 3
     }
 }

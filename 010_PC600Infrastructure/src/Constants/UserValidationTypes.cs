@@ -19,6 +19,11 @@ namespace PC600.Infrastructure.Constants
         PINOnly = PIN,
         EmployeeNumber = PIN,
         FingerprintOnly = Fingerprint,
-        BadgeFingerprint = ProxBadge | Fingerprint
+        BadgeFingerprint = ProxBadge | Fingerprint,
+        None = 0,
+        Pin = PIN,
+        PINNumber = PIN,
+        Cards = ProxBadge,
+        FingerPrint = Fingerprint
     }
 }

@@ -10,7 +10,10 @@ namespace PC600
     {
         Start,
         Complete,
-        Cancel
+        Cancel,
+        StartTransaction = Start,
+        StopTransaction = Complete,
+        CancelTransaction = Cancel
     }
 }
 

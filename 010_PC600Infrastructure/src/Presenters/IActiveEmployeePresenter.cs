@@ -46,6 +46,7 @@ namespace PC600.Infrastructure.Presenters
         /// value reports whether the amount was accepted.
         /// </summary>
         bool AddAmount(decimal amount, int amountDecimalPlaces);
+        bool AddAmount(decimal amount);
         decimal WorkedHoursForUser();
         /// <summary>
         /// Asks for a supervisor PIN. isAmounts selects the amounts flow instead of the punch flow.

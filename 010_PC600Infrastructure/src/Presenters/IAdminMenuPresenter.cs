@@ -143,5 +143,16 @@ namespace PC600.Infrastructure.Presenters
         bool WifiEnabled { get; }
 
         void ResetWifiAdapter();
+
+        void DoHostSync();
+        INetworkInterface UpdateNIC();
+        INetworkInterface LastNIC { get; }
+        Services.NetworkInformation GetLastNetworkInfo();
+        Services.NetworkInformation GetNetworkInfo(INetworkInterface nic);
+        bool SetNetworkInfo(INetworkInterface nic, Services.NetworkInformation ni);
+        bool IsMemoryUsageInWarningMode { get; }
+        bool IsMemoryUsageInErrorMode { get; }
+        void RebootDueToMemoryUsage();
+        void StartUpdateProcess();
     }
 }

@@ -105,7 +105,7 @@ namespace PC600.Infrastructure.Services
         /// clockCreated supplies messages made on the terminal, so they can be combined with or
         /// excluded from host messages according to hostCreatedOnly.
         /// </summary>
-        ICustomMessage[] GetCustomMessagesByID(EntityIdentifier id, bool hostCreatedOnly, ICustomMessage[] clockCreated);
+        ICustomMessage[] GetCustomMessagesByID(EntityIdentifier id, bool hostCreatedOnly, ICustomMessage[] clockCreated = null);
         bool AddCustomMessage(ICustomMessage messages);
         #endregion
 
@@ -158,7 +158,7 @@ namespace PC600.Infrastructure.Services
         EmployeeErrorType AddEmployee(IEmployee employee, ISupervisedEmployee Supervisor, ref string badgeNumber, ref string pinNumber);
         EmployeeErrorType AddEmployee(IEnumerable<IEmployee> employees, ISupervisedEmployee Supervisor);
         bool AddOrUpdateCustomMessage(ICustomMessage customMessage);
-        IPunch CreateRegistrationForEmployee(IEmployee employee, DateTime recordedOn, int supervisorOverrideID, TransactionTypes regType);
+        IPunch CreateRegistrationForEmployee(IEmployee employee, DateTime recordedOn, int supervisorOverrideID, TransactionTypes regType = TransactionTypes.Punch);
         RealtimeEmployeeInquiry AddPunch(IPunch punch);
         bool AddSupervisedEmployee(ISupervisedEmployee item);
         /// <summary>

@@ -9,7 +9,13 @@ namespace PC600.Infrastructure.Services
         UpToDate,
         UpdateAvailable,
         ServerUnreachable,
-        RebootRequired
+        RebootRequired,
+        Yes = UpdateAvailable,
+        UpdatesAvailable = UpdateAvailable,
+        No = UpToDate,
+        NoUpdatesAvailable = UpToDate,
+        NotFound = ServerUnreachable,
+        UpdateCheckFailure = ServerUnreachable
     }
     public interface IUpdateService
     {

@@ -14,7 +14,7 @@ namespace PC600.Infrastructure.Services
     /// <summary>
     /// A service for WiFi connections.
     /// </summary>
-    public interface IWiFiService
+    public interface IWiFiService : System.ComponentModel.INotifyPropertyChanged
     {
         /// <summary>
         /// Occurs of initialize is complete.
@@ -49,7 +49,9 @@ namespace PC600.Infrastructure.Services
         /// <summary>
         /// Indicates whether wifi powered up. This does not indicate assocition and does not stop scanning
         /// </summary>
-        bool WiFiEnabled { get; set; }
+        bool WiFiEnabled { get; }
+
+        bool WiFiUserDisabled { get; set; }
 
         /// <summary>
         /// Gets the current signal strength.
@@ -64,7 +66,7 @@ namespace PC600.Infrastructure.Services
         /// <summary>
         /// Gets a list of known access points.
         /// </summary>
-        IEnumerable<IAccessPoint> KnownAPs { get; }
+        IAccessPoint[] KnownAPs { get; }
 
         /// <summary>
         /// Gets the name of the associated Access Point.
@@ -121,6 +123,16 @@ namespace PC600.Infrastructure.Services
         /// Stop scanning for neighboring access points.
         /// </summary>
         void StopScanning();
+
+        bool ConnectToNetwork(IAccessPoint ap, string passcode);
+        bool ConnectToOpenNetwork(IAccessPoint accessPoint);
+        bool ConnectToOpenNetwork(IAccessPoint accessPoint, bool adhoc);
+        bool ConnectToOpenNetwork(string ssid, bool adhoc);
+        bool ConnectToWEPNetwork(string ssid, string wepKey, bool adhoc);
+        bool ConnectToWEPNetwork(IAccessPoint accessPoint, string wepKey, bool adhoc);
+        bool ConnectToWPANetwork(string ssid, string passphrase, bool adhoc);
+        bool ConnectToWPA2Network(string ssid, string passphrase, bool adhoc);
+        bool ConnectToWPANetwork(IAccessPoint accessPoint, string passphrase, bool adhoc);
 
   }
 }

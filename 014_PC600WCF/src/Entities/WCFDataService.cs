@@ -10,7 +10,6 @@ using PC600.Infrastructure.BusinessEntities;
 using PC600.Infrastructure.Constants;
 using PC600.Infrastructure.Services;
 using PC600.Padarn;
-using PC600.UI;
 using PC600.WCF.Interfaces;
 using PC600.WCF.Interfaces.Models;
 using PC600.WCF.Services;

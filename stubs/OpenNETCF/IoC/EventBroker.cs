@@ -2,6 +2,7 @@
 // [EventPublication(topic)] events of every object the container creates or is given get one handler that
 // calls, at the time the event is raised, every [EventSubscription(topic)] method of every such object
 // (so objects added later are reached too). A subscriber's return value goes back to the publisher.
+// Objects cleared out of the container neither receive nor publish through the broker any more.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -33,13 +34,20 @@ namespace OpenNETCF.IoC
             {
                 foreach (var e in t.GetEvents(ObjectFactory.Declared))
                     foreach (EventPublicationAttribute a in e.GetCustomAttributes(typeof(EventPublicationAttribute), false))
-                        e.GetAddMethod(true).Invoke(o, new object[] { Dispatcher(a.EventName, e.EventHandlerType) });
+                        e.GetAddMethod(true).Invoke(o, new object[] { Dispatcher(a.EventName, e.EventHandlerType, o) });
 
                 foreach (var m in t.GetMethods(ObjectFactory.Declared))
                     foreach (EventSubscriptionAttribute a in m.GetCustomAttributes(typeof(EventSubscriptionAttribute), false))
                         if (seen.Add(Tuple.Create(a.EventName, m.GetBaseDefinition())))
                             lock (s_topics) Subscribers(a.EventName).Add(new Subscription { Target = o, Method = m, Option = a.ThreadOption });
             }
+        }
+
+        internal static void Unwire(IEnumerable<object> objects)
+        {
+            var gone = new HashSet<object>(objects.Where(o => o != null));
+            lock (s_wired) foreach (var o in gone) s_wired.Remove(o);
+            lock (s_topics) foreach (var list in s_topics.Values) list.RemoveAll(s => gone.Contains(s.Target));
         }
 
         static List<Subscription> Subscribers(string topic)
@@ -49,19 +57,21 @@ namespace OpenNETCF.IoC
             return list;
         }
 
-        // A delegate of the event's own type that hands its arguments to Fire(topic, args).
-        static Delegate Dispatcher(string topic, Type handlerType)
+        // A delegate of the event's own type that hands its arguments to Fire(topic, publisher, args).
+        static Delegate Dispatcher(string topic, Type handlerType, object publisher)
         {
             var invoke = handlerType.GetMethod("Invoke");
             var ps = invoke.GetParameters().Select(p => Expression.Parameter(p.ParameterType, p.Name)).ToArray();
             Expression body = Expression.Call(typeof(EventBroker).GetMethod("Fire", BindingFlags.Static | BindingFlags.NonPublic),
-                Expression.Constant(topic), Expression.NewArrayInit(typeof(object), ps.Select(p => Expression.Convert(p, typeof(object)))));
+                Expression.Constant(topic), Expression.Constant(publisher), Expression.NewArrayInit(typeof(object), ps.Select(p => Expression.Convert(p, typeof(object)))));
             if (invoke.ReturnType != typeof(void)) body = Expression.Convert(body, invoke.ReturnType);
             return Expression.Lambda(handlerType, body, ps).Compile();
         }
 
-        static object Fire(string topic, object[] args)
+        static object Fire(string topic, object publisher, object[] args)
         {
+            object x;
+            lock (s_wired) if (!s_wired.TryGetValue(publisher, out x)) return null;
             Subscription[] subs;
             lock (s_topics) subs = Subscribers(topic).ToArray();
             object result = null;

@@ -61,7 +61,9 @@ namespace OpenNETCF.IoC
 
         public void Clear()
         {
-            lock (m_services) m_services.Clear();
+            object[] gone;
+            lock (m_services) { gone = m_services.Values.ToArray(); m_services.Clear(); }
+            EventBroker.Unwire(gone);
         }
     }
 
@@ -95,7 +97,9 @@ namespace OpenNETCF.IoC
 
         public void Clear()
         {
-            lock (m_items) m_items.Clear();
+            object[] gone;
+            lock (m_items) { gone = m_items.Values.Cast<object>().ToArray(); m_items.Clear(); }
+            EventBroker.Unwire(gone);
         }
     }
 

@@ -1,7 +1,9 @@
 // Stand-in for OpenNETCF.IO.Serial (the serial port library the badge reader uses), written from the callers
-// in this tree, over System.IO.Ports.SerialPort. The port name may be a device path such as /dev/pts/3.
+// in this tree, over System.IO.Ports.SerialPort. The port name may be a device path such as /dev/pts/3; Mono's
+// SerialPort cannot open a pty (its modem-line ioctls fail), so a device path it refuses is read as a file.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.IO.Ports;
 using System.Threading;
 
@@ -39,6 +41,7 @@ namespace OpenNETCF.IO.Serial
         private readonly int m_rxBufferSize;
         private readonly List<byte> m_rx = new List<byte>();
         private SerialPort m_port;
+        private Stream m_stream;
         private Thread m_reader;
 
         public Port(string PortName, BasicPortSettings InitialSettings) : this(PortName, InitialSettings, 2048, 2048) { }
@@ -53,7 +56,7 @@ namespace OpenNETCF.IO.Serial
 
         public bool IsOpen
         {
-            get { return m_port != null && m_port.IsOpen; }
+            get { return m_stream != null; }
         }
 
         public bool Open()
@@ -66,6 +69,12 @@ namespace OpenNETCF.IO.Serial
             try
             {
                 m_port.Open();
+                m_stream = m_port.BaseStream;
+            }
+            catch (IOException) when (m_name.StartsWith("/"))
+            {
+                m_port = null;
+                m_stream = new FileStream(m_name, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
             }
             catch (Exception ex)
             {
@@ -74,16 +83,18 @@ namespace OpenNETCF.IO.Serial
                 return false;
             }
             m_reader = new Thread(ReadProc) { IsBackground = true, Name = "Port " + m_name };
-            m_reader.Start(m_port);
+            m_reader.Start(m_stream);
             return true;
         }
 
         public bool Close()
         {
             SerialPort port = m_port;
+            Stream stream = m_stream;
             m_port = null;
-            if (port == null) return false;
-            port.Close();
+            m_stream = null;
+            if (stream == null) return false;
+            if (port != null) port.Close(); else stream.Close();
             return true;
         }
 
@@ -103,14 +114,14 @@ namespace OpenNETCF.IO.Serial
 
         private void ReadProc(object o)
         {
-            SerialPort port = (SerialPort)o;
+            Stream port = (Stream)o;
             byte[] buffer = new byte[m_rxBufferSize];
-            while (port == m_port && port.IsOpen)
+            while (port == m_stream)
             {
                 int n;
                 try
                 {
-                    n = port.BaseStream.Read(buffer, 0, buffer.Length);
+                    n = port.Read(buffer, 0, buffer.Length);
                 }
                 catch (TimeoutException)
                 {
@@ -118,7 +129,7 @@ namespace OpenNETCF.IO.Serial
                 }
                 catch (Exception ex)
                 {
-                    if (port == m_port) RaiseError(ex.Message);
+                    if (port == m_stream) RaiseError(ex.Message);
                     return;
                 }
                 if (n <= 0) continue;

@@ -2,7 +2,6 @@ using System.Drawing;
 using OpenNETCF.IoC;
 using PC600.Infrastructure.BusinessEntities;
 using PC600.Infrastructure.Services;
-using PC600.Structures.Types;
 using PC600.Infrastructure.Presenters;
 
 namespace PC600.Shell.Views.Web_Hosted_Views

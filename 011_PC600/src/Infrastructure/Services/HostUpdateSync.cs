@@ -8,7 +8,6 @@ using PC600.Infrastructure.BusinessEntities;
 using PC600.Infrastructure.Constants;
 using PC600.Infrastructure.Events;
 using PC600.Infrastructure.Logic;
-using PC600.Infrastructure.UI.Wizard;
 using PC600.Data;
 
 namespace PC600.Infrastructure.Services
@@ -46,7 +45,7 @@ namespace PC600.Infrastructure.Services
 		{
             // Initialize waits for the application's services, so it runs on its own thread to
             // keep construction from blocking.
-            new Thread(Initialize).Start();
+            new Thread(Initialize) { IsBackground = true }.Start();
 		}
 
         protected IConnectivityService ConnectivityService

@@ -169,7 +169,7 @@ namespace PC600.Infrastructure.Services
 		        // timer, the call fails and the sync is abandoned.
 		        m_timeSyncTimer.Change( -1, -1 ); // -1 disables the timeout feature so the time synch won't run again.
 	        }
-	        catch ( ArgumentNullException )
+	        catch ( NullReferenceException )
 	        {
 		        return;
 	        }

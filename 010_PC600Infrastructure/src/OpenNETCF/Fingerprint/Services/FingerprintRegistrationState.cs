@@ -7,6 +7,8 @@ namespace OpenNETCF.Fingerprint.Services
     public enum FingerprintRegistrationState
     {
         Starting = 0x00,
-        Finished = 0x01
+        Finished = 0x01,
+        Start = Starting,
+        Finish = Finished
     }
 }

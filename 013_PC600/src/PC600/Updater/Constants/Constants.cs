@@ -34,6 +34,7 @@ namespace PC600.Updater.Constants
         UpToDate,
         CheckingForUpdates,
         RecoveryFailed,
+        Starting = NotStarted,
     }
 
     public enum ViewColoring

@@ -4,9 +4,7 @@ using System.Security.Cryptography;
 using System.IO;
 using System.Data.SqlServerCe;
 
-using PC600.Updater.Classes;
 using PC600.Updater.Interfaces;
-using PC600.Updater.Classes.Database;
 
 namespace PC600.Updater.Services
 {

@@ -14,7 +14,6 @@ using PC600.Infrastructure.Shared.Models;
 using OpenNETCF.Extensions;
 using OpenNETCF.IoC;
 using OpenNETCF.WindowsCE;
-using PC600.Installer.Desktop.Constants;
 using PC600.Installer.Desktop.Entities;
 using PC600.Updater.Interfaces;
 using PC600.Updater.Constants;

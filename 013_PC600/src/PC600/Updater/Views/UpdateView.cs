@@ -7,7 +7,6 @@ using OpenNETCF;
 using System.Threading;
 using PC600.Updater.Constants;
 using System.Drawing;
-using PC600.Updater.Core;
 
 namespace PC600.Updater.Views
 {

@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using OpenNETCF.IoC;
+using PC600.Infrastructure.Services;
+using PC600.Shell;
+using Xunit;
+
+namespace PC600.Tests.Shell
+{
+    // The shell's start path (Program.Main without the message loop): modules from ProfileCatalog.xml,
+    // MainForm made by the container, then OnApplicationRun, where this test looks at the screen and closes it.
+    public class ShellStartTests : IDisposable
+    {
+        // as the program does once its form has closed
+        public void Dispose()
+        {
+            RootWorkItem.Services.Clear();
+            RootWorkItem.Items.Clear();
+        }
+
+        class TestProgram : Program
+        {
+            public object ActiveView;
+            public Exception Error;
+
+            public override void OnApplicationRun(Form form)
+            {
+                form.Show();
+                Application.DoEvents();
+                ActiveView = RootWorkItem.Services.Get<IStateService>().CurrentView;
+                form.Close();
+            }
+
+            public override void OnUnhandledException(Exception ex) { Error = ex; }
+        }
+
+        [Fact]
+        public void StartsToDefaultViewWithTheDatabaseCreated()
+        {
+            RootWorkItem.Services.Clear();
+            RootWorkItem.Items.Clear();
+            Directory.CreateDirectory("/FlashDisk");
+            File.Delete("/FlashDisk/PC600.sdf");
+
+            // as Program.Main does (DrawingService is internal to the shell)
+            RootWorkItem.Services.Add<IDrawingService>(RootWorkItem.Services.AddNew(typeof(Program).Assembly.GetType("PC600.Shell.Services.DrawingService", true)));
+            var program = new TestProgram();
+            program.Start();
+
+            Assert.Null(program.Error);
+            Assert.IsType<DefaultView>(program.ActiveView);
+            Assert.True(File.Exists("/FlashDisk/PC600.sdf"));
+            Assert.NotNull(RootWorkItem.Services.Get<IDataService>().GetSystemInfo());
+        }
+    }
+}

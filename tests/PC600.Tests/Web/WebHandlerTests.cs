@@ -1,0 +1,208 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using OpenNETCF;
+using OpenNETCF.IoC;
+using OpenNETCF.WindowsCE;
+using PC600.Infrastructure;
+using PC600.Infrastructure.BusinessEntities;
+using PC600.Infrastructure.Constants;
+using PC600.Infrastructure.Services;
+using Xunit;
+
+namespace PC600.Tests.Web
+{
+    // The program's modules (011's, PC600.DAL, PC600.Padarn) on an empty /FlashDisk; PC600.Padarn's WebDataService
+    // starts the web server from the test run's config (App.config: WebServer on port 18089). One database for the
+    // class: the handlers keep the data provider in statics.
+    public class WebFixture : IDisposable
+    {
+        public WebFixture()
+        {
+            RootWorkItem.Services.Clear();
+            RootWorkItem.Items.Clear();
+            Directory.CreateDirectory("/FlashDisk");
+            File.Delete("/FlashDisk/PC600.sdf");
+
+            var pc600 = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PC600.dll"));
+            foreach (var t in pc600.GetTypes().Where(t => t.IsSubclassOf(typeof(ModuleInit)) && !t.IsAbstract))
+                Run((ModuleInit)Activator.CreateInstance(t));
+            Run(new PC600.DAL.Module());
+            Run(new PC600.Padarn.Module());
+        }
+
+        static void Run(ModuleInit module)
+        {
+            module.Load();
+            module.AddServices();
+        }
+
+        public void Dispose()
+        {
+            RootWorkItem.Services.Get<IWebDataService>().Stop();
+        }
+    }
+
+    public class SystemInfoSubscriber
+    {
+        public static ISystemInfo Received;
+
+        [EventSubscription("event:SystemInfoChanged", ThreadOption.Caller)]
+        public void OnSystemInfoChanged(object sender, GenericEventArgs<ISystemInfo> e)
+        {
+            Received = e.Value;
+        }
+    }
+
+    public class WebHandlerTests : IClassFixture<WebFixture>
+    {
+        static string Send(string verb, string path, string body, out HttpStatusCode status)
+        {
+            var request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:18089" + path);
+            request.Method = verb;
+            request.Proxy = null;
+            if (body != null)
+            {
+                byte[] bytes = Encoding.UTF8.GetBytes(body);
+                using (var stream = request.GetRequestStream())
+                    stream.Write(bytes, 0, bytes.Length);
+            }
+            HttpWebResponse response;
+            try
+            {
+                response = (HttpWebResponse)request.GetResponse();
+            }
+            catch (WebException e) when (e.Response != null)
+            {
+                response = (HttpWebResponse)e.Response;
+            }
+            using (response)
+            using (var reader = new StreamReader(response.GetResponseStream()))
+            {
+                status = response.StatusCode;
+                return reader.ReadToEnd();
+            }
+        }
+
+        static string Get(string path)
+        {
+            HttpStatusCode status;
+            string body = Send("GET", path, null, out status);
+            Assert.Equal(HttpStatusCode.OK, status);
+            return body;
+        }
+
+        static void Ok(string verb, string path, string body)
+        {
+            HttpStatusCode status;
+            string answer = Send(verb, path, body, out status);
+            Assert.True(status == HttpStatusCode.OK, status + ": " + answer);
+        }
+
+        static IPunch AddPunch(int employeeId, DateTime time)
+        {
+            Ok("POST", "/TransactionTypes", "<table name=\"TransactionTypes\"><entity><TransactionTypeID>0</TransactionTypeID><TransactionTypeDisplay>Punch</TransactionTypeDisplay></entity></table>");
+            Ok("POST", "/Employees", "<table name=\"Employees\"><entity><EmployeeID>" + employeeId + "</EmployeeID><GUID>" + Guid.NewGuid() +
+                "</GUID><FirstName>Ann</FirstName><LastName>Lee</LastName><EmployeeClassID>1</EmployeeClassID></entity></table>");
+            var data = RootWorkItem.Services.Get<IDataService>();
+            var punch = data.CreateRegistrationForEmployee(data.GetEmployeeByID(employeeId), time, 0, TransactionTypes.Punch);
+            data.AddPunch(punch);
+            // the local store writes the punch on its own thread
+            for (int i = 0; i < 100 && data.GetPunchesByID(employeeId).Length == 0; i++)
+                Thread.Sleep(100);
+            return punch;
+        }
+
+        [Fact]
+        public void TableNamesListsTheDatabaseTables()
+        {
+            string xml = Get("/TableNames");
+
+            Assert.StartsWith("<?xml", xml);
+            Assert.Contains("<Table Name=\"Employees\" />", xml);
+            Assert.Contains("<Table Name=\"Punches\" />", xml);
+        }
+
+        [Fact]
+        public void TableComesAsXmlUnknownTableIs404AndOtherVerbHasNoHandler()
+        {
+            Ok("POST", "/TransactionTypes", "<table name=\"TransactionTypes\"><entity><TransactionTypeID>1</TransactionTypeID><TransactionTypeDisplay>Transfer</TransactionTypeDisplay></entity></table>");
+
+            Assert.Contains("Transfer", Get("/TransactionTypes"));
+            HttpStatusCode status;
+            Send("GET", "/NoSuchTable", null, out status);
+            Assert.Equal(HttpStatusCode.NotFound, status);
+            Send("DELETE", "/Employees", null, out status);
+            Assert.Equal(HttpStatusCode.MethodNotAllowed, status);
+        }
+
+        [Fact]
+        public void NewPunchIsCountedAndListedAsNewOnly()
+        {
+            int before = int.Parse(Get("/Punches/count"));
+            var punch = AddPunch(7, DateTime.Today.AddHours(8));
+
+            Assert.Equal(before + 1, int.Parse(Get("/Punches/count")));
+            Assert.Contains(punch.GUID.ToString(), Get("/Punches/NewOnly"), StringComparison.OrdinalIgnoreCase);
+        }
+
+        [Fact]
+        public void MarkAsSentTakesThePunchOutOfNewOnly()
+        {
+            var punch = AddPunch(8, DateTime.Today.AddHours(9));
+            int before = int.Parse(Get("/Punches/count"));
+
+            Ok("PUT", "/Punches", "<command name=\"MarkAsSent\"><guidList>" + punch.TransactionID + "</guidList></command>");
+
+            Assert.Equal(before - 1, int.Parse(Get("/Punches/count")));
+            Assert.DoesNotContain(punch.GUID.ToString(), Get("/Punches/NewOnly"), StringComparison.OrdinalIgnoreCase);
+        }
+
+        [Fact]
+        public void TableReplacedInsideATransactionIsThereAfterComplete()
+        {
+            Ok("POST", "/Update", "<update action=\"Start\" />");
+            Ok("POST", "/Employees", "<table name=\"Employees\"><entity><EmployeeID>42</EmployeeID><GUID>" + Guid.NewGuid() +
+                "</GUID><FirstName>Zed</FirstName><LastName>Moe</LastName><EmployeeClassID>1</EmployeeClassID></entity></table>");
+            Ok("POST", "/Update", "<update action=\"Complete\" />");
+
+            Assert.Equal("Zed", RootWorkItem.Services.Get<IDataService>().GetEmployeeByID(42).FirstName);
+            Assert.Contains("Zed", Get("/Employees"));
+        }
+
+        [Fact]
+        public void PutDeviceTimeSetsTheClockAndAnUnparsableOneIs400()
+        {
+            try
+            {
+                Ok("PUT", "/DeviceTime", "<Time>2030-01-02T03:04:05</Time>");
+                Assert.Equal(2030, DateTimeHelper.SystemTime.Year);
+
+                HttpStatusCode status;
+                Send("PUT", "/DeviceTime", "<Time>not a time</Time>", out status);
+                Assert.Equal(HttpStatusCode.BadRequest, status);
+            }
+            finally
+            {
+                DateTimeHelper.SystemTime = DateTime.UtcNow;
+            }
+        }
+
+        [Fact]
+        public void PutSystemInfoRaisesSystemInfoChanged()
+        {
+            RootWorkItem.Items.AddNew<SystemInfoSubscriber>();
+            SystemInfoSubscriber.Received = null;
+
+            Ok("PUT", "/SystemInfo", "<table name=\"SystemInfo\"><entity><IdleMessageTimeout>7000</IdleMessageTimeout></entity></table>");
+
+            Assert.NotNull(SystemInfoSubscriber.Received);
+            Assert.Equal(7000, SystemInfoSubscriber.Received.IdleMessageTimeout);
+            Assert.Equal(7000, RootWorkItem.Services.Get<IDataService>().GetSystemInfo().IdleMessageTimeout);
+        }
+    }
+}
