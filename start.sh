@@ -29,8 +29,13 @@ case "${1:-shell}" in
     dotnet build stubs/TerminalHost/TerminalHost.csproj -nologo -v q -clp:ErrorsOnly -o /tmp/pc600-terminalhost
     mono /tmp/pc600-terminalhost/TerminalHost.exe 8443 "$ROOT/stubs/TerminalHost/HostData.xml" /tmp/pc600-terminalhost/HostStore.xml &
     HOST=$!
-    trap 'kill $HOST' EXIT
-    # --- later issues: the badge reader's socat pty pair and the stand-in servers start here ---
+    # the badge reader: ProxReader's commPort is /tmp/ttyBadgeA; a badge number written to /tmp/ttyBadgeB is a swipe
+    # (printf 0000000001 > /tmp/ttyBadgeB: badgeDigits digits, no newline)
+    socat pty,raw,echo=0,link=/tmp/ttyBadgeA pty,raw,echo=0,link=/tmp/ttyBadgeB &
+    BADGE=$!
+    trap 'kill $HOST $BADGE' EXIT
+    for i in 1 2 3 4 5 6 7 8 9 10; do [ -e /tmp/ttyBadgeA ] && break; sleep 0.2; done
+    # --- later issues: the stand-in servers start here ---
     cd /FlashDisk/PC600 && SCREEN=240x320 run_x mono --debug CT7X.Shell.exe
     ;;
   updater)

@@ -149,7 +149,7 @@ namespace PC600.Shell
             // The department is set before the registration is created so the punch records the
             // transferred department.
             ActiveEmployeeSimple.Department = transferredDept;
-            IPunch punch = DataService.CreateRegistrationForEmployee(ActiveEmployeeSimple, TimeService.CurrentTime, 0, TransactionTypes.Punch);
+            IPunch punch = DataService.CreateRegistrationForEmployee(ActiveEmployeeSimple, TimeService.CurrentTime, 0, TransactionTypes.Transfer);
 
             if (punch != null)
             {

@@ -97,6 +97,7 @@ namespace PC600.Shell
         {
             using (StreamWriter sw = File.CreateText(@"\FlashDisk\uhexception.txt"))
             {
+                sw.NewLine = "\r\n"; // as on the device: the DAL module reads the time up to "\r\n" on the next start
                 DateTime time = DateTime.Now;
                 // Prefers the clock service's time, and falls back to DateTime.Now if the service
                 // is missing or throws.

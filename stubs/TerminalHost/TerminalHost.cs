@@ -68,6 +68,7 @@ namespace TerminalHost
         public List<Punch> Punches = new List<Punch>();
         public List<Punch> DeletedPunches = new List<Punch>();
         public List<Tip> Tips = new List<Tip>();
+        public List<Employee> Employees = new List<Employee>();   // added or changed by terminals
     }
 
     public class Host : IDisposable
@@ -228,6 +229,7 @@ namespace TerminalHost
         object Answer(string operation, object input, string serial, Type resultType)
         {
             var data = Read<HostData>(m_dataFile);
+            data.Employees = (data.Employees ?? new Employee[0]).Where(e => !m_store.Employees.Any(k => string.Equals(k.EmployeeGuid, e.EmployeeGuid, StringComparison.OrdinalIgnoreCase))).Concat(m_store.Employees).ToArray();
             if (operation == "IsAvailable")
                 return true;
             if (operation == "CurrentVersion")
@@ -306,6 +308,13 @@ namespace TerminalHost
                     return new GetLastPunchResult { Punch = LastPunch(((GetLastPunchRequest)input).EmployeeGuid) };
                 case "RetrieveEmployeeRegistrations":
                     return new GetEmployeeRegistrationsResult { Punches = PunchesOf(((RetrieveEmployeeRegistrationsRequest)input).employeeGuid).ToArray() };
+                case "AddEmployee":
+                case "UpdateEmployee":
+                    var employee = input is AddEmployeeRequest ? ((AddEmployeeRequest)input).Employee : ((UpdateEmployeeRequest)input).Employee;
+                    m_store.Employees.RemoveAll(k => string.Equals(k.EmployeeGuid, employee.EmployeeGuid, StringComparison.OrdinalIgnoreCase));
+                    m_store.Employees.Add(employee);
+                    Save();
+                    break;
             }
             return Result(resultType, ResultCode.Success);
         }

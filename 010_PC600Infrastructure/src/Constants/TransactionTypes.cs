@@ -9,6 +9,6 @@ namespace PC600.Infrastructure.Constants
         Transfer,
         PunchAsSupervisor,
         In = Punch,
-        Missed = 3
+        Missed = PunchAsSupervisor
     }
 }

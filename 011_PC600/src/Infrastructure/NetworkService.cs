@@ -476,7 +476,7 @@ namespace PC600.Infrastructure
             {
                 lock (m_syncRoot)
                 {
-                    String path = String.Format(@"\comm\{0}\Parms\Tcpip", adapterName);
+                    String path = String.Format(@"comm\{0}\Parms\Tcpip", adapterName);
                     var key = Registry.LocalMachine.OpenSubKey(path, false);
                     try
                     {
@@ -521,7 +521,7 @@ namespace PC600.Infrastructure
         {
             lock (m_syncRoot)
             {
-                String path = String.Format(@"\comm\{0}\Parms\Tcpip", LANAdapterName);
+                String path = String.Format(@"comm\{0}\Parms\Tcpip", LANAdapterName);
                 var key = Registry.LocalMachine.OpenSubKey(path, true);
                 try
                 {

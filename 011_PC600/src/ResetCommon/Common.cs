@@ -261,7 +261,7 @@ namespace ResetCommon
         /// Registry TCP/IP parameter keys for the adapters this code knows; adapters not listed are
         /// left as they are.
         /// </summary>
-        private static string[] NICKeys = new string[] { @"\comm\DM9CE1\Parms\Tcpip", @"\comm\RT28701\Parms\Tcpip" };
+        private static string[] NICKeys = new string[] { @"comm\DM9CE1\Parms\Tcpip", @"comm\RT28701\Parms\Tcpip" };
 
         /// <summary>
         /// Updates the DNS IP Addresses for the passed NIC key

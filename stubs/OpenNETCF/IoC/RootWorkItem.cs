@@ -24,6 +24,7 @@ namespace OpenNETCF.IoC
         public void Add(Type registerAs, object serviceInstance)
         {
             lock (m_services) m_services[registerAs] = serviceInstance;
+            ObjectFactory.Inject(serviceInstance);
             EventBroker.Wire(serviceInstance);
         }
 
@@ -74,6 +75,7 @@ namespace OpenNETCF.IoC
         public void Add(TItem item, string id)
         {
             lock (m_items) m_items[id] = item;
+            ObjectFactory.Inject(item);
             EventBroker.Wire(item);
         }
 
@@ -117,22 +119,29 @@ namespace OpenNETCF.IoC
             try
             {
                 object o = ctor.Invoke(ctor.GetParameters().Select(p => RootWorkItem.Services.Get(p.ParameterType)).ToArray());
-                for (var t = type; t != null; t = t.BaseType)
-                {
-                    foreach (var p in t.GetProperties(Declared))
-                    {
-                        object service;
-                        if (p.IsDefined(typeof(ServiceDependencyAttribute), false) && p.GetSetMethod(true) != null
-                            && (service = RootWorkItem.Services.Get(p.PropertyType)) != null)
-                            p.SetValue(o, service, null);
-                    }
-                }
+                Inject(o);
                 return o;
             }
             catch (TargetInvocationException e)
             {
                 ExceptionDispatchInfo.Capture(e.InnerException).Throw();
                 throw;
+            }
+        }
+
+        // [ServiceDependency] properties still null take the registered services (also for objects given to Add)
+        internal static void Inject(object o)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                foreach (var p in t.GetProperties(Declared))
+                {
+                    object service;
+                    if (p.IsDefined(typeof(ServiceDependencyAttribute), false) && p.GetSetMethod(true) != null
+                        && (p.GetGetMethod(true) == null || p.GetValue(o, null) == null)
+                        && (service = RootWorkItem.Services.Get(p.PropertyType)) != null)
+                        p.SetValue(o, service, null);
+                }
             }
         }
     }

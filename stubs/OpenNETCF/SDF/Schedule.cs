@@ -1,5 +1,6 @@
 // Stand-in for OpenNETCF.Schedule (the relay/signal scheduler), written from the callers in this tree:
 // events kept in process, ScheduleEventStart raised from a timer when an event's start comes due.
+// Its module (listed in ProfileCatalog.xml as OpenNETCF.dll) registers the service and publishes evt:ScheduleServiceReady.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -102,6 +103,14 @@ namespace OpenNETCF.Schedule
 
         public event EventHandler<GenericEventArgs<ScheduleEventInfo>> ScheduleEventStart;
 
+        [OpenNETCF.IoC.EventPublication("evt:ScheduleServiceReady")]
+        public event EventHandler Ready;
+
+        internal void RaiseReady()
+        {
+            Ready(this, EventArgs.Empty);
+        }
+
         public ScheduleService()
         {
             m_timer = new Timer(Check, null, 1000, 1000);
@@ -165,6 +174,14 @@ namespace OpenNETCF.Schedule
         public void Dispose()
         {
             m_timer.Dispose();
+        }
+    }
+
+    public class Module : OpenNETCF.IoC.ModuleInit
+    {
+        public override void AddServices()
+        {
+            OpenNETCF.IoC.RootWorkItem.Services.AddNew<ScheduleService, IScheduleService>().RaiseReady();
         }
     }
 }

@@ -154,8 +154,12 @@ namespace OpenNETCF.Web.Server
 {
     using OpenNETCF.Web.Configuration;
 
+    // One listener a port in the process: a server started on a port that another one of the process still
+    // holds takes that listener over.
     public class WebServer
     {
+        static readonly Dictionary<int, HttpListener> s_listeners = new Dictionary<int, HttpListener>();
+        static readonly Dictionary<int, WebServer> s_servers = new Dictionary<int, WebServer>();
         readonly ServerConfiguration m_config;
         HttpListener m_listener;
 
@@ -167,24 +171,40 @@ namespace OpenNETCF.Web.Server
         public void Start()
         {
             if (m_listener != null) return;
-            var listener = new HttpListener();
-            listener.Prefixes.Add("http://+:" + m_config.Port + "/");
-            listener.Start();
-            m_listener = listener;
-            new Thread(Listen) { IsBackground = true, Name = "WebServer" }.Start(listener);
+            lock (s_listeners)
+            {
+                HttpListener listener;
+                if (!s_listeners.TryGetValue(m_config.Port, out listener))
+                {
+                    listener = new HttpListener();
+                    listener.Prefixes.Add("http://+:" + m_config.Port + "/");
+                    listener.Start();
+                    s_listeners[m_config.Port] = listener;
+                    new Thread(Listen) { IsBackground = true, Name = "WebServer" }.Start(listener);
+                }
+                m_listener = listener;
+                s_servers[m_config.Port] = this;
+            }
         }
 
         public void Stop()
         {
-            HttpListener listener = m_listener;
-            m_listener = null;
-            if (listener != null) listener.Close();
+            lock (s_listeners)
+            {
+                HttpListener listener = m_listener;
+                m_listener = null;
+                WebServer current;
+                if (listener == null || !s_servers.TryGetValue(m_config.Port, out current) || current != this) return;
+                s_servers.Remove(m_config.Port);
+                s_listeners.Remove(m_config.Port);
+                listener.Close();
+            }
         }
 
-        void Listen(object o)
+        static void Listen(object o)
         {
             var listener = (HttpListener)o;
-            while (listener == m_listener)
+            while (listener.IsListening)
             {
                 HttpListenerContext raw;
                 try
@@ -196,11 +216,13 @@ namespace OpenNETCF.Web.Server
                     return;
                 }
                 var context = new HttpContext(raw);
+                WebServer server;
+                lock (s_listeners) s_servers.TryGetValue(((IPEndPoint)raw.Request.LocalEndPoint).Port, out server);
                 try
                 {
                     string verb = context.Request.RequestType.ToUpperInvariant();
                     string path = context.Request.Path;
-                    var mapping = m_config.Handlers.FirstOrDefault(h => (h.Verbs.Contains("*") || h.Verbs.Contains(verb)) && Matches(h.Path, path));
+                    var mapping = server.m_config.Handlers.FirstOrDefault(h => (h.Verbs.Contains("*") || h.Verbs.Contains(verb)) && Matches(h.Path, path));
                     if (mapping == null)
                         throw new HttpException(HttpErrorCode.MethodNotAllowed, "No handler for " + verb + " " + path);
                     ((IHttpHandler)Activator.CreateInstance(mapping.Type)).ProcessRequest(context);

@@ -38,18 +38,7 @@ namespace PC600.Tests.DAL
             Directory.CreateDirectory("/FlashDisk");
             File.Delete("/FlashDisk/PC600.sdf");
 
-            var pc600 = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PC600.dll"));
-            var modules = pc600.GetTypes().Where(t => t.IsSubclassOf(typeof(ModuleInit)) && !t.IsAbstract).ToList();
-            foreach (var t in modules)
-                Run((ModuleInit)Activator.CreateInstance(t));
-            if (modules.Count == 0)
-            {
-                // no module in 011 yet: register its services under their interfaces
-                foreach (var pair in new[] { Tuple.Create("EntityService", typeof(IEntityService)), Tuple.Create("TimeService", typeof(ITimeService)),
-                    Tuple.Create("KizoneDeviceService", typeof(IDeviceService)), Tuple.Create("DatabaseLogService", typeof(ILogService)) })
-                    RootWorkItem.Services.Add(pair.Item2, RootWorkItem.Services.AddNew(pc600.GetType("PC600.Infrastructure.Services." + pair.Item1, true)));
-            }
-
+            Run(new PC600.Infrastructure.Module());
             Run(new PC600.DAL.Module());
             return RootWorkItem.Services.Get<IDataService>();
         }

@@ -103,11 +103,14 @@ namespace PC600.Tests.Web
             Assert.True(status == HttpStatusCode.OK, status + ": " + answer);
         }
 
+        // the tables come inside a transaction, as the host sends them (Complete rebuilds the caches)
         static IPunch AddPunch(int employeeId, DateTime time)
         {
+            Ok("POST", "/Update", "<update action=\"Start\" />");
             Ok("POST", "/TransactionTypes", "<table name=\"TransactionTypes\"><entity><TransactionTypeID>0</TransactionTypeID><TransactionTypeDisplay>Punch</TransactionTypeDisplay></entity></table>");
             Ok("POST", "/Employees", "<table name=\"Employees\"><entity><EmployeeID>" + employeeId + "</EmployeeID><GUID>" + Guid.NewGuid() +
                 "</GUID><FirstName>Ann</FirstName><LastName>Lee</LastName><EmployeeClassID>1</EmployeeClassID></entity></table>");
+            Ok("POST", "/Update", "<update action=\"Complete\" />");
             var data = RootWorkItem.Services.Get<IDataService>();
             var punch = data.CreateRegistrationForEmployee(data.GetEmployeeByID(employeeId), time, 0, TransactionTypes.Punch);
             data.AddPunch(punch);

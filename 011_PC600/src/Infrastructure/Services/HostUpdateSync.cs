@@ -181,7 +181,8 @@ namespace PC600.Infrastructure.Services
 			// Clearing SyncEnabled stops the timer, and m_shutdown is set, before the timer is
 			// disposed.
 			this.SyncEnabled = false;
-            m_syncTimer.Dispose();
+            if (m_syncTimer != null) // not made yet when the shutdown comes before Initialize has run
+                m_syncTimer.Dispose();
 		}
 
 		#endregion

@@ -412,8 +412,8 @@ namespace PC600.Infrastructure.Services
 
         string[] NICKeys = new string[]
                            {
-                               @"\comm\DM9CE1\Parms\Tcpip",
-                               @"\comm\RT28701\Parms\Tcpip"
+                               @"comm\DM9CE1\Parms\Tcpip",
+                               @"comm\RT28701\Parms\Tcpip"
                            };
 
         /// <summary>

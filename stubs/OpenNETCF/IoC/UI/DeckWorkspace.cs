@@ -14,7 +14,16 @@ namespace OpenNETCF.IoC.UI
 
     public class SmartPart : UserControl, ISmartPart
     {
+        // hidden until a workspace shows it (views test Visible in their event handlers)
+        public SmartPart() { Visible = false; }
         public virtual void OnActivated() { }
+
+        // a smart part whose focus goes to a child still gets GotFocus, as on the device
+        protected override void OnEnter(EventArgs e)
+        {
+            base.OnEnter(e);
+            OnGotFocus(e);
+        }
     }
 
     public class DeckWorkspace : Control
@@ -46,6 +55,8 @@ namespace OpenNETCF.IoC.UI
                 if (c != shown) c.Visible = false;
             shown.Visible = true;
             shown.BringToFront();
+            shown.Focus();
+            shown.Invalidate(); // shown again: repainted like a newly shown part
             ActiveSmartPart = smartPart;
             smartPart.OnActivated();
             if (SmartPartActivated != null) SmartPartActivated(this, new DataEventArgs<ISmartPart>(smartPart));

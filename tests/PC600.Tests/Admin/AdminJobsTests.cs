@@ -1,0 +1,210 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using OpenNETCF.IoC;
+using OpenNETCF.Net.NetworkInformation;
+using OpenNETCF.Schedule;
+using PC600.Infrastructure;
+using PC600.Infrastructure.BusinessEntities;
+using PC600.Infrastructure.Constants;
+using PC600.Infrastructure.Presenters;
+using PC600.Infrastructure.Services;
+using PC600.Shell;
+using Xunit;
+
+namespace PC600.Tests.Admin
+{
+    // The admin jobs (jobs.md A3-A8) through AdminMenuPresenter as MainForm registers it, on the real program path:
+    // modules from ProfileCatalog.xml, MainForm, a fresh \FlashDisk\PC600.sdf; the device stand-in beside the tests.
+    public class AdminJobsTests : IDisposable
+    {
+        Form m_form;
+        IAdminMenuPresenter Admin;
+        IDataService Data;
+
+        class TestProgram : Program
+        {
+            public Form Form;
+            public override void OnApplicationRun(Form form)
+            {
+                form.Show();
+                Application.DoEvents();
+                Form = form;
+            }
+        }
+
+        public AdminJobsTests()
+        {
+            DeviceStandIn();
+            Directory.CreateDirectory("/FlashDisk");
+            File.Delete("/FlashDisk/PC600.sdf");
+            Start();
+        }
+
+        void Start()
+        {
+            RootWorkItem.Services.Clear();
+            RootWorkItem.Items.Clear();
+            RootWorkItem.Services.Add<IDrawingService>(RootWorkItem.Services.AddNew(typeof(Program).Assembly.GetType("PC600.Shell.Services.DrawingService", true)));
+            var program = new TestProgram();
+            program.Start();
+            m_form = program.Form;
+            Admin = RootWorkItem.Services.Get<IAdminMenuPresenter>();
+            Data = RootWorkItem.Services.Get<IDataService>();
+        }
+
+        // as the program does once its form has closed
+        public void Dispose()
+        {
+            var schedule = RootWorkItem.Services.Get<IScheduleService>() as IDisposable;
+            if (schedule != null) schedule.Dispose();
+            m_form.Close();
+            RootWorkItem.Services.Clear();
+            RootWorkItem.Items.Clear();
+        }
+
+        // libcoredll.so / libexioapi.so (stubs/device) beside the tests; board outputs go to device.log in the working folder
+        static void DeviceStandIn([CallerFilePath] string here = "")
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            if (File.Exists(Path.Combine(dir, "libexioapi.so"))) return;
+            string build = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(here), "../../../stubs/device/build.sh"));
+            Process.Start(new ProcessStartInfo("sh", "\"" + build + "\" \"" + dir + "\"") { UseShellExecute = false }).WaitForExit();
+        }
+
+        static int RelayPulses()
+        {
+            return File.Exists("device.log") ? File.ReadAllLines("device.log").Count(l => l.EndsWith("relay on")) : 0;
+        }
+
+        MessageFormParameters Message()
+        {
+            Assert.IsType<MessageView>(RootWorkItem.Services.Get<IStateService>().CurrentView);
+            return RootWorkItem.Services.Get<IEmployeeAdminPresenter>().MessageOptions;
+        }
+
+        [Fact]
+        public void StaticIPIsSetAndAnInvalidOneRefused()
+        {
+            var nic = Admin.UpdateNIC();
+            try
+            {
+                Assert.True(Admin.SetNetworkInfo(nic, new NetworkInformation { bDHCP = false, ip = IPAddress.Parse("10.20.30.40"), subnet = IPAddress.Parse("255.255.0.0"), gateway = IPAddress.Parse("10.20.0.1") }));
+                var read = Admin.GetNetworkInfo(nic);
+                Assert.False(read.bDHCP);
+                Assert.Equal("10.20.30.40", read.ip.ToString());
+                Assert.Equal("10.20.0.1", read.gateway.ToString());
+
+                // what AdminNetworkSetupIPView's OK does with an entry that is no IPv4 address
+                Assert.False(RootWorkItem.Services.Get<IConnectivityService>().IsValidIPv4("999.1"));
+                Admin.RequestEntryErrorView();
+                Assert.Equal(RootWorkItem.Services.Get<IStringService>().GetString("InvalidEntryFormat"), Message().MessageFormTopText);
+            }
+            finally
+            {
+                Admin.SetNetworkInfo(nic, new NetworkInformation { bDHCP = true });
+            }
+        }
+
+        [Fact]
+        public void WiFiConnectWithWPAPasscode()
+        {
+            var wifi = RootWorkItem.Services.Get<IWiFiService>();
+            // a machine with a wireless adapter (MockWiFiService says so only when it finds one)
+            wifi.GetType().GetProperty("WiFiSupported").SetValue(wifi, true);
+            var ap = new TestAccessPoint { Name = "Office", AuthenticationMode = AuthenticationMode.WPAPSK, Privacy = WEPStatus.TKIPEnabled };
+
+            Admin.RequestWiFiConnection(ap, null);
+            Assert.IsType<WiFiPasscodeView>(RootWorkItem.Services.Get<IStateService>().CurrentView);
+
+            Admin.RequestWiFiConnection(null, "secret123");
+            // the mock takes the passcode but never associates with a network it did not scan
+            Assert.Equal("Unsuccessful wireless: Office", Message().MessageFormTopText.Replace("\r\n", " ").Replace("\n", " "));
+        }
+
+        class TestAccessPoint : IAccessPoint
+        {
+            public AuthenticationMode AuthenticationMode { get; set; }
+            public InfrastructureMode InfrastructureMode { get; set; }
+            public string Name { get; set; }
+            public WEPStatus Privacy { get; set; }
+            public SignalStrength SignalStrength { get; set; }
+        }
+
+        [Fact]
+        public void TwentyFourHourAndTimeZoneAreSaved()
+        {
+            Admin.ClockType = ClockType.TwentyFourHour;
+            Admin.SetTimeZone("Central");
+            // SysInfo saves are gathered for 5 s (DataMux) before they reach the database
+            var info = Data.GetSystemInfo(true);
+            for (int i = 0; i < 100 && !info.TimeZone.Contains("Central"); i++, Thread.Sleep(100)) info = Data.GetSystemInfo(true);
+            Assert.True(info.Clock24Hour);
+            Assert.Contains("Central", info.TimeZone);
+            Assert.Equal(ClockType.TwentyFourHour, Admin.ClockType);
+        }
+
+        [Fact]
+        public void ErrorLogListsALoggedError()
+        {
+            // DatabaseLogService writes on a pool thread
+            RootWorkItem.Services.Get<ILogService>().Log(LogZone.Error, "admin test error");
+            for (int i = 0; i < 30 && !Admin.GetErrors().Any(e => e.EventDetail == "admin test error"); i++) Thread.Sleep(100);
+            Assert.Contains(Admin.GetErrors(), e => e.EventDetail == "admin test error");
+        }
+
+        [Fact]
+        public void FactoryResetEmptiesTheTablesOnTheNextModuleLoad()
+        {
+            RootWorkItem.Services.Get<ILogService>().Log(LogZone.Error, "before reset");
+            for (int i = 0; i < 30 && !Admin.GetErrors().Any(e => e.EventDetail == "before reset"); i++) Thread.Sleep(100);
+            Assert.Contains(Admin.GetErrors(), e => e.EventDetail == "before reset");
+            Admin.PromptUserReset();
+            Assert.Equal(MessageFormTypes.ConfirmResetClock, Message().MessageKind);
+
+            // what the Yes answer does before the device resets (KizoneDeviceService.HardReset; the reset ends the process)
+            ResetCommon.Common.ResetNetworkRegistryEntries();
+            using (var key = Registry.LocalMachine.CreateSubKey(@"Software\Ralnenex\PC600"))
+                key.SetValue("ResetRequested", 1, RegistryValueKind.DWord);
+            Dispose();
+
+            Start();
+            Assert.DoesNotContain(Admin.GetErrors(), e => e.EventDetail == "before reset");
+            Assert.NotNull(Data.GetSystemInfo());
+            using (var key = Registry.LocalMachine.OpenSubKey(@"Software\Ralnenex\PC600"))
+                Assert.Null(key.GetValue("ResetRequested"));
+        }
+
+        [Fact]
+        public void BellEventIsAddedAndDeletedAndADueEventPulsesTheRelay()
+        {
+            var schedule = RootWorkItem.Services.Get<IScheduleService>();
+            var bell = new RecurringEvent { Days = ScheduleDay.Daily, Start = DateTime.Today.AddHours(7) };
+            Admin.AddRelayEvent(bell);
+            Assert.Equal(1, Admin.GetRelayEventCount());
+            Assert.Equal(Admin.RelayDurationSeconds * 1000, bell.Duration);
+            Admin.DeleteRelayEvent(bell);
+            Assert.Equal(0, Admin.GetRelayEventCount());
+
+            int before = RelayPulses();
+            Admin.RelayDurationSeconds = 1;
+            Admin.AddRelayEvent(new RecurringEvent { Days = ScheduleDay.Daily, Start = ((AdminMenuPresenter)Admin).CurrentTime.AddSeconds(2) });
+            for (int i = 0; i < 50 && RelayPulses() == before; i++) Thread.Sleep(100);
+            Assert.Equal(before + 1, RelayPulses());
+        }
+
+        [Fact]
+        public void RelayTestPulsesTheRelay()
+        {
+            int before = RelayPulses();
+            Admin.FireRelay();
+            Assert.Equal(before + 1, RelayPulses());
+        }
+    }
+}

@@ -1,0 +1,267 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using OpenNETCF.IoC;
+using OpenNETCF.Schedule;
+using PC600.Infrastructure;
+using PC600.Infrastructure.BusinessEntities;
+using PC600.Infrastructure.Constants;
+using PC600.Infrastructure.Presenters;
+using PC600.Infrastructure.Services;
+using PC600.Shell;
+using Xunit;
+
+namespace PC600.Tests.Employee
+{
+    // The employee jobs at the clock (jobs.md E1-E9) through the presenters as MainForm registers them, on the real
+    // program path: modules from ProfileCatalog.xml, MainForm, \FlashDisk\PC600.sdf (kept between tests: a file
+    // deleted under the services of an earlier test breaks SQLite) loaded inside a data transaction as the web
+    // handlers load it; each test counts the rows it adds. The badge reader reads one end of a socat pty pair made here
+    // (App.config: ProxReader commPort /tmp/ttyBadgeTestA, delimiter 0x0D).
+    public class EmployeeJobsTests : IDisposable
+    {
+        Form m_form;
+        Process m_socat;
+        IDataService Data;
+        IPINPresenter Pin;
+        IDefaultPresenter Home;
+        IActiveEmployeePresenter Active;
+
+        class TestProgram : Program
+        {
+            public Form Form;
+            public override void OnApplicationRun(Form form)
+            {
+                form.Show();
+                Application.DoEvents();
+                Form = form;
+            }
+        }
+
+        public EmployeeJobsTests()
+        {
+            DeviceStandIn();
+            m_socat = Process.Start(new ProcessStartInfo("socat", "-T 60 pty,raw,echo=0,link=/tmp/ttyBadgeTestA pty,raw,echo=0,link=/tmp/ttyBadgeTestB") { UseShellExecute = false });
+            for (int i = 0; i < 50 && !File.Exists("/tmp/ttyBadgeTestB"); i++) Thread.Sleep(100);
+            Directory.CreateDirectory("/FlashDisk");
+            RootWorkItem.Services.Clear();
+            RootWorkItem.Items.Clear();
+            RootWorkItem.Services.Add<IDrawingService>(RootWorkItem.Services.AddNew(typeof(Program).Assembly.GetType("PC600.Shell.Services.DrawingService", true)));
+            var program = new TestProgram();
+            try
+            {
+                program.Start();
+                m_form = program.Form;
+                Data = RootWorkItem.Services.Get<IDataService>();
+                Pin = RootWorkItem.Services.Get<IPINPresenter>();
+                Home = RootWorkItem.Services.Get<IDefaultPresenter>();
+                Active = RootWorkItem.Services.Get<IActiveEmployeePresenter>();
+                Load();
+            }
+            catch
+            {
+                m_socat.Kill();
+                throw;
+            }
+        }
+
+        // the services with threads stop as DefaultPresenter.StopRunningServices stops them; then as the program does
+        // once its form has closed
+        public void Dispose()
+        {
+            RootWorkItem.Services.Get<ITimeService>().Shutdown();
+            RootWorkItem.Services.Get<IDeviceService>().Shutdown();
+            RootWorkItem.Services.Get<IProxBadgeService>().Shutdown();
+            var schedule = RootWorkItem.Services.Get<IScheduleService>() as IDisposable;
+            if (schedule != null) schedule.Dispose();
+            m_form.Close();
+            RootWorkItem.Services.Clear();
+            RootWorkItem.Items.Clear();
+            //if (!m_socat.HasExited) m_socat.Kill();
+        }
+
+        static void DeviceStandIn([CallerFilePath] string here = "")
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            if (File.Exists(Path.Combine(dir, "libexioapi.so"))) return;
+            string build = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(here), "../../../stubs/device/build.sh"));
+            Process.Start(new ProcessStartInfo("sh", "\"" + build + "\" \"" + dir + "\"") { UseShellExecute = false }).WaitForExit();
+        }
+
+        static string Emp(int id, string pin, string badge, int cls, string first)
+        {
+            return "<entity><EmployeeID>" + id + "</EmployeeID><GUID>" + Guid.NewGuid() + "</GUID><EmployeePIN>" + pin + "</EmployeePIN><BadgeNumber>" + badge +
+                "</BadgeNumber><EmployeeClassID>" + cls + "</EmployeeClassID><DepartmentID>1</DepartmentID><FirstName>" + first + "</FirstName><LastName>Test</LastName>" +
+                "<EnvironmentID>1</EnvironmentID><SupportedUserValidationTypes>3</SupportedUserValidationTypes><AllowAccess>true</AllowAccess><OverrideNextPunch>false</OverrideNextPunch></entity>";
+        }
+
+        // employees 1-6 (one per test), supervisor 9 (PIN 9999); employee 3 is locked out for the rest of today
+        void Load()
+        {
+            var entities = RootWorkItem.Services.Get<IEntityService>();
+            var xact = RootWorkItem.Services.Get<IDataTransactionService>();
+            DateTime today = RootWorkItem.Services.Get<ITimeService>().CurrentTime.Date;
+            xact.ProcessCommand(entities.CreateDataTransactionCommandFromXml("<update action=\"Start\" />"));
+            foreach (string xml in new[] {
+                "<table name=\"EmployeeClasses\"><entity><EmployeeClassID>1</EmployeeClassID><EmployeeClassName>Employee</EmployeeClassName></entity><entity><EmployeeClassID>2</EmployeeClassID><EmployeeClassName>Supervisor</EmployeeClassName></entity></table>",
+                "<table name=\"Departments\"><entity><DepartmentID>1</DepartmentID><DepartmentName>Bakery</DepartmentName></entity><entity><DepartmentID>2</DepartmentID><DepartmentName>Front counter</DepartmentName></entity></table>",
+                "<table name=\"TransactionTypes\"><entity><TransactionTypeID>0</TransactionTypeID><TransactionTypeDisplay>Punch</TransactionTypeDisplay></entity><entity><TransactionTypeID>1</TransactionTypeID><TransactionTypeDisplay>Transfer</TransactionTypeDisplay></entity></table>",
+                "<table name=\"Environments\"><entity><EnvironmentID>1</EnvironmentID><InAudioCueID>0</InAudioCueID><OutAudioCueID>0</OutAudioCueID><LanguageCultureName>en-us</LanguageCultureName><InMessage>Welcome</InMessage><OutMessage>Goodbye</OutMessage><UseRanges>false</UseRanges></entity></table>",
+                "<table name=\"Employees\">" + Emp(1, "1111", "0000000001", 1, "Ann") + Emp(2, "2222", "0000000002", 1, "Bob") + Emp(3, "3333", "0000000003", 1, "Cara") +
+                    Emp(4, "4444", "0000000004", 1, "Dan") + Emp(5, "5555", "0000000005", 1, "Eve") + Emp(6, "6666", "0000000006", 1, "Fay") + Emp(9, "9999", "0000000009", 2, "Sue") + "</table>",
+                "<table name=\"EmployeeAllowedDepartments\"><entity><EmployeeID>5</EmployeeID><DepartmentID>1</DepartmentID></entity><entity><EmployeeID>5</EmployeeID><DepartmentID>2</DepartmentID></entity></table>",
+                "<table name=\"Lockouts\"><entity><LockoutID>1</LockoutID><EmployeeID>3</EmployeeID><LockoutDate>" + today.ToString("s") + "</LockoutDate><LockoutTime>" +
+                    today.AddSeconds(86399).ToString("s") + "</LockoutTime><LockoutType>1</LockoutType></entity></table>",
+                "<table name=\"WorkedHours\"><entity><EmployeeID>1</EmployeeID><HoursThisPeriod>12.5</HoursThisPeriod><HoursLastPeriod>38.5</HoursLastPeriod><AsOf>" + today.ToString("s") + "</AsOf></entity></table>" })
+                xact.WriteTableData(xml, new string[0], false);
+            xact.ProcessCommand(entities.CreateDataTransactionCommandFromXml("<update action=\"Complete\" />"));
+            Data.GetSystemInfo().SupportedUserValidationTypes = (int)(UserValidationTypes.PIN | UserValidationTypes.ProxBadge);
+        }
+
+        object View
+        {
+            get { return RootWorkItem.Services.Get<IStateService>().CurrentView; }
+        }
+
+        // pumps the UI thread until the condition holds (at most 10 s); the local store writes punches on its own thread
+        static bool Until(Func<bool> condition)
+        {
+            for (int i = 0; i < 200 && !condition(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            return condition();
+        }
+
+        int Punches(int id)
+        {
+            return Data.GetPunchesByID(id).Length;
+        }
+
+        void Punch(string pin)
+        {
+            Home.RequestPINEntry();
+            Pin.PINEntered(pin, UserValidationTypes.PIN);
+        }
+
+        [Fact]
+        public void PinPunchWritesAPunchAndShowsTheConfirmation()
+        {
+            int before = Punches(1);
+            Punch("1111");
+
+            Assert.IsType<UserConfirmationView>(View);
+            Assert.Equal("Ann", Active.ActiveEmployee.FirstName);
+            Assert.True(Until(() => Punches(1) == before + 1));
+        }
+
+        [Fact]
+        public void BadgeSwipeOnTheSerialReaderPunches()
+        {
+            int before = Punches(2);
+            Home.RequestDefaultView();
+            Assert.IsType<DefaultView>(View);
+
+            using (var badge = new FileStream("/tmp/ttyBadgeTestB", FileMode.Open, FileAccess.Write))
+            {
+                byte[] swipe = Encoding.ASCII.GetBytes("0000000002\r");
+                badge.Write(swipe, 0, swipe.Length);
+            }
+
+            Assert.True(Until(() => Punches(2) == before + 1));
+            Assert.True(Until(() => View is UserConfirmationView));
+            Assert.Equal("Bob", Active.ActiveEmployee.FirstName);
+        }
+
+        [Fact]
+        public void UnknownPinShowsNotFound()
+        {
+            Punch("4321");
+
+            Assert.IsType<NotFoundView>(View);
+            Assert.Equal(StopUserErrorType.UserInfoNotFound, RootWorkItem.Services.Get<INotFoundPresenter>().DisplayMode);
+        }
+
+        [Fact]
+        public void PunchAgainInTheSameMinuteIsRefused()
+        {
+            // both punches inside one clock minute
+            while (DateTime.Now.Second > 50) Thread.Sleep(500);
+            int before = Punches(4);
+            Punch("4444");
+            Assert.True(Until(() => Punches(4) == before + 1));
+
+            Punch("4444");
+
+            Assert.IsType<NotFoundView>(View);
+            Assert.Equal(StopUserErrorType.AddedAsDuplicate, RootWorkItem.Services.Get<INotFoundPresenter>().DisplayMode);
+            Thread.Sleep(500);
+            Assert.Equal(before + 1, Punches(4));
+        }
+
+        [Fact]
+        public void LockedOutEmployeePunchesAfterSupervisorOverride()
+        {
+            int before = Punches(3);
+            Punch("3333");
+            Assert.IsType<UserLockoutView>(View);
+            Assert.Equal(before, Punches(3));
+
+            // UserLockoutView's Override button, then the supervisor's PIN
+            Active.SupervisorOverridePIN(false);
+            Assert.IsType<PINEntryView>(View);
+            Pin.PINEntered("9999", UserValidationTypes.PIN);
+
+            Assert.IsType<UserConfirmationView>(View);
+            Assert.True(Until(() => Punches(3) == before + 1));
+            Assert.Equal(9, Data.GetPunchesByID(3).OrderBy(p => p.TransactionID).Last().SupervisorOverrideID);
+        }
+
+        [Fact]
+        public void TotalsShowTheWorkedHours()
+        {
+            Home.RequestPINThenTotals();
+            Pin.PINEntered("1111", UserValidationTypes.PIN);
+
+            Assert.IsType<ViewTotalsView>(View);
+            Assert.Equal(12.5m, Active.WorkedHoursForUser());
+        }
+
+        [Fact]
+        public void TransferWritesThePunchWithTheNewDepartment()
+        {
+            int before = Punches(5);
+            Home.RequestPINThenTransfer();
+            Pin.PINEntered("5555", UserValidationTypes.PIN);
+            Assert.IsType<EmployeeTransferDepartmentView>(View);
+
+            Active.SetDepartmentAndConfirm(Active.GetDepartments().Single(d => d.DepartmentID == 2));
+
+            Assert.IsType<EmployeeTransferDeptConfirmView>(View);
+            Assert.True(Until(() => Punches(5) == before + 1));
+            Assert.Equal(2, Data.GetPunchesByID(5).OrderBy(p => p.TransactionID).Last().Department.DepartmentID);
+        }
+
+        [Fact]
+        public void TipWritesATipsRow()
+        {
+            int before = Data.GetTipsByID(Data.GetEmployeeByID(6).GetID()).Length;
+            Home.RequestPINThenTips();
+            Pin.PINEntered("6666", UserValidationTypes.PIN);
+            Assert.IsType<EmployeeAmountEntryView>(View);
+
+            Assert.True(Active.AddAmount(12.5m, 2));
+
+            Assert.IsType<EmployeeAmountEntryConfirmView>(View);
+            var tips = Data.GetTipsByID(Data.GetEmployeeByID(6).GetID());
+            Assert.Equal(before + 1, tips.Length);
+            Assert.Contains(tips, t => t.Amount == 12.5m);
+        }
+    }
+}
