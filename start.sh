@@ -35,7 +35,6 @@ case "${1:-shell}" in
     BADGE=$!
     trap 'kill $HOST $BADGE' EXIT
     for i in 1 2 3 4 5 6 7 8 9 10; do [ -e /tmp/ttyBadgeA ] && break; sleep 0.2; done
-    # --- later issues: the stand-in servers start here ---
     cd /FlashDisk/PC600 && SCREEN=240x320 run_x mono --debug CT7X.Shell.exe
     ;;
   updater)

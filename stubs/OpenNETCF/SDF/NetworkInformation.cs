@@ -107,6 +107,7 @@ namespace OpenNETCF.Net.NetworkInformation
         internal TcpipKey(string adapterName)
         {
             m_path = @"Comm\" + adapterName + @"\Parms\Tcpip";
+            Registry.LocalMachine.CreateSubKey(m_path).Close(); // the adapter's key is there on the device
         }
 
         internal object Get(string name)
