@@ -6,6 +6,7 @@ using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using OpenNETCF.IoC;
+using OpenNETCF.Schedule;
 using PC600.Infrastructure.Constants;
 using PC600.Infrastructure.Presenters;
 using PC600.Infrastructure.Services;
@@ -50,6 +51,10 @@ namespace PC600.Tests.Supervisor
                 form.Show();
                 try { Job(); }
                 catch (Exception e) { Error = Error ?? e; }
+                // as the program ends (DefaultView.ApplicationExit): time, device and badge services stop, event:Shutdown
+                RootWorkItem.Services.Get<IDefaultPresenter>().StopRunningServices();
+                var schedule = RootWorkItem.Services.Get<IScheduleService>() as IDisposable;
+                if (schedule != null) schedule.Dispose();
                 form.Close();
             }
 
