@@ -133,6 +133,7 @@ namespace OpenNETCF.IO.Serial
                     return;
                 }
                 if (n <= 0) continue;
+                if (port != m_stream) return; // closed meanwhile: a closed port raises nothing
                 lock (m_rx)
                 {
                     for (int i = 0; i < n; i++) m_rx.Add(buffer[i]);
