@@ -33,7 +33,12 @@ case "${1:-shell}" in
     # (printf 0000000001 > /tmp/ttyBadgeB: badgeDigits digits, no newline)
     socat pty,raw,echo=0,link=/tmp/ttyBadgeA pty,raw,echo=0,link=/tmp/ttyBadgeB &
     BADGE=$!
-    trap 'kill $HOST $BADGE' EXIT
+    # the update stand-in for Admin -> Device information -> Check for updates (as ./start.sh updater)
+    dotnet build stubs/UpdateServer/UpdateServer.csproj -nologo -v q -clp:ErrorsOnly -o /tmp/pc600-updateserver
+    map_update_host
+    mono /tmp/pc600-updateserver/UpdateServer.exe "${UPDATES:-$ROOT/stubs/UpdateServer/updates}" &
+    UPD=$!
+    trap 'kill $HOST $BADGE $UPD' EXIT
     for i in 1 2 3 4 5 6 7 8 9 10; do [ -e /tmp/ttyBadgeA ] && break; sleep 0.2; done
     cd /FlashDisk/PC600 && SCREEN=240x320 run_x mono --debug CT7X.Shell.exe
     ;;

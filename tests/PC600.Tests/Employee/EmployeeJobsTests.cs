@@ -46,8 +46,11 @@ namespace PC600.Tests.Employee
         public EmployeeJobsTests()
         {
             DeviceStandIn();
+            File.Delete("/tmp/ttyBadgeTestA"); // links left by an earlier pair
+            File.Delete("/tmp/ttyBadgeTestB");
             m_socat = Process.Start(new ProcessStartInfo("socat", "-T 60 pty,raw,echo=0,link=/tmp/ttyBadgeTestA pty,raw,echo=0,link=/tmp/ttyBadgeTestB") { UseShellExecute = false });
-            for (int i = 0; i < 50 && !File.Exists("/tmp/ttyBadgeTestB"); i++) Thread.Sleep(100);
+            for (int i = 0; i < 50 && !(File.Exists("/tmp/ttyBadgeTestA") && File.Exists("/tmp/ttyBadgeTestB")); i++) Thread.Sleep(100);
+            Thread.Sleep(500); // socat makes the ptys raw after it has linked them
             Directory.CreateDirectory("/FlashDisk");
             RootWorkItem.Services.Clear();
             RootWorkItem.Items.Clear();
@@ -70,19 +73,17 @@ namespace PC600.Tests.Employee
             }
         }
 
-        // the services with threads stop as DefaultPresenter.StopRunningServices stops them; then as the program does
-        // once its form has closed
+        // as the program ends (DefaultView.ApplicationExit: time, device and badge services stop, event:Shutdown stops
+        // the host queues and closes MainForm), then as the program does once its form has closed
         public void Dispose()
         {
-            RootWorkItem.Services.Get<ITimeService>().Shutdown();
-            RootWorkItem.Services.Get<IDeviceService>().Shutdown();
-            RootWorkItem.Services.Get<IProxBadgeService>().Shutdown();
+            Home.StopRunningServices();
             var schedule = RootWorkItem.Services.Get<IScheduleService>() as IDisposable;
             if (schedule != null) schedule.Dispose();
             m_form.Close();
             RootWorkItem.Services.Clear();
             RootWorkItem.Items.Clear();
-            //if (!m_socat.HasExited) m_socat.Kill();
+            if (!m_socat.HasExited) m_socat.Kill();
         }
 
         static void DeviceStandIn([CallerFilePath] string here = "")
