@@ -1,3 +1,4 @@
+extern alias updateserver;
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -41,7 +42,6 @@ namespace PC600.Tests.Admin
 
         public AdminJobsTests()
         {
-            DeviceStandIn();
             Directory.CreateDirectory("/FlashDisk");
             File.Delete("/FlashDisk/PC600.sdf");
             Start();
@@ -67,15 +67,6 @@ namespace PC600.Tests.Admin
             m_form.Close();
             RootWorkItem.Services.Clear();
             RootWorkItem.Items.Clear();
-        }
-
-        // libcoredll.so / libexioapi.so (stubs/device) beside the tests; board outputs go to device.log in the working folder
-        static void DeviceStandIn([CallerFilePath] string here = "")
-        {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            if (File.Exists(Path.Combine(dir, "libexioapi.so"))) return;
-            string build = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(here), "../../../stubs/device/build.sh"));
-            Process.Start(new ProcessStartInfo("sh", "\"" + build + "\" \"" + dir + "\"") { UseShellExecute = false }).WaitForExit();
         }
 
         static int RelayPulses()
@@ -205,6 +196,29 @@ namespace PC600.Tests.Admin
             int before = RelayPulses();
             Admin.FireRelay();
             Assert.Equal(before + 1, RelayPulses());
+        }
+
+        // A2: Device Information -> Check for Update, asking the update stand-in on the update host name mapped to 127.0.0.1
+        [Fact]
+        public void UpdateAvailableShowsTheRestartView()
+        {
+            const string updates = "/tmp/pc600-admin-update-tests";
+            if (!File.ReadAllText("/etc/hosts").Contains("www.swdistribution.example"))
+                File.AppendAllText("/etc/hosts", "127.0.0.1 www.swdistribution.example www.test.swdistribution.example\n");
+            // one update above any shell version, for every serial
+            if (Directory.Exists(updates)) Directory.Delete(updates, true);
+            Directory.CreateDirectory(updates + "/99.0.0.0");
+            File.WriteAllText(updates + "/99.0.0.0/PC600.cab", "cab");
+            var server = updateserver::UpdateServer.Program.Serve(updates, "http://www.swdistribution.example:80/");
+            try
+            {
+                Admin.CheckForSoftwareUpdates();
+                Assert.IsType<UpdateAvailableRebootView>(RootWorkItem.Services.Get<IStateService>().CurrentView);
+            }
+            finally
+            {
+                server.Close();
+            }
         }
     }
 }

@@ -45,7 +45,6 @@ namespace PC600.Tests.Employee
 
         public EmployeeJobsTests()
         {
-            DeviceStandIn();
             File.Delete("/tmp/ttyBadgeTestA"); // links left by an earlier pair
             File.Delete("/tmp/ttyBadgeTestB");
             m_socat = Process.Start(new ProcessStartInfo("socat", "-T 60 pty,raw,echo=0,link=/tmp/ttyBadgeTestA pty,raw,echo=0,link=/tmp/ttyBadgeTestB") { UseShellExecute = false });
@@ -84,14 +83,6 @@ namespace PC600.Tests.Employee
             RootWorkItem.Services.Clear();
             RootWorkItem.Items.Clear();
             if (!m_socat.HasExited) m_socat.Kill();
-        }
-
-        static void DeviceStandIn([CallerFilePath] string here = "")
-        {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            if (File.Exists(Path.Combine(dir, "libexioapi.so"))) return;
-            string build = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(here), "../../../stubs/device/build.sh"));
-            Process.Start(new ProcessStartInfo("sh", "\"" + build + "\" \"" + dir + "\"") { UseShellExecute = false }).WaitForExit();
         }
 
         static string Emp(int id, string pin, string badge, int cls, string first)
