@@ -1,6 +1,6 @@
 // Stand-in for OpenNETCF.Net.NetworkInformation (adapter settings, Wi-Fi types, ping), written from the callers in
 // this tree. The device's adapters are this machine's interfaces: the wired one is named DM9CE1 and a wireless one
-// RT28701, as on the terminal. What the code sets is kept, as on the device, in the registry key
+// RT28701, as on the terminal (the board has one: without a wireless interface here it runs over the wired one's link). What the code sets is kept, as on the device, in the registry key
 // HKLM\Comm\<adapter>\Parms\Tcpip (EnableDHCP, IpAddress, Subnetmask, DefaultGateway, DNS) and read back from there.
 using System;
 using System.Collections.Generic;
@@ -183,8 +183,8 @@ namespace OpenNETCF.Net.NetworkInformation
                          .FirstOrDefault()
                       ?? all.FirstOrDefault(n => n.NetworkInterfaceType == Sys.NetworkInterfaceType.Loopback);
             result.Add(new NetworkInterface(LanName, lan));
-            var wlan = all.FirstOrDefault(n => n.NetworkInterfaceType == Sys.NetworkInterfaceType.Wireless80211);
-            if (wlan != null) result.Add(new WirelessZeroConfigNetworkInterface(WirelessName, wlan));
+            var wlan = all.FirstOrDefault(n => n.NetworkInterfaceType == Sys.NetworkInterfaceType.Wireless80211) ?? lan;
+            result.Add(new WirelessZeroConfigNetworkInterface(WirelessName, wlan));
             return result.ToArray();
         }
 

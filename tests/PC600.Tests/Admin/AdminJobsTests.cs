@@ -106,9 +106,6 @@ namespace PC600.Tests.Admin
         [Fact]
         public void WiFiConnectWithWPAPasscode()
         {
-            var wifi = RootWorkItem.Services.Get<IWiFiService>();
-            // a machine with a wireless adapter (MockWiFiService says so only when it finds one)
-            wifi.GetType().GetProperty("WiFiSupported").SetValue(wifi, true);
             var ap = new TestAccessPoint { Name = "Office", AuthenticationMode = AuthenticationMode.WPAPSK, Privacy = WEPStatus.TKIPEnabled };
 
             Admin.RequestWiFiConnection(ap, null);

@@ -58,9 +58,9 @@ namespace PC600.Infrastructure.Services
         /// </summary>
         public MockWiFiService()
         {
-            // WiFiSupported follows whether the machine has a wireless adapter; without one the
-            // NotSupportedException guards below throw.
-            WiFiSupported = NetworkInterface.GetAllNetworkInterfaces().Any(n => n is WirelessZeroConfigNetworkInterface);
+            // WiFiSupported is set to true here and nothing shown changes it, so the
+            // NotSupportedException guards below do not throw for this class.
+            WiFiSupported = true; 
             m_rand = new Random(Environment.TickCount);
 
             if (WiFiSupported)
