@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using OpenNETCF.IoC;
 using PC600;
@@ -25,21 +24,9 @@ namespace PC600.Tests.DAL
             public DataTransactionAction Action { get; set; }
         }
 
-        static void Run(ModuleInit module)
-        {
-            module.Load();
-            module.AddServices();
-        }
-
         static IDataService StartDal()
         {
-            RootWorkItem.Services.Clear();
-            RootWorkItem.Items.Clear();
-            Directory.CreateDirectory("/FlashDisk");
-            File.Delete("/FlashDisk/PC600.sdf");
-
-            Run(new PC600.Infrastructure.Module());
-            Run(new PC600.DAL.Module());
+            Modules.Start(new PC600.Infrastructure.Module(), new PC600.DAL.Module());
             return RootWorkItem.Services.Get<IDataService>();
         }
 

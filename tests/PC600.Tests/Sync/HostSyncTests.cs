@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Xml.Serialization;
 using OpenNETCF.IoC;
@@ -26,17 +25,7 @@ namespace PC600.Tests.Sync
 
         public SyncFixture()
         {
-            RootWorkItem.Services.Clear();
-            RootWorkItem.Items.Clear();
-            Directory.CreateDirectory("/FlashDisk");
-            File.Delete("/FlashDisk/PC600.sdf");
-
-            var pc600 = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PC600.dll"));
-            foreach (var t in pc600.GetTypes().Where(t => t.IsSubclassOf(typeof(ModuleInit)) && !t.IsAbstract))
-                Run((ModuleInit)Activator.CreateInstance(t));
-            Run(new PC600.Configuration.Module());
-            Run(new PC600.DAL.Module());
-            Run(new PC600.WCF.Module());
+            Modules.Start(new PC600.Infrastructure.Module(), new PC600.Configuration.Module(), new PC600.DAL.Module(), new PC600.WCF.Module());
             Events = RootWorkItem.Items.AddNew<SyncEvents>();
 
             string dir = Path.Combine(Path.GetTempPath(), "terminalhost-test");
@@ -46,12 +35,6 @@ namespace PC600.Tests.Sync
             File.Delete(StoreFile);
             WriteData(false);
             Host = new Host(Port, DataFile, StoreFile);
-        }
-
-        static void Run(ModuleInit module)
-        {
-            module.Load();
-            module.AddServices();
         }
 
         // the shipped data file, with this terminal (its serial is the device MAC) as the one the host knows

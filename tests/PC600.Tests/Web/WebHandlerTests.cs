@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using OpenNETCF;
@@ -23,22 +22,7 @@ namespace PC600.Tests.Web
     {
         public WebFixture()
         {
-            RootWorkItem.Services.Clear();
-            RootWorkItem.Items.Clear();
-            Directory.CreateDirectory("/FlashDisk");
-            File.Delete("/FlashDisk/PC600.sdf");
-
-            var pc600 = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PC600.dll"));
-            foreach (var t in pc600.GetTypes().Where(t => t.IsSubclassOf(typeof(ModuleInit)) && !t.IsAbstract))
-                Run((ModuleInit)Activator.CreateInstance(t));
-            Run(new PC600.DAL.Module());
-            Run(new PC600.Padarn.Module());
-        }
-
-        static void Run(ModuleInit module)
-        {
-            module.Load();
-            module.AddServices();
+            Modules.Start(new PC600.Infrastructure.Module(), new PC600.DAL.Module(), new PC600.Padarn.Module());
         }
 
         public void Dispose()
