@@ -35,7 +35,7 @@ namespace PC600.Tests.Admin
             public override void OnApplicationRun(Form form)
             {
                 form.Show();
-                Application.DoEvents();
+                PC600.Tests.Shell.PrebuiltViews.Wait();
                 Form = form;
             }
         }

@@ -38,7 +38,7 @@ namespace PC600.Tests.Employee
             public override void OnApplicationRun(Form form)
             {
                 form.Show();
-                Application.DoEvents();
+                PC600.Tests.Shell.PrebuiltViews.Wait();
                 Form = form;
             }
         }

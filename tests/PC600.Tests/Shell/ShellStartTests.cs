@@ -27,12 +27,7 @@ namespace PC600.Tests.Shell
             public override void OnApplicationRun(Form form)
             {
                 form.Show();
-                // MainForm pre-builds its frequent views on the UI thread; the last one is ViewTotalsView
-                for (int i = 0; i < 200 && !RootWorkItem.Services.Contains(typeof(ViewTotalsView)); i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(50);
-                }
+                PrebuiltViews.Wait();
                 ActiveView = RootWorkItem.Services.Get<IStateService>().CurrentView;
                 form.Close();
             }

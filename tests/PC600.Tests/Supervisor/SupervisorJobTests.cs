@@ -49,6 +49,7 @@ namespace PC600.Tests.Supervisor
             public override void OnApplicationRun(Form form)
             {
                 form.Show();
+                PC600.Tests.Shell.PrebuiltViews.Wait();
                 try { Job(); }
                 catch (Exception e) { Error = Error ?? e; }
                 // as the program ends (DefaultView.ApplicationExit): time, device and badge services stop, event:Shutdown
