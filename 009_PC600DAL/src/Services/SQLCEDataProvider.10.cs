@@ -23,12 +23,15 @@ namespace PC600.DAL.Services
             return InsertBenefitRow(benefit, connection) > 0;
         }
 
-        // SystemInfo holds one settings row: an empty row is added and UpdateSystemInfo fills it.
+        // SystemInfo holds one settings row: UpdateSystemInfo fills the table's insert command, so the row is
+        // written whole in one statement (a reader on another thread never sees it half filled).
         public bool InsertSystemInfoRow(ISystemInfo systemInfo, IDbConnection connection)
         {
             if (RowExists(SystemInfoTable, connection)) return false;
-            ExecuteNonQuery("INSERT INTO SystemInfo (SentToHost) VALUES (NULL)", connection);
-            return UpdateSystemInfo(systemInfo, connection) > 0;
+            SqlCeCommand update = SystemInfoUpdateCommand;
+            SystemInfoUpdateCommand = (SqlCeCommand)SystemInfoTable.GetInsertCommand();
+            try { return UpdateSystemInfo(systemInfo, connection) > 0; }
+            finally { SystemInfoUpdateCommand = update; }
         }
 
         // Custom messages have no key; an AudioCueID of 0 is stored as NULL, as the update and delete match it.
