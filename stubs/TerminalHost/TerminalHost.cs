@@ -1,13 +1,15 @@
 // Stand-in for the terminal host server (the hosted V3 asynchronous terminal service), written from the
 // callers in this tree (015 AsyncTerminalServiceV3Proxy / AsyncTerminalServiceClient, 014 WCFDataService):
-// SOAP 1.1 over HTTPS at https://127.0.0.1:<port>/v2/asyncterminalservice.svc, the bodies read and written with
-// 015's own wire types (XmlSerializer), the terminal known by its SerialNumber header.
+// SOAP 1.1 over HTTPS at https://127.0.0.1:<port>/v2/asyncterminalservice.svc (the terminal asks its hostedWebServer
+// on HTTPS's own port, 443), the bodies read and written with 015's own wire types (XmlSerializer), the terminal known
+// by its SerialNumber header; an operation it does not serve answers a SOAP fault.
 // It answers from a data file (HostData.xml: terminals, settings and the tables a terminal downloads) and keeps
-// what terminals send (punches, deleted punches, tips, settings, versions, sync times) in a store file.
+// what terminals send (punches, deleted punches, tips, finger templates, settings, versions, sync times) in a store
+// file. Its times are UTC, as the terminal's time service takes the host's times.
 // HTTPS: Mono's HttpListener takes the certificate of port N from <ApplicationData>/.mono/httplistener/N.cer/.pvk;
 // if absent one is made here for CN=127.0.0.1, by a stand-in issuer put into this user's trusted roots (Mono's
 // new-certs store), so the client's chain check (and 014's CertPolicy) sees no problem.
-// Usage: mono TerminalHost.exe [port=8443] [data file=HostData.xml beside the exe] [store file=HostStore.xml beside it]
+// Usage: mono TerminalHost.exe [port=443] [data file=HostData.xml beside the exe] [store file=HostStore.xml beside it]
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -68,6 +70,7 @@ namespace TerminalHost
         public List<Punch> Punches = new List<Punch>();
         public List<Punch> DeletedPunches = new List<Punch>();
         public List<Tip> Tips = new List<Tip>();
+        public List<CTFinger> Fingers = new List<CTFinger>();
         public List<Employee> Employees = new List<Employee>();   // added or changed by terminals
     }
 
@@ -86,7 +89,7 @@ namespace TerminalHost
         public static void Main(string[] args)
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
-            var host = new Host(args.Length > 0 ? int.Parse(args[0]) : 8443,
+            var host = new Host(args.Length > 0 ? int.Parse(args[0]) : 443,
                 args.Length > 1 ? args[1] : System.IO.Path.Combine(dir, "HostData.xml"),
                 args.Length > 2 ? args[2] : System.IO.Path.Combine(dir, "HostStore.xml"));
             Console.WriteLine("Terminal host: {0} on {1}", host.m_dataFile, string.Join(" ", host.m_listener.Prefixes));
@@ -181,27 +184,41 @@ namespace TerminalHost
             string operation = body.Name.LocalName;
 
             var assembly = typeof(Punch).Assembly;
-            Type requestType = assembly.GetType("PC600.WCF.V3." + operation + "Request", true);
-            Type responseType = assembly.GetType("PC600.WCF.V3." + operation + "Response", true);
+            Type requestType = assembly.GetType("PC600.WCF.V3." + operation + "Request");
+            Type responseType = assembly.GetType("PC600.WCF.V3." + operation + "Response");
             var extra = new[] { typeof(WCFResponseBase) };
-            object input;
-            using (var reader = body.CreateReader())
-                input = new XmlSerializer(requestType, extra).Deserialize(reader);
-
-            object response = Activator.CreateInstance(responseType);
-            FieldInfo resultField = responseType.GetFields()[0];
-            object result;
-            lock (m_lock)
-                result = Answer(operation, input, serial, resultField.FieldType);
-            resultField.SetValue(response, result);
-            Console.WriteLine("{0} {1} {2}", serial, operation, result is WCFResponseBase ? ((WCFResponseBase)result).Result : result);
-
             var answer = new MemoryStream();
             using (var writer = XmlWriter.Create(answer, new XmlWriterSettings { Encoding = new UTF8Encoding(false) }))
             {
                 writer.WriteStartElement("s", "Envelope", Soap.NamespaceName);
                 writer.WriteStartElement("s", "Body", Soap.NamespaceName);
-                new XmlSerializer(responseType, extra).Serialize(writer, response);
+                try
+                {
+                    if (requestType == null || responseType == null)
+                        throw new NotSupportedException(operation);
+                    object input;
+                    using (var reader = body.CreateReader())
+                        input = new XmlSerializer(requestType, extra).Deserialize(reader);
+
+                    object response = Activator.CreateInstance(responseType);
+                    FieldInfo resultField = responseType.GetFields()[0];
+                    object result;
+                    lock (m_lock)
+                        result = Answer(operation, input, serial, resultField.FieldType);
+                    resultField.SetValue(response, result);
+                    Console.WriteLine("{0} {1} {2}", serial, operation, result is WCFResponseBase ? ((WCFResponseBase)result).Result : result);
+                    new XmlSerializer(responseType, extra).Serialize(writer, response);
+                }
+                catch (NotSupportedException)
+                {
+                    // SOAP 1.1 fault: the terminal's client throws it as a CFFaultException
+                    Console.WriteLine("{0} {1} fault: not served", serial, operation);
+                    c.Response.StatusCode = 500;
+                    writer.WriteStartElement("s", "Fault", Soap.NamespaceName);
+                    writer.WriteElementString("faultcode", "s:Client");
+                    writer.WriteElementString("faultstring", "The terminal host stand-in does not serve " + operation);
+                    writer.WriteEndElement();
+                }
                 writer.WriteEndElement();
                 writer.WriteEndElement();
             }
@@ -232,8 +249,6 @@ namespace TerminalHost
             data.Employees = (data.Employees ?? new Employee[0]).Where(e => !m_store.Employees.Any(k => string.Equals(k.EmployeeGuid, e.EmployeeGuid, StringComparison.OrdinalIgnoreCase))).Concat(m_store.Employees).ToArray();
             if (operation == "IsAvailable")
                 return true;
-            if (operation == "CurrentVersion")
-                return typeof(Host).Assembly.GetName().Version.ToString();
 
             var terminal = Terminal(serial, data);
             bool isCode = resultType == typeof(ResultCode);
@@ -294,10 +309,8 @@ namespace TerminalHost
                     return new GetLockoutsResult { Lockouts = data.Lockouts ?? new Lockout[0] };
                 case "RetrieveAllWorkedHours":
                     return new GetWorkedHoursResult { Hours = (data.Employees ?? new Employee[0]).Select(e => Hours(data, e.EmployeeGuid)).ToArray() };
-                case "RetrieveAllTips":
-                    return new GetTipsResult { Tips = m_store.Tips.ToArray() };
                 case "SyncFingerTemplates":
-                    return new SyncFingerTemplatesResult { Fingers = new CTFinger[0] };
+                    return new SyncFingerTemplatesResult { Fingers = m_store.Fingers.ToArray() };
                 case "AddOfflinePunches":
                     return new AddOfflinePunchesResult { Responses = ((AddOfflinePunchesRequest)input).Registrations.Select(p => p.PunchGuid + "," + (int)Keep(p)).ToArray() };
                 case "AddRegistration":
@@ -314,9 +327,9 @@ namespace TerminalHost
                     m_store.Employees.RemoveAll(k => string.Equals(k.EmployeeGuid, employee.EmployeeGuid, StringComparison.OrdinalIgnoreCase));
                     m_store.Employees.Add(employee);
                     Save();
-                    break;
+                    return Result(resultType, ResultCode.Success);
             }
-            return Result(resultType, ResultCode.Success);
+            throw new NotSupportedException(operation);
         }
 
         static bool Has(string[] list, string serial)
@@ -355,10 +368,19 @@ namespace TerminalHost
                 case "UpdateTerminalVersion":
                     terminal.Version = ((UpdateTerminalVersionRequest)input).version;
                     break;
+                case "UpdateFingerTemplates":
+                    foreach (var finger in ((UpdateFingerTemplatesRequest)input).Fingers ?? new CTFinger[0])
+                    {
+                        m_store.Fingers.RemoveAll(f => f.GUID == finger.GUID);
+                        m_store.Fingers.Add(finger);
+                    }
+                    break;
                 case "FinalizeSync":
                     terminal.LastSync = DateTime.UtcNow;
                     terminal.Recovered = Has(data.RecoverTerminals, terminal.Serial);
                     break;
+                default:
+                    throw new NotSupportedException(operation);
             }
             Save();
             return ResultCode.Success;
@@ -440,7 +462,7 @@ namespace TerminalHost
             }
             return new WorkedHours
             {
-                AsOf = DateTime.Now, AsOfSpecified = true,
+                AsOf = DateTime.UtcNow, AsOfSpecified = true,
                 EmployeeGuid = employee.EmployeeGuid,
                 EmployeeID = employee.EmployeeID, EmployeeIDSpecified = true,
                 HoursLastPeriod = given == null ? 0 : given.HoursLastPeriod, HoursLastPeriodSpecified = true,
