@@ -1,10 +1,12 @@
 // Stand-in for OpenNETCF.Schedule (the relay/signal scheduler), written from the callers in this tree:
-// events kept in process, ScheduleEventStart raised from a timer when an event's start comes due.
+// events kept, as the device's scheduler keeps them, in ScheduleEvents.xml in the program's folder (loaded when the
+// service starts, written on each change), ScheduleEventStart raised from a timer when an event's start comes due.
 // Its module (listed in ProfileCatalog.xml as OpenNETCF.dll) registers the service and publishes evt:ScheduleServiceReady.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using System.Xml.Linq;
 
 namespace OpenNETCF.Schedule
 {
@@ -96,6 +98,7 @@ namespace OpenNETCF.Schedule
 
     public class ScheduleService : IScheduleService, IDisposable
     {
+        private static readonly string EventsFile = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ScheduleEvents.xml");
         private readonly List<ScheduleEvent> m_events = new List<ScheduleEvent>();
         private readonly Timer m_timer;
         private DateTime m_lastCheck = OpenNETCF.WindowsCE.DateTimeHelper.LocalTime;
@@ -113,7 +116,28 @@ namespace OpenNETCF.Schedule
 
         public ScheduleService()
         {
+            if (System.IO.File.Exists(EventsFile))
+            {
+                foreach (var x in XDocument.Load(EventsFile).Root.Elements())
+                {
+                    var id = new Guid((string)x.Attribute("Identifier"));
+                    ScheduleEvent e = x.Name == "RecurringEvent" ? new RecurringEvent(id) { Days = (ScheduleDay)(int)x.Attribute("Days") } : (ScheduleEvent)new SingleEvent(id);
+                    e.Start = (DateTime)x.Attribute("Start");
+                    e.Duration = (double)x.Attribute("Duration");
+                    e.Description = (string)x.Attribute("Description");
+                    m_events.Add(e);
+                }
+            }
             m_timer = new Timer(Check, null, 1000, 1000);
+        }
+
+        // called under the lock after each change
+        private void Save()
+        {
+            new XElement("ScheduleEvents", m_events.Select(e => new XElement(e.GetType().Name,
+                new XAttribute("Identifier", e.Identifier), new XAttribute("Start", e.Start), new XAttribute("Duration", e.Duration),
+                e is RecurringEvent ? new XAttribute("Days", (int)((RecurringEvent)e).Days) : null,
+                e.Description == null ? null : new XAttribute("Description", e.Description)))).Save(EventsFile);
         }
 
         public bool Enabled
@@ -131,7 +155,11 @@ namespace OpenNETCF.Schedule
 
         public void AddEvent(ScheduleEvent e)
         {
-            lock (m_events) m_events.Add(e);
+            lock (m_events)
+            {
+                m_events.Add(e);
+                Save();
+            }
         }
 
         public void DeleteEvent(ScheduleEvent e)
@@ -141,7 +169,11 @@ namespace OpenNETCF.Schedule
 
         public void DeleteEvent(Guid identifier)
         {
-            lock (m_events) m_events.RemoveAll(e => e.Identifier == identifier);
+            lock (m_events)
+            {
+                m_events.RemoveAll(e => e.Identifier == identifier);
+                Save();
+            }
         }
 
         public IEnumerable<T> GetAllEvents<T>() where T : ScheduleEvent
@@ -161,7 +193,7 @@ namespace OpenNETCF.Schedule
                 if (!m_enabled || now < from || now - from > TimeSpan.FromMinutes(1)) return;
                 due = m_events.Where(e => e.StartsBetween(from, now)).ToList();
                 // single events run once
-                m_events.RemoveAll(e => e is SingleEvent && due.Contains(e));
+                if (m_events.RemoveAll(e => e is SingleEvent && due.Contains(e)) > 0) Save();
             }
             var handler = ScheduleEventStart;
             if (handler == null) return;

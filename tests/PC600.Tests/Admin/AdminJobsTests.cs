@@ -44,6 +44,7 @@ namespace PC600.Tests.Admin
         {
             Directory.CreateDirectory("/FlashDisk");
             File.Delete("/FlashDisk/PC600.sdf");
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ScheduleEvents.xml")); // the scheduler's events
             Start();
         }
 
@@ -177,6 +178,12 @@ namespace PC600.Tests.Admin
             Admin.AddRelayEvent(bell);
             Assert.Equal(1, Admin.GetRelayEventCount());
             Assert.Equal(Admin.RelayDurationSeconds * 1000, bell.Duration);
+            // the program restarts: the schedule service has the event again
+            Dispose();
+            Start();
+            bell = RootWorkItem.Services.Get<IScheduleService>().GetAllEvents<RecurringEvent>().Single();
+            Assert.Equal(DateTime.Today.AddHours(7), bell.Start);
+            Assert.Equal(ScheduleDay.Daily, bell.Days);
             Admin.DeleteRelayEvent(bell);
             Assert.Equal(0, Admin.GetRelayEventCount());
 
