@@ -10,11 +10,13 @@ run_x() {
   if [ -n "${DISPLAY:-}" ]; then "$@"; else xvfb-run -a -s "-screen 0 ${SCREEN:-800x480}x24" "$@"; fi
 }
 
-# the update host name of 012 UpdateConstants goes to the stand-in server on 127.0.0.1
+# the update host names of 012 UpdateConstants (production and, for a ".test." hostedWebServer, test) go to the
+# stand-in server on 127.0.0.1, which serves both
 map_update_host() {
   grep -q 'www.swdistribution.example' /etc/hosts ||
     echo '127.0.0.1 www.swdistribution.example www.test.swdistribution.example' >> /etc/hosts
 }
+UPDATE_PREFIXES="http://www.swdistribution.example:80/ http://www.test.swdistribution.example:80/"
 
 case "${1:-shell}" in
   shell)
@@ -36,7 +38,7 @@ case "${1:-shell}" in
     # the update stand-in for Admin -> Device information -> Check for updates (as ./start.sh updater)
     dotnet build stubs/UpdateServer/UpdateServer.csproj -nologo -v q -clp:ErrorsOnly -o /tmp/pc600-updateserver
     map_update_host
-    mono /tmp/pc600-updateserver/UpdateServer.exe "${UPDATES:-$ROOT/stubs/UpdateServer/updates}" &
+    mono /tmp/pc600-updateserver/UpdateServer.exe "${UPDATES:-$ROOT/stubs/UpdateServer/updates}" $UPDATE_PREFIXES &
     UPD=$!
     trap 'kill $HOST $BADGE $UPD' EXIT
     for i in 1 2 3 4 5 6 7 8 9 10; do [ -e /tmp/ttyBadgeA ] && break; sleep 0.2; done
@@ -55,7 +57,7 @@ case "${1:-shell}" in
       echo "CT7X.Shell.exe not built: the updater asks as version 9.9.9.9" >&2
     [ -f /FlashDisk/PC600.ini ] || printf '[PC600]\r\nAPP_NAME=\\FlashDisk\\Updater\\PC600.Updater.exe\r\n' > /FlashDisk/PC600.ini
     map_update_host
-    mono /tmp/pc600-updateserver/UpdateServer.exe "${UPDATES:-$ROOT/stubs/UpdateServer/updates}" &
+    mono /tmp/pc600-updateserver/UpdateServer.exe "${UPDATES:-$ROOT/stubs/UpdateServer/updates}" $UPDATE_PREFIXES &
     SERVER=$!
     trap 'kill $SERVER' EXIT
     sleep 1
