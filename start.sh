@@ -26,10 +26,10 @@ case "${1:-shell}" in
     dotnet build 007_PC600Shell/CT7X.Shell.csproj -nologo -v q -clp:ErrorsOnly -o /FlashDisk/PC600 # builds what changed
     [ -f stubs/device/build.sh ] && sh stubs/device/build.sh /FlashDisk/PC600
     [ -f /FlashDisk/PC600.ini ] || printf '[PC600]\r\nAPP_NAME=\\FlashDisk\\PC600\\CT7X.Shell.exe\r\n' > /FlashDisk/PC600.ini
-    # the terminal host stand-in (hostedWebServer 127.0.0.1:8443 in CT7X.Shell.exe.config), its data file
+    # the terminal host stand-in on HTTPS's port 443 (hostedWebServer 127.0.0.1 in CT7X.Shell.exe.config), its data file
     # stubs/TerminalHost/HostData.xml, what it receives in /tmp/pc600-terminalhost/HostStore.xml
     dotnet build stubs/TerminalHost/TerminalHost.csproj -nologo -v q -clp:ErrorsOnly -o /tmp/pc600-terminalhost
-    mono /tmp/pc600-terminalhost/TerminalHost.exe 8443 "$ROOT/stubs/TerminalHost/HostData.xml" /tmp/pc600-terminalhost/HostStore.xml &
+    mono /tmp/pc600-terminalhost/TerminalHost.exe 443 "$ROOT/stubs/TerminalHost/HostData.xml" /tmp/pc600-terminalhost/HostStore.xml &
     HOST=$!
     # the badge reader: ProxReader's commPort is /tmp/ttyBadgeA; a badge number written to /tmp/ttyBadgeB is a swipe
     # (printf 0000000001 > /tmp/ttyBadgeB: badgeDigits digits, no newline)

@@ -1,7 +1,8 @@
 // Stand-in for OpenNETCF.Net.NetworkInformation (adapter settings, Wi-Fi types, ping), written from the callers in
 // this tree. The device's adapters are this machine's interfaces: the wired one is named DM9CE1 and a wireless one
 // RT28701, as on the terminal (the board has one: without a wireless interface here it runs over the wired one's link). What the code sets is kept, as on the device, in the registry key
-// HKLM\Comm\<adapter>\Parms\Tcpip (EnableDHCP, IpAddress, Subnetmask, DefaultGateway, DNS) and read back from there.
+// HKLM\Comm\<adapter>\Parms\Tcpip (EnableDHCP, IpAddress, Subnetmask, DefaultGateway, DNS) and read back from there;
+// an adapter's bindings are the protocol keys under its Parms key. The TCP/IP stack's own key HKLM\Comm\Tcpip is there too.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -108,6 +109,16 @@ namespace OpenNETCF.Net.NetworkInformation
         {
             m_path = @"Comm\" + adapterName + @"\Parms\Tcpip";
             Registry.LocalMachine.CreateSubKey(m_path).Close(); // the adapter's key is there on the device
+            Registry.LocalMachine.CreateSubKey(@"Comm\Tcpip").Close(); // and the TCP/IP stack's
+        }
+
+        // the protocols bound to the adapter: the keys under its Parms key
+        internal string Bindings()
+        {
+            using (var key = Registry.LocalMachine.OpenSubKey(m_path.Substring(0, m_path.LastIndexOf('\\')), false))
+            {
+                return key == null ? null : string.Join(",", key.GetSubKeyNames()).ToUpperInvariant();
+            }
         }
 
         internal object Get(string name)
@@ -259,7 +270,7 @@ namespace OpenNETCF.Net.NetworkInformation
 
         public string GetAdapterBindings()
         {
-            return "TCPIP";
+            return Key.Bindings();
         }
 
         // the settings the code wrote take effect; with DHCP on, the lease is what the machine's interface has

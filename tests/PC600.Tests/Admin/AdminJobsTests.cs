@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -21,7 +22,7 @@ using Xunit;
 
 namespace PC600.Tests.Admin
 {
-    // The admin jobs (jobs.md A3-A8) through AdminMenuPresenter as MainForm registers it, on the real program path:
+    // The admin jobs (jobs.md A3-A9) through AdminMenuPresenter as MainForm registers it, on the real program path:
     // modules from ProfileCatalog.xml, MainForm, a fresh \FlashDisk\PC600.sdf; the device stand-in beside the tests.
     public class AdminJobsTests : IDisposable
     {
@@ -200,6 +201,46 @@ namespace PC600.Tests.Admin
             int before = RelayPulses();
             Admin.FireRelay();
             Assert.Equal(before + 1, RelayPulses());
+        }
+
+        // A9: Home -> down arrow -> Test Connection against the host stand-in; www.google.com, whose DNS name and web port
+        // the test checks first, is this machine here (the test's /etc/hosts, a listener on port 80)
+        [Fact]
+        public void TestConnectionSaysOKForTheHostAndFailedWithItStopped()
+        {
+            if (!File.ReadAllText("/etc/hosts").Contains("www.google.com"))
+                File.AppendAllText("/etc/hosts", "127.0.0.1 www.google.com\n");
+            var web = new TcpListener(IPAddress.Loopback, 80);
+            web.Start();
+            string store = Path.Combine(Path.GetTempPath(), "terminalhost-admin-store.xml");
+            File.Delete(store);
+            var host = new TerminalHost.Host(443, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HostData.xml"), store);
+            try
+            {
+                Assert.Equal("GoogleDns: OK\r\nGooglePing: OK\r\nPCODns: OK\r\nPCOPortPing: OK\r\nPCOIsAvailable: OK\r\nTerminalExists: OK\r\nOK", TestConnection());
+                host.Dispose();
+                Assert.EndsWith("PCODns: OK\r\nPCOPortPing: FAILED\r\nPort 443 not available", TestConnection());
+            }
+            finally
+            {
+                host.Dispose();
+                web.Stop();
+            }
+        }
+
+        string TestConnection()
+        {
+            Admin.RequestAdminHome();
+            Admin.RequestTestConnectionView();
+            var view = Assert.IsType<AdminTestConnectionView>(RootWorkItem.Services.Get<IStateService>().CurrentView);
+            var steps = view.Controls.OfType<ImageButton>().Single(b => b.Multiline);
+            // the steps' lines end with a line break, the result does not
+            for (int i = 0; i < 600 && (string.IsNullOrEmpty(steps.LeftText) || steps.LeftText.EndsWith("\n")); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            return steps.LeftText;
         }
 
         // A2: Device Information -> Check for Update, asking the update stand-in on the update host name mapped to 127.0.0.1

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Xml.Serialization;
+using Microsoft.Win32;
 using OpenNETCF.IoC;
 using PC600.Infrastructure;
 using PC600.Infrastructure.BusinessEntities;
@@ -14,11 +15,11 @@ using Xunit;
 namespace PC600.Tests.Sync
 {
     // The program's modules (011's, PC600.Configuration, PC600.DAL, PC600.WCF) on an empty /FlashDisk, against the
-    // terminal host stand-in (stubs/TerminalHost) on https://127.0.0.1:18443 (App.config: hostedWebServer), which
+    // terminal host stand-in (stubs/TerminalHost) on https://127.0.0.1 (App.config: hostedWebServer; HTTPS port 443), which
     // knows this terminal by its serial. One database and one host for the class.
     public class SyncFixture : IDisposable
     {
-        public const int Port = 18443;
+        public const int Port = 443;
         public readonly string DataFile, StoreFile;
         public Host Host;
         public readonly SyncEvents Events;
@@ -172,6 +173,9 @@ namespace PC600.Tests.Sync
             bool exists;
             Assert.False(RootWorkItem.Items.Get<IDataService>("item:REMOTE_DATA_STORE").UpdateRequired(out exists));
             Assert.True(exists);
+            // the DNS watchdog (B8) keeps the host's address in the device's hosts table
+            using (var key = Registry.LocalMachine.OpenSubKey(@"Comm\Tcpip\Hosts\127.0.0.1"))
+                Assert.Equal(new byte[] { 127, 0, 0, 1 }, (byte[])key.GetValue("ipaddr"));
         }
 
         [Fact]
