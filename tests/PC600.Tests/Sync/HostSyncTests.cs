@@ -26,6 +26,10 @@ namespace PC600.Tests.Sync
 
         public SyncFixture()
         {
+            // the DNS watchdog (B8) writes the host's entry only when the address differs from the last one it wrote in
+            // this process (a static), and each new WCFDataService first removes the entry: start as a new process does
+            typeof(PC600.WCF.Module).Assembly.GetType("PC600.WCF.Entities.WCFDataService", true)
+                .GetField("LastIpAddress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             Modules.Start(new PC600.Infrastructure.Module(), new PC600.Configuration.Module(), new PC600.DAL.Module(), new PC600.WCF.Module());
             Events = RootWorkItem.Items.AddNew<SyncEvents>();
 
