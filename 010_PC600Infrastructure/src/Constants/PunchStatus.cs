@@ -13,7 +13,7 @@ namespace PC600.Infrastructure.Constants
         Deny = 4,
         Online = 5,
         ValidAndNotWithinBufferZone = 6,
-        Queued = 7,
+        Queued = Online,
         ClockedIn = In,
         Unknown = None,
         Synchronized = Online,

@@ -150,6 +150,8 @@ namespace PC600.Tests.Employee
 
             Assert.IsType<UserConfirmationView>(View);
             Assert.Equal("Ann", Active.ActiveEmployee.FirstName);
+            // queued for the host (sync mode): the confirmation takes the layout of a punch whose direction is unknown here
+            Assert.Equal(PunchStatus.Synchronized, Active.ActiveEmployee.PunchStatus);
             Assert.True(Until(() => Punches(1) == before + 1));
         }
 
