@@ -153,6 +153,9 @@ namespace PC600.Tests.Employee
             // queued for the host (sync mode): the confirmation takes the layout of a punch whose direction is unknown here
             Assert.Equal(PunchStatus.Synchronized, Active.ActiveEmployee.PunchStatus);
             Assert.True(Until(() => Punches(1) == before + 1));
+            // the PIN view shown again after the full-screen confirmation has the header above it
+            Home.RequestPINEntry();
+            Assert.True(Until(() => ((Control)RootWorkItem.Items.Get("workspace:Main")).Top > 0));
         }
 
         [Fact]

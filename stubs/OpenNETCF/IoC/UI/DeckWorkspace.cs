@@ -55,7 +55,7 @@ namespace OpenNETCF.IoC.UI
                 if (c != shown) c.Visible = false;
             shown.Visible = true;
             shown.BringToFront();
-            shown.Focus();
+            shown.Select(); // as the active control of its form, so it gets GotFocus each time it is shown again
             shown.Invalidate(); // shown again: repainted like a newly shown part
             ActiveSmartPart = smartPart;
             smartPart.OnActivated();
