@@ -18,6 +18,6 @@ namespace PC600.Infrastructure.Constants
         C24 = TwentyFourHour,
         H24 = TwentyFourHour,
         FormatMilitary = TwentyFourHour,
-        Analog = 2
+        Analog = Regular
     }
 }

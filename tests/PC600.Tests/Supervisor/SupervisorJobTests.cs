@@ -167,6 +167,8 @@ namespace PC600.Tests.Supervisor
                 Pick(101);
                 Admin.PunchListRequested();
                 Pump();
+                // listed in the clock's 12-hour time
+                Assert.Matches(@"^\d\d:\d\d [AP]M$", Assert.IsType<PunchListView>(CurrentView).Controls.OfType<ImageButton>().Single(b => b.Visible && b.Tag is PC600.Infrastructure.BusinessEntities.IPunch).CenterText);
 
                 Admin.PromptDeletePunch(Admin.GetPunchListForAdministeredEmployee(Get<ITimeService>().CurrentTime.Date).Single());
                 Pump();
