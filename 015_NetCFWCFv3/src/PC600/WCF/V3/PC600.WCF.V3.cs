@@ -832,6 +832,7 @@ namespace PC600.WCF.V3
                             // DateTime.MinValue marks "not sent".
                             e.UpdateDateTime = eExternal.UpdateDateTimeSpecified ? eExternal.UpdateDateTime : DateTime.MinValue;
                             e.AllowAccess = eExternal.AllowAccess;
+                            e.OverrideNextPunch = eExternal.OverrideNextPunch;
 
                             employees.Add(e);
                         }
