@@ -950,7 +950,7 @@ namespace PC600.Shell
 
             var employees = DataService.GetEmployeeList();
             // In hosted mode, only employees linked to the current supervisor are listed, so
-            // SupervisorEmployee must be set. The match compares EmployeeID values with the IDs
+            // SupervisorEmployee must be set. The match compares employee GUID values with the IDs
             // returned for the supervisor's GUID.
             if (systemInfo.IsHostedMode)
             {

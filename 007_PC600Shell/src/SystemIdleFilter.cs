@@ -11,6 +11,7 @@ using PC600.Infrastructure.BusinessEntities;
 using PC600.Infrastructure.Constants;
 using PC600.Infrastructure.Services;
 using OpenNETCF.Windows.Forms;
+using EventTopicNames = PC600.Infrastructure.Constants.EventNames;
 
 namespace PC600.Shell
 {
@@ -34,7 +35,7 @@ namespace PC600.Shell
         private int m_lastIdle = 0;
         private int m_lastReset = 0;
 
-        [EventPublication(EventNames.SystemIdle)]
+        [EventPublication(EventTopicNames.SystemIdle)]
         public event OpenNETCF.Windows.Forms.MethodInvoker SystemIdle;
 
         internal event EventHandler IdleScreenTimeout;
@@ -165,7 +166,7 @@ namespace PC600.Shell
             this.SystemIdle();
         }
 
-        [EventSubscription(EventNames.SystemInfoChanged, ThreadOption.UserInterface)]
+        [EventSubscription(EventTopicNames.SystemInfoChanged, ThreadOption.UserInterface)]
         public void OnSystemInfoChanged(object sender, GenericEventArgs<ISystemInfo> sysInfo)
         {
             if (sysInfo.Value != null)
@@ -181,7 +182,7 @@ namespace PC600.Shell
             }
         }
 
-        [EventSubscription(EventNames.ResetIdleTimerRequested, ThreadOption.UserInterface)]
+        [EventSubscription(EventTopicNames.ResetIdleTimerRequested, ThreadOption.UserInterface)]
         public void OnResetIdleTimerRequested(object sender, EventArgs args)
         {
             // A stopped idle timer means timeouts are suspended, for example during auto-scroll or
@@ -195,7 +196,7 @@ namespace PC600.Shell
             m_idleScreenTimer.ResetIfRunning();
         }
 
-        [EventSubscription(EventNames.AutoScrollingChanged, ThreadOption.UserInterface)]
+        [EventSubscription(EventTopicNames.AutoScrollingChanged, ThreadOption.UserInterface)]
         public void OnAutoScrollingChanged(object sender, GenericEventArgs<bool> scrolling)
         {
             if (scrolling.Value)
@@ -210,7 +211,7 @@ namespace PC600.Shell
             }
         }
 
-        [EventSubscription(EventNames.UseCaseChanged, ThreadOption.UserInterface)]
+        [EventSubscription(EventTopicNames.UseCaseChanged, ThreadOption.UserInterface)]
         public void OnEmployeeValidatedAccessLevelChanged(object sender, GenericEventArgs<NavigationType> navType)
         {
 
@@ -242,7 +243,7 @@ namespace PC600.Shell
             }
         }
 
-        [EventSubscription(EventNames.RequestEnableScreenTimeout, ThreadOption.UserInterface)]
+        [EventSubscription(EventTopicNames.RequestEnableScreenTimeout, ThreadOption.UserInterface)]
         public void UpdateRequiredEndHandler(object sender, GenericEventArgs<bool> enabled)
         {
             if (enabled.Value)

@@ -1,5 +1,5 @@
 /* Stand-in for Windows CE's coredll.dll, written from the P/Invoke declarations in this tree
-   (001 StringService, 007 Program/KioskForm, 011 Device/NetworkService/AudioService). It answers
+   (007 Program/KioskForm, 011 Device/NetworkService/AudioService). It answers
    for this machine: there is no CE task bar window, fonts go to fontconfig (which libgdiplus
    reads), sounds and volume are lines in device.log, and a reset or reboot ends the process. */
 #include <dlfcn.h>
@@ -15,16 +15,6 @@ static void device_reset(const char *how)
 {
     device_log("%s", how);
     _exit(0);
-}
-
-BOOL SetUserDefaultLCID(int Locale)
-{
-    return 1;
-}
-
-BOOL SetUserDefaultUILanguage(int Locale)
-{
-    return 1;
 }
 
 /* this machine has no CE windows such as the task bar */

@@ -39,14 +39,6 @@ int32_t ExIO_Operate(uint8_t type, uint8_t state)
     return 0;
 }
 
-/* no factory key is fitted: status 0 */
-int32_t ExIO_GetFactoryStatus(uint8_t *cKeyStatus)
-{
-    if (cKeyStatus == NULL) return -1;
-    *cKeyStatus = 0;
-    return 0;
-}
-
 /* volts * 100 of this machine's battery (/sys/class/power_supply, type Battery);
    -3 (read error) with 0 when there is none */
 int32_t Read_BatVoltage(int32_t *batVoltage)

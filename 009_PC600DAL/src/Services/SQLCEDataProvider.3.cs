@@ -10,6 +10,9 @@ using PC600.Infrastructure;
 using PC600.Infrastructure.BusinessEntities;
 using PC600.Infrastructure.Services;
 
+using OpenNETCF.Logging;
+using OpenNETCF.Threading;
+using OpenNETCF.Diagnostics;
 
 #endregion
 

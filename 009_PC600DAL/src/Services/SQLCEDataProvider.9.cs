@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.Text;
 using System.Xml.Linq;
+using OpenNETCF.ComponentModel;
 using OpenNETCF.IoC;
 using PC600.Padarn;
 using PC600.Infrastructure.BusinessEntities;

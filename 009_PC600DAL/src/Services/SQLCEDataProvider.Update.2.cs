@@ -107,7 +107,6 @@ namespace PC600.DAL.Services
             this.EnvironmentUpdateCommand.Parameters["@OutAudioCueID"].Value = env.OutAudioCueID;
             this.EnvironmentUpdateCommand.Parameters["@OutMessage"].Value = env.OutMessage;
             this.EnvironmentUpdateCommand.Parameters["@SentToHost"].Value = env.SentToHost == DateTime.MinValue ? (object)DBNull.Value : env.SentToHost;
-            // The environment's LanguageCultureName is written to the UILocale column.
             this.EnvironmentUpdateCommand.Parameters["@LanguageCultureName"].Value = env.LanguageCultureName;
             this.EnvironmentUpdateCommand.Parameters["@UseRanges"].Value = env.UseRanges;
 

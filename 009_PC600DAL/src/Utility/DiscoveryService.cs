@@ -4,7 +4,6 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using OpenNETCF.IoC;
-using OpenNETCF.Net.Sockets;
 using PC600.Infrastructure.Services;
 
 namespace PC600.Utility
@@ -18,8 +17,6 @@ namespace PC600.Utility
         private const int UDP_RX_PORT = 9000;
         private const int UDP_TX_PORT = 9001;
         private UdpClient m_client;
-
-        public event MulticastDataDelegate DataReceived;
 
         public void Start()
         {
@@ -40,9 +37,7 @@ namespace PC600.Utility
                 while (true)
                 {
                     var sender = new IPEndPoint(IPAddress.Any, 0);
-                    byte[] data = client.Receive(ref sender);
-                    var handler = DataReceived;
-                    if (handler != null) handler(data);
+                    client.Receive(ref sender);
 
                     var info = RootWorkItem.Services.Get<IDataService>().GetSystemInfo();
                     byte[] reply = Encoding.UTF8.GetBytes(info == null ? string.Empty : info.DeviceSerialNumber);

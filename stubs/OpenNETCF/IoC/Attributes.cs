@@ -6,8 +6,7 @@ namespace OpenNETCF.IoC
     public enum ThreadOption
     {
         Caller,
-        UserInterface,
-        Background
+        UserInterface
     }
 
     [AttributeUsage(AttributeTargets.Constructor)]

@@ -10,7 +10,6 @@ using System.Linq.Expressions;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace OpenNETCF.IoC
@@ -94,11 +93,6 @@ namespace OpenNETCF.IoC
                     try { return Method.Invoke(Target, a); }
                     catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
                 };
-                if (Option == ThreadOption.Background)
-                {
-                    ThreadPool.QueueUserWorkItem(delegate { call(); });
-                    return null;
-                }
                 if (Option == ThreadOption.UserInterface)
                 {
                     // the subscriber itself if it is a live control, else the first open form

@@ -9,19 +9,16 @@ namespace OpenNETCF.Threading
 {
     public enum EventResetMode
     {
-        AutoReset = 0,
-        ManualReset = 1
+        AutoReset = 0
     }
 
     public class EventWaitHandle : IDisposable
     {
         private static readonly string Folder = Path.Combine(Path.GetTempPath(), "OpenNETCF.Threading");
         private readonly string m_file;
-        private readonly EventResetMode m_mode;
 
         public EventWaitHandle(bool initialState, EventResetMode mode, string name)
         {
-            m_mode = mode;
             Directory.CreateDirectory(Folder);
             m_file = Path.Combine(Folder, name);
             if (initialState) Set();
@@ -46,7 +43,6 @@ namespace OpenNETCF.Threading
             {
                 if (File.Exists(m_file))
                 {
-                    if (m_mode == EventResetMode.ManualReset) return true;
                     // an auto-reset event releases one waiter: the one whose rename succeeds
                     string taken = m_file + "." + Guid.NewGuid().ToString("N");
                     try

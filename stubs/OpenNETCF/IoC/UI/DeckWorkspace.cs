@@ -34,7 +34,6 @@ namespace OpenNETCF.IoC.UI
         public event EventHandler<DataEventArgs<ISmartPart>> SmartPartClosing;
 
         public ISmartPart ActiveSmartPart { get; private set; }
-        public IList<ISmartPart> SmartParts { get { return m_parts.AsReadOnly(); } }
 
         public void Show(ISmartPart smartPart)
         {
@@ -48,7 +47,7 @@ namespace OpenNETCF.IoC.UI
             Activate(smartPart);
         }
 
-        public void Activate(ISmartPart smartPart)
+        private void Activate(ISmartPart smartPart)
         {
             var shown = (Control)smartPart;
             foreach (Control c in Controls)
