@@ -211,7 +211,7 @@ namespace PC600.Shell
             try
             {
                 // Hidden or already disposed views ignore the idle event.
-                if (!this.Visible || Parent == null)
+                if (!this.Visible)
                     return;
             }
             catch (ObjectDisposedException)
