@@ -30,33 +30,15 @@ namespace PC600.Tests.Admin
         IAdminMenuPresenter Admin;
         IDataService Data;
 
-        class TestProgram : Program
-        {
-            public Form Form;
-            public override void OnApplicationRun(Form form)
-            {
-                form.Show();
-                PC600.Tests.Shell.PrebuiltViews.Wait();
-                Form = form;
-            }
-        }
-
         public AdminJobsTests()
         {
-            Directory.CreateDirectory("/FlashDisk");
-            File.Delete("/FlashDisk/PC600.sdf");
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ScheduleEvents.xml")); // the scheduler's events
-            Start();
+            Start(true);
         }
 
-        void Start()
+        void Start(bool newDatabase)
         {
-            RootWorkItem.Services.Clear();
-            RootWorkItem.Items.Clear();
-            RootWorkItem.Services.Add<IDrawingService>(RootWorkItem.Services.AddNew(typeof(Program).Assembly.GetType("PC600.Shell.Services.DrawingService", true)));
-            var program = new TestProgram();
-            program.Start();
-            m_form = program.Form;
+            m_form = ShellStart.Start(newDatabase);
             Admin = RootWorkItem.Services.Get<IAdminMenuPresenter>();
             Data = RootWorkItem.Services.Get<IDataService>();
         }
@@ -164,7 +146,7 @@ namespace PC600.Tests.Admin
                 key.SetValue("ResetRequested", 1, RegistryValueKind.DWord);
             Dispose();
 
-            Start();
+            Start(false);
             Assert.DoesNotContain(Admin.GetErrors(), e => e.EventDetail == "before reset");
             Assert.NotNull(Data.GetSystemInfo());
             using (var key = Registry.LocalMachine.OpenSubKey(@"Software\Ralnenex\PC600"))
@@ -181,7 +163,7 @@ namespace PC600.Tests.Admin
             Assert.Equal(Admin.RelayDurationSeconds * 1000, bell.Duration);
             // the program restarts: the schedule service has the event again
             Dispose();
-            Start();
+            Start(false);
             bell = RootWorkItem.Services.Get<IScheduleService>().GetAllEvents<RecurringEvent>().Single();
             Assert.Equal(DateTime.Today.AddHours(7), bell.Start);
             Assert.Equal(ScheduleDay.Daily, bell.Days);

@@ -32,17 +32,6 @@ namespace PC600.Tests.Employee
         IDefaultPresenter Home;
         IActiveEmployeePresenter Active;
 
-        class TestProgram : Program
-        {
-            public Form Form;
-            public override void OnApplicationRun(Form form)
-            {
-                form.Show();
-                PC600.Tests.Shell.PrebuiltViews.Wait();
-                Form = form;
-            }
-        }
-
         public EmployeeJobsTests()
         {
             File.Delete("/tmp/ttyBadgeTestA"); // links left by an earlier pair
@@ -50,15 +39,9 @@ namespace PC600.Tests.Employee
             m_socat = Process.Start(new ProcessStartInfo("socat", "-T 60 pty,raw,echo=0,link=/tmp/ttyBadgeTestA pty,raw,echo=0,link=/tmp/ttyBadgeTestB") { UseShellExecute = false });
             for (int i = 0; i < 50 && !(File.Exists("/tmp/ttyBadgeTestA") && File.Exists("/tmp/ttyBadgeTestB")); i++) Thread.Sleep(100);
             Thread.Sleep(500); // socat makes the ptys raw after it has linked them
-            Directory.CreateDirectory("/FlashDisk");
-            RootWorkItem.Services.Clear();
-            RootWorkItem.Items.Clear();
-            RootWorkItem.Services.Add<IDrawingService>(RootWorkItem.Services.AddNew(typeof(Program).Assembly.GetType("PC600.Shell.Services.DrawingService", true)));
-            var program = new TestProgram();
             try
             {
-                program.Start();
-                m_form = program.Form;
+                m_form = ShellStart.Start(false);
                 Data = RootWorkItem.Services.Get<IDataService>();
                 Pin = RootWorkItem.Services.Get<IPINPresenter>();
                 Home = RootWorkItem.Services.Get<IDefaultPresenter>();

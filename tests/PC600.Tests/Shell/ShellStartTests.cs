@@ -38,15 +38,8 @@ namespace PC600.Tests.Shell
         [Fact]
         public void StartsToDefaultViewWithTheDatabaseCreated()
         {
-            RootWorkItem.Services.Clear();
-            RootWorkItem.Items.Clear();
-            Directory.CreateDirectory("/FlashDisk");
-            File.Delete("/FlashDisk/PC600.sdf");
-
-            // as Program.Main does (DrawingService is internal to the shell)
-            RootWorkItem.Services.Add<IDrawingService>(RootWorkItem.Services.AddNew(typeof(Program).Assembly.GetType("PC600.Shell.Services.DrawingService", true)));
             var program = new TestProgram();
-            program.Start();
+            ShellStart.Start(program, true);
 
             Assert.Null(program.Error);
             Assert.IsType<DefaultView>(program.ActiveView);

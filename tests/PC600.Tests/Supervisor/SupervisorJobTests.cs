@@ -91,11 +91,6 @@ namespace PC600.Tests.Supervisor
         // start the program, load the tables, let the supervisor in, then run the job
         static void Run(Action job)
         {
-            RootWorkItem.Services.Clear();
-            RootWorkItem.Items.Clear();
-            Directory.CreateDirectory("/FlashDisk");
-            File.Delete("/FlashDisk/PC600.sdf");
-            RootWorkItem.Services.Add<IDrawingService>(RootWorkItem.Services.AddNew(typeof(Program).Assembly.GetType("PC600.Shell.Services.DrawingService", true)));
             var program = new TestProgram
             {
                 Job = () =>
@@ -119,7 +114,7 @@ namespace PC600.Tests.Supervisor
                     job();
                 }
             };
-            program.Start();
+            ShellStart.Start(program, true);
             if (program.Error != null)
                 ExceptionDispatchInfo.Capture(program.Error).Throw();
         }
