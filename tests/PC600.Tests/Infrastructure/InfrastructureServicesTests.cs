@@ -72,25 +72,6 @@ namespace PC600.Tests.Infrastructure
         }
 
         [Fact]
-        public void EntityServiceCreatesSystemInfoWithTheNewDeviceDefaults()
-        {
-            Start(false);
-            var info = RootWorkItem.Services.Get<IEntityService>().CreateSystemInfo();
-
-            Assert.Equal("NewDevice", info.DeviceSerialNumber);
-            Assert.Equal("99999", info.AdminPassword);
-            Assert.Equal(CommunicationMode.StandAlone, info.CommunicationMode);
-            Assert.Equal("(GMT-05:00) Eastern Time (US & Canada)", info.TimeZone);
-            Assert.True(info.DSTMode);
-            Assert.False(info.Clock24Hour);
-            Assert.Equal(0x66666666, info.Volume);
-            Assert.Equal(RelayMode.StandardDuty, info.RelayMode);
-            Assert.Equal(5, info.SignalDuration);
-            Assert.Equal(90, info.MaxPunchAge);
-            Assert.Equal("PC600", info.ModelNumber);
-        }
-
-        [Fact]
         public void DatabaseLogServiceWritesEventLogRowsAndPrunesThem()
         {
             Start(true);

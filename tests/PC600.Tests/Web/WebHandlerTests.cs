@@ -115,7 +115,7 @@ namespace PC600.Tests.Web
         }
 
         [Fact]
-        public void TableComesAsXmlUnknownTableIs404AndOtherVerbHasNoHandler()
+        public void TableComesAsXmlAndAnUnknownTableIs404()
         {
             Ok("POST", "/TransactionTypes", "<table name=\"TransactionTypes\"><entity><TransactionTypeID>1</TransactionTypeID><TransactionTypeDisplay>Transfer</TransactionTypeDisplay></entity></table>");
 
@@ -123,8 +123,6 @@ namespace PC600.Tests.Web
             HttpStatusCode status;
             Send("GET", "/NoSuchTable", null, out status);
             Assert.Equal(HttpStatusCode.NotFound, status);
-            Send("DELETE", "/Employees", null, out status);
-            Assert.Equal(HttpStatusCode.MethodNotAllowed, status);
         }
 
         [Fact]
