@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
@@ -234,9 +235,11 @@ namespace PC600.Tests.Employee
             int before = Data.GetTipsByID(Data.GetEmployeeByID(6).GetID()).Length;
             Home.RequestPINThenTips();
             Pin.PINEntered("6666", UserValidationTypes.PIN);
-            Assert.IsType<EmployeeAmountEntryView>(View);
+            var entry = Assert.IsType<EmployeeAmountEntryView>(View);
 
-            Assert.True(Active.AddAmount(12.5m, 2));
+            // the keys 1 2 5 0 and Enter (two decimals, as the new device's SystemInfo has it)
+            foreach (string key in new[] { "amount1", "amount2", "amount5", "amount0", "amountEnter" })
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(entry.Controls[key], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
 
             Assert.IsType<EmployeeAmountEntryConfirmView>(View);
             var tips = Data.GetTipsByID(Data.GetEmployeeByID(6).GetID());
