@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -58,6 +59,23 @@ namespace PC600.Tests.Admin
             return File.Exists("device.log") ? File.ReadAllLines("device.log").Count(l => l.EndsWith("relay on")) : 0;
         }
 
+        static string Run(string program, string args)
+        {
+            using (var run = Process.Start(new ProcessStartInfo(program, args) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                string output = run.StandardOutput.ReadToEnd();
+                run.WaitForExit();
+                return output;
+            }
+        }
+
+        // once the pixel at x,y has the colour of the view the taps are for, the taps (xdotool)
+        static void Tap(int x, int y, string colour, string taps)
+        {
+            for (int i = 0; i < 120 && !Run("import", "-window root -crop 1x1+" + x + "+" + y + " -depth 8 txt:-").Contains(colour); i++) Thread.Sleep(500);
+            Run("xdotool", taps);
+        }
+
         MessageFormParameters Message()
         {
             Assert.IsType<MessageView>(RootWorkItem.Services.Get<IStateService>().CurrentView);
@@ -76,9 +94,12 @@ namespace PC600.Tests.Admin
                 Assert.Equal("10.20.30.40", read.ip.ToString());
                 Assert.Equal("10.20.0.1", read.gateway.ToString());
 
-                // what AdminNetworkSetupIPView's OK does with an entry that is no IPv4 address
-                Assert.False(RootWorkItem.Services.Get<IConnectivityService>().IsValidIPv4("999.1"));
-                Admin.RequestEntryErrorView();
+                // AdminNetworkSetupIPView's keys 9 9 9 . 1, then its OK: no IPv4 address
+                Admin.RequestNetworkSetupIPView();
+                var ipView = Assert.IsType<AdminNetworkSetupIPView>(RootWorkItem.Services.Get<IStateService>().CurrentView);
+                foreach (string key in new[] { "digit9", "digit9", "digit9", "digitPeriod", "digit1" })
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ipView.Controls[key], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ipView.Controls["btnOK"], new object[] { EventArgs.Empty });
                 Assert.Equal(RootWorkItem.Services.Get<IStringService>().GetString("InvalidEntryFormat"), Message().MessageFormTopText);
             }
             finally
@@ -90,23 +111,23 @@ namespace PC600.Tests.Admin
         [Fact]
         public void WiFiConnectWithWPAPasscode()
         {
-            var ap = new TestAccessPoint { Name = "Office", AuthenticationMode = AuthenticationMode.WPAPSK, Privacy = WEPStatus.TKIPEnabled };
+            // a secured network from the adapter's scan (as WiFiView lists them) that the adapter has not joined; the scan
+            // decides an access point's joining right after adding it, so the last one found yet is left out
+            var wifi = RootWorkItem.Services.Get<IWiFiService>();
+            wifi.StartScanning();
+            IAccessPoint ap = null;
+            for (int i = 0; i < 100 && ap == null; i++, Thread.Sleep(50))
+            {
+                var found = wifi.KnownAPs;
+                ap = found.Take(found.Length - 1).FirstOrDefault(a => a.Privacy != WEPStatus.WEPDisabled && a.Name != wifi.AssociatedAP);
+            }
 
             Admin.RequestWiFiConnection(ap, null);
             Assert.IsType<WiFiPasscodeView>(RootWorkItem.Services.Get<IStateService>().CurrentView);
 
             Admin.RequestWiFiConnection(null, "secret123");
-            // the mock takes the passcode but never associates with a network it did not scan
-            Assert.Equal("Unsuccessful wireless: Office", Message().MessageFormTopText.Replace("\r\n", " ").Replace("\n", " "));
-        }
-
-        class TestAccessPoint : IAccessPoint
-        {
-            public AuthenticationMode AuthenticationMode { get; set; }
-            public InfrastructureMode InfrastructureMode { get; set; }
-            public string Name { get; set; }
-            public WEPStatus Privacy { get; set; }
-            public SignalStrength SignalStrength { get; set; }
+            // the adapter takes the passcode, but the network does not show up as joined
+            Assert.Equal("Unsuccessful wireless: " + ap.Name, Message().MessageFormTopText.Replace("\r\n", " ").Replace("\n", " "));
         }
 
         [Fact]
@@ -137,14 +158,28 @@ namespace PC600.Tests.Admin
             RootWorkItem.Services.Get<ILogService>().Log(LogZone.Error, "before reset");
             for (int i = 0; i < 30 && !Admin.GetErrors().Any(e => e.EventDetail == "before reset"); i++) Thread.Sleep(100);
             Assert.Contains(Admin.GetErrors(), e => e.EventDetail == "before reset");
-            Admin.PromptUserReset();
-            Assert.Equal(MessageFormTypes.ConfirmResetClock, Message().MessageKind);
-
-            // what the Yes answer does before the device resets (KizoneDeviceService.HardReset; the reset ends the process)
-            ResetCommon.Common.ResetNetworkRegistryEntries();
-            using (var key = Registry.LocalMachine.CreateSubKey(@"Software\Ralnenex\PC600"))
-                key.SetValue("ResetRequested", 1, RegistryValueKind.DWord);
             Dispose();
+            Application.DoEvents(); // the closed form leaves the screen
+
+            // the program on this database, as ./start.sh runs it, on the screen: Admin, PIN 99999, Enter, Reset,
+            // Reset clock, Yes; the reset ends it
+            string bin = Path.GetDirectoryName(typeof(AdminJobsTests).Assembly.Location);
+            using (var shell = Process.Start(new ProcessStartInfo("sh", "-c 'exec mono --debug CT7X.Shell.exe >> /tmp/pc600-admin-reset.out 2>&1'") { UseShellExecute = false, WorkingDirectory = bin }))
+            {
+                try
+                {
+                    Tap(140, 280, "#A0A0A0", "mousemove 178 291 click 1"); // DefaultView: Admin
+                    Tap(100, 80, "#D8D8D8", "mousemove 187 207 click --repeat 5 --delay 300 1 mousemove 187 250 click 1"); // PINEntryView: 99999, Enter
+                    Tap(222, 280, "#A0A0A0", "mousemove 189 293 click 1"); // AdminHomeView: Reset
+                    Tap(215, 120, "#A0A0A0", "mousemove 120 130 click 1"); // AdminClockResetView: Reset clock
+                    Tap(188, 290, "#9E9E9E", "mousemove 188 290 click 1"); // MessageView: Yes
+                    Assert.True(shell.WaitForExit(30000));
+                }
+                finally
+                {
+                    if (!shell.HasExited) shell.Kill();
+                }
+            }
 
             Start(false);
             Assert.DoesNotContain(Admin.GetErrors(), e => e.EventDetail == "before reset");
