@@ -8,7 +8,9 @@ using OpenNETCF.IoC;
 using PC600.Infrastructure;
 using PC600.Infrastructure.BusinessEntities;
 using PC600.Infrastructure.Constants;
+using PC600.Infrastructure.Presenters;
 using PC600.Infrastructure.Services;
+using PC600.Shell;
 using TerminalHost;
 using Xunit;
 
@@ -32,6 +34,8 @@ namespace PC600.Tests.Sync
                 .GetField("LastIpAddress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             Modules.Start(new PC600.Infrastructure.Module(), new PC600.Configuration.Module(), new PC600.DAL.Module(), new PC600.WCF.Module());
             Events = RootWorkItem.Items.AddNew<SyncEvents>();
+            // as MainForm registers it: Admin -> Sync Now (A1) calls its DoHostSync
+            RootWorkItem.Services.AddNew<AdminMenuPresenter, IAdminMenuPresenter>();
 
             string dir = Path.Combine(Path.GetTempPath(), "terminalhost-test");
             Directory.CreateDirectory(dir);
@@ -55,14 +59,14 @@ namespace PC600.Tests.Sync
                 serializer.Serialize(stream, data);
         }
 
-        // Admin -> Sync Now (A1): HostSyncImmediate, then wait for HostUpdateSync to finish a run
+        // Admin -> Sync Now (A1), then wait for HostUpdateSync to finish a run
         public void Sync()
         {
             for (int attempt = 0; attempt < 3; attempt++)
             {
                 Events.Finished.Reset();
                 // HostUpdateSync arms its timer once the stores are registered (it polls every 5 s)
-                for (int i = 0; i < 100 && !Events.FireSyncNow(); i++)
+                for (int i = 0; i < 100 && !Events.SyncNow(); i++)
                     Thread.Sleep(100);
                 if (Events.Finished.WaitOne(60000) && RootWorkItem.Services.Get<IDataService>().GetSystemInfo().LastSyncDateTime != null)
                     return;
@@ -82,14 +86,12 @@ namespace PC600.Tests.Sync
     {
         public readonly ManualResetEvent Finished = new ManualResetEvent(false);
 
-        [EventPublication("HostSyncImmediate")]
-        public event EventHandler<EventArgs> HostSyncImmediate;
-
-        public bool FireSyncNow()
+        // what the Sync Now button calls; false while HostUpdateSync has no timer yet (its handler throws)
+        public bool SyncNow()
         {
             try
             {
-                HostSyncImmediate(this, EventArgs.Empty);
+                RootWorkItem.Services.Get<IAdminMenuPresenter>().DoHostSync();
                 return true;
             }
             catch (NullReferenceException)
@@ -130,7 +132,11 @@ namespace PC600.Tests.Sync
         {
             using (var cmd = RootWorkItem.Services.Get<IDataProvider>().GetDatabaseConnection().CreateCommand())
             {
-                cmd.CommandText = "SELECT SentToHost FROM Punches WHERE GUID = '" + punch.GUID + "'";
+                cmd.CommandText = "SELECT SentToHost FROM Punches WHERE GUID = @guid";
+                var guid = cmd.CreateParameter();
+                guid.ParameterName = "@guid";
+                guid.Value = punch.GUID;
+                cmd.Parameters.Add(guid);
                 return cmd.ExecuteScalar();
             }
         }
