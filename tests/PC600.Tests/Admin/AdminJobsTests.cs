@@ -54,7 +54,7 @@ namespace PC600.Tests.Admin
             RootWorkItem.Items.Clear();
         }
 
-        static int RelayPulses()
+        internal static int RelayPulses()
         {
             return File.Exists("device.log") ? File.ReadAllLines("device.log").Count(l => l.EndsWith("relay on")) : 0;
         }

@@ -34,5 +34,17 @@ namespace PC600.Tests.DAL
             Assert.NotNull(info);
             Assert.Equal(RootWorkItem.Services.Get<IDeviceService>().MACAddress, info.DeviceSerialNumber);
         }
+
+        [Fact]
+        public void CrashFileOfThePreviousRunIsLoggedAndDeleted()
+        {
+            Directory.CreateDirectory("/FlashDisk");
+            // as Program.OnUnhandledException writes it
+            File.WriteAllText("/FlashDisk/uhexception.txt", "01/02/2030 03:04:05\r\nInvalidOperationException\r\nthe clock crashed\r\n   at nowhere\r\n");
+            var data = StartDal();
+
+            Assert.False(File.Exists("/FlashDisk/uhexception.txt"));
+            Assert.Contains(data.GetEventLogItems(), e => e.EventType == LogZone.ERROR && e.EventDetail.Contains("the clock crashed"));
+        }
     }
 }

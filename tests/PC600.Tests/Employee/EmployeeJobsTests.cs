@@ -143,6 +143,17 @@ namespace PC600.Tests.Employee
         }
 
         [Fact]
+        public void AccessPunchPulsesTheRelay()
+        {
+            RootWorkItem.Services.Get<IAdminMenuPresenter>().RelayMode = RelayMode.SignalDurationAccessGranted;
+            int before = PC600.Tests.Admin.AdminJobsTests.RelayPulses();
+            Punch("9999");
+
+            Assert.IsType<UserConfirmationView>(View);
+            Assert.Equal(before + 1, PC600.Tests.Admin.AdminJobsTests.RelayPulses());
+        }
+
+        [Fact]
         public void BadgeSwipeOnTheSerialReaderPunches()
         {
             int before = Punches(2);

@@ -105,6 +105,19 @@ namespace PC600.Tests.Web
         }
 
         [Fact]
+        public void StatusPageShowsTheMacAndTheDeviceTime()
+        {
+            Assert.Contains("MAC: " + RootWorkItem.Services.Get<IDeviceService>().MACAddress + "<br>Current Device Time: " + DateTime.Now.ToString("MM/dd/yyyy"), Get("/"));
+        }
+
+        [Fact]
+        public void PolicyFilesAllowEveryDomain()
+        {
+            Assert.Contains("<domain uri=\"*\"/>", Get("/crossdomain.xml"));
+            Assert.Contains("<domain uri=\"*\"/>", Get("/clientaccesspolicy.xml"));
+        }
+
+        [Fact]
         public void TableNamesListsTheDatabaseTables()
         {
             string xml = Get("/TableNames");
