@@ -41,6 +41,10 @@ namespace OpenNETCF.ToolHelp
             {
                 return p.ProcessName;
             }
+            catch (InvalidOperationException) // it ended while the list was read
+            {
+                return string.Empty;
+            }
         }
 
         public void Kill()
