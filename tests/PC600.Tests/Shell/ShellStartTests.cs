@@ -1,7 +1,9 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using OpenNETCF.IoC;
+using OpenNETCF.Threading;
 using PC600.Infrastructure.Services;
 using PC600.Shell;
 using Xunit;
@@ -45,6 +47,25 @@ namespace PC600.Tests.Shell
             Assert.IsType<DefaultView>(program.ActiveView);
             Assert.True(File.Exists("/FlashDisk/PC600.sdf"));
             Assert.NotNull(RootWorkItem.Services.Get<IDataService>().GetSystemInfo());
+        }
+
+        [Fact]
+        public void ShutdownEventEndsTheRunningProgram()
+        {
+            var started = new EventWaitHandle(false, EventResetMode.AutoReset, "PC600_STARTED_EVENT");
+            System.Threading.Thread.Sleep(1100); // an earlier test's shell sets it 1 s after its first paint
+            started.Reset();
+            var shell = Process.Start(new ProcessStartInfo("mono", "--debug CT7X.Shell.exe") { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(typeof(Program).Assembly.Location) });
+            try
+            {
+                Assert.True(started.WaitOne(60000, false));
+                new EventWaitHandle(false, EventResetMode.AutoReset, "PC600_SHUTDOWN_EVENT").Set();
+                Assert.True(shell.WaitForExit(20000));
+            }
+            finally
+            {
+                if (!shell.HasExited) shell.Kill();
+            }
         }
     }
 }

@@ -146,6 +146,52 @@ namespace PC600.Tests.Updater
             }
         }
 
+        [Fact]
+        public void RestartNowEndsTheUpdater()
+        {
+            using (Serve("SOME-OTHER-CLOCK"))
+            using (var updater = StartUpdater())
+            {
+                Assert.True(TapUntilExit(updater)); // UpdateView's "restart now", shown once the clock is up to date
+            }
+        }
+
+        [Fact]
+        public void RollbackAfterAnInstallErrorRestoresTheBackupAndEndsTheUpdater()
+        {
+            using (Serve(null))
+            {
+                File.Delete(Updates + "/10.0.0.0/PC600.cab"); // an update whose script fails: event:InstallError, ErrorView
+                File.WriteAllText(Updates + "/10.0.0.0/UpdateScript.xml", @"<UpdateScript><Database target=""\FlashDisk\UpdaterTest.sdf"">NOT SQL</Database></UpdateScript>");
+                File.Delete("/FlashDisk/updater.log"); // one of an earlier update
+                using (var updater = StartUpdater())
+                {
+                    // the install has given up and deleted its own backups; then a backup of the app to roll back to
+                    for (int i = 0; i < 60 && !(File.Exists("/FlashDisk/updater.log") && File.ReadAllText("/FlashDisk/updater.log").Contains("Deleting backup") && !Directory.Exists("/FlashDisk/Files")); i++)
+                        Thread.Sleep(500);
+                    Directory.CreateDirectory("/FlashDisk/Backups/PC600bak");
+                    File.WriteAllText("/FlashDisk/Backups/PC600bak/RolledBack.txt", "backup");
+
+                    Assert.True(TapUntilExit(updater)); // ErrorView's Rollback
+                }
+            }
+            Assert.Equal("backup", File.ReadAllText("/FlashDisk/PC600/RolledBack.txt"));
+            Assert.False(Directory.Exists("/FlashDisk/Backups/PC600bak"));
+        }
+
+        // taps the updater's one button (its views' button1, at 223,297 203x49 on the borderless form at 0,0) until the
+        // updater ends, at most 30 s
+        static bool TapUntilExit(Process updater)
+        {
+            for (int i = 0; i < 30 && !updater.HasExited; i++)
+            {
+                Process.Start(new ProcessStartInfo("xdotool", "mousemove 324 321 click 1") { UseShellExecute = false }).WaitForExit();
+                updater.WaitForExit(1000);
+            }
+            if (!updater.HasExited) updater.Kill();
+            return updater.WaitForExit(5000) && updater.ExitCode == 0;
+        }
+
         static Process StartUpdater()
         {
             string run = "exec mono --debug PC600.Updater.exe >> " + Updates + ".out 2>&1";
