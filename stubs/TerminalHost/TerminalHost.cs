@@ -163,9 +163,13 @@ namespace TerminalHost
                 HttpListenerContext c;
                 try { c = m_listener.GetContext(); }
                 catch (Exception) { return; }
-                try { Handle(c); }
-                catch (Exception ex) { Console.Error.WriteLine(ex); c.Response.StatusCode = 500; }
-                finally { c.Response.Close(); }
+                try { Handle(c); c.Response.Close(); }
+                catch (Exception ex)
+                {
+                    Console.Error.WriteLine(ex);
+                    try { c.Response.StatusCode = 500; c.Response.Close(); }
+                    catch (ObjectDisposedException) { } // the host was stopped while it answered
+                }
             }
         }
 

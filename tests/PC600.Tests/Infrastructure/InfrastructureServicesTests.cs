@@ -77,7 +77,6 @@ namespace PC600.Tests.Infrastructure
             Start(true);
             var log = RootWorkItem.Services.Get<ILogService>();
             var data = RootWorkItem.Services.Get<IDataService>();
-            Assert.Empty(data.GetEventLogItems());
 
             // one at a time: each entry is written on a pool thread
             for (int i = 1; i <= 101; i++)

@@ -86,7 +86,8 @@ namespace PC600.Tests.Shell
         {
             Run(form =>
             {
-                Func<int> enabled = () => (int)Registry.LocalMachine.OpenSubKey(@"Software\Ralnenex\PC600").GetValue("IdleScreenEnabled");
+                // closed after each read: Mono keeps an open key's values, and a later test reads what another process writes
+                Func<int> enabled = () => { using (var key = Registry.LocalMachine.OpenSubKey(@"Software\Ralnenex\PC600")) return (int)key.GetValue("IdleScreenEnabled"); };
                 int before = enabled();
                 for (int i = 1; i <= 2; i++)
                 {
