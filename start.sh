@@ -15,6 +15,9 @@ run_x() {
 map_update_host() {
   grep -q 'www.swdistribution.example' /etc/hosts ||
     echo '127.0.0.1 www.swdistribution.example www.test.swdistribution.example' >> /etc/hosts
+  # A9 Test connection asks www.google.com (DNS, port 80) before the host: with no internet here, that is this
+  # machine, where the update stand-in answers on port 80
+  getent hosts www.google.com >/dev/null || echo '127.0.0.1 www.google.com' >> /etc/hosts
 }
 UPDATE_PREFIXES="http://www.swdistribution.example:80/ http://www.test.swdistribution.example:80/"
 
