@@ -105,11 +105,15 @@ namespace OpenNETCF.Net.NetworkInformation
     {
         private readonly string m_path;
 
+        static TcpipKey()
+        {
+            Registry.LocalMachine.CreateSubKey(@"Comm\Tcpip").Close(); // the TCP/IP stack's key is there on the device
+        }
+
         internal TcpipKey(string adapterName)
         {
             m_path = @"Comm\" + adapterName + @"\Parms\Tcpip";
-            Registry.LocalMachine.CreateSubKey(m_path).Close(); // the adapter's key is there on the device
-            Registry.LocalMachine.CreateSubKey(@"Comm\Tcpip").Close(); // and the TCP/IP stack's
+            Registry.LocalMachine.CreateSubKey(m_path).Close(); // and so is the adapter's
         }
 
         // the protocols bound to the adapter: the keys under its Parms key
