@@ -158,7 +158,6 @@ namespace OpenNETCF.Web.Server
     // holds takes that listener over.
     public class WebServer
     {
-        static readonly Dictionary<int, HttpListener> s_listeners = new Dictionary<int, HttpListener>();
         static readonly Dictionary<int, WebServer> s_servers = new Dictionary<int, WebServer>();
         readonly ServerConfiguration m_config;
         HttpListener m_listener;
@@ -171,15 +170,17 @@ namespace OpenNETCF.Web.Server
         public void Start()
         {
             if (m_listener != null) return;
-            lock (s_listeners)
+            lock (s_servers)
             {
+                WebServer holder;
                 HttpListener listener;
-                if (!s_listeners.TryGetValue(m_config.Port, out listener))
+                if (s_servers.TryGetValue(m_config.Port, out holder))
+                    listener = holder.m_listener;
+                else
                 {
                     listener = new HttpListener();
                     listener.Prefixes.Add("http://+:" + m_config.Port + "/");
                     listener.Start();
-                    s_listeners[m_config.Port] = listener;
                     new Thread(Listen) { IsBackground = true, Name = "WebServer" }.Start(listener);
                 }
                 m_listener = listener;
@@ -189,14 +190,13 @@ namespace OpenNETCF.Web.Server
 
         public void Stop()
         {
-            lock (s_listeners)
+            lock (s_servers)
             {
                 HttpListener listener = m_listener;
                 m_listener = null;
                 WebServer current;
                 if (listener == null || !s_servers.TryGetValue(m_config.Port, out current) || current != this) return;
                 s_servers.Remove(m_config.Port);
-                s_listeners.Remove(m_config.Port);
                 listener.Close();
             }
         }
@@ -217,7 +217,7 @@ namespace OpenNETCF.Web.Server
                 }
                 var context = new HttpContext(raw);
                 WebServer server;
-                lock (s_listeners) s_servers.TryGetValue(((IPEndPoint)raw.Request.LocalEndPoint).Port, out server);
+                lock (s_servers) s_servers.TryGetValue(((IPEndPoint)raw.Request.LocalEndPoint).Port, out server);
                 try
                 {
                     string verb = context.Request.RequestType.ToUpperInvariant();
