@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -19,6 +18,7 @@ using PC600.Infrastructure.Constants;
 using PC600.Infrastructure.Presenters;
 using PC600.Infrastructure.Services;
 using PC600.Shell;
+using PC600.Tests.Shell;
 using Xunit;
 
 namespace PC600.Tests.Admin
@@ -98,8 +98,8 @@ namespace PC600.Tests.Admin
                 Admin.RequestNetworkSetupIPView();
                 var ipView = Assert.IsType<AdminNetworkSetupIPView>(RootWorkItem.Services.Get<IStateService>().CurrentView);
                 foreach (string key in new[] { "digit9", "digit9", "digit9", "digitPeriod", "digit1" })
-                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ipView.Controls[key], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
-                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ipView.Controls["btnOK"], new object[] { EventArgs.Empty });
+                    Touch.Down(ipView.Controls[key]);
+                Touch.Click(ipView.Controls["btnOK"]);
                 Assert.Equal(RootWorkItem.Services.Get<IStringService>().GetString("InvalidEntryFormat"), Message().MessageFormTopText);
             }
             finally
@@ -143,20 +143,25 @@ namespace PC600.Tests.Admin
             Assert.Equal(ClockType.TwentyFourHour, Admin.ClockType);
         }
 
+        // an error logged as the program logs it; DatabaseLogService writes on a pool thread, so this waits (at most 3 s)
+        // until the error log lists it
+        void LogError(string detail)
+        {
+            RootWorkItem.Services.Get<ILogService>().Log(LogZone.Error, detail);
+            for (int i = 0; i < 30 && !Admin.GetErrors().Any(e => e.EventDetail == detail); i++) Thread.Sleep(100);
+        }
+
         [Fact]
         public void ErrorLogListsALoggedError()
         {
-            // DatabaseLogService writes on a pool thread
-            RootWorkItem.Services.Get<ILogService>().Log(LogZone.Error, "admin test error");
-            for (int i = 0; i < 30 && !Admin.GetErrors().Any(e => e.EventDetail == "admin test error"); i++) Thread.Sleep(100);
+            LogError("admin test error");
             Assert.Contains(Admin.GetErrors(), e => e.EventDetail == "admin test error");
         }
 
         [Fact]
         public void FactoryResetEmptiesTheTablesOnTheNextModuleLoad()
         {
-            RootWorkItem.Services.Get<ILogService>().Log(LogZone.Error, "before reset");
-            for (int i = 0; i < 30 && !Admin.GetErrors().Any(e => e.EventDetail == "before reset"); i++) Thread.Sleep(100);
+            LogError("before reset");
             Assert.Contains(Admin.GetErrors(), e => e.EventDetail == "before reset");
             Dispose();
             Application.DoEvents(); // the closed form leaves the screen

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
@@ -15,6 +14,7 @@ using PC600.Infrastructure.Constants;
 using PC600.Infrastructure.Presenters;
 using PC600.Infrastructure.Services;
 using PC600.Shell;
+using PC600.Tests.Shell;
 using Xunit;
 
 namespace PC600.Tests.Employee
@@ -79,11 +79,8 @@ namespace PC600.Tests.Employee
         // employees 1-6 (one per test), supervisor 9 (PIN 9999); employee 3 is locked out for the rest of today
         void Load()
         {
-            var entities = RootWorkItem.Services.Get<IEntityService>();
-            var xact = RootWorkItem.Services.Get<IDataTransactionService>();
             DateTime today = RootWorkItem.Services.Get<ITimeService>().CurrentTime.Date;
-            xact.ProcessCommand(entities.CreateDataTransactionCommandFromXml("<update action=\"Start\" />"));
-            foreach (string xml in new[] {
+            HostTables.Load(
                 "<table name=\"EmployeeClasses\"><entity><EmployeeClassID>1</EmployeeClassID><EmployeeClassName>Employee</EmployeeClassName></entity><entity><EmployeeClassID>2</EmployeeClassID><EmployeeClassName>Supervisor</EmployeeClassName></entity></table>",
                 "<table name=\"Departments\"><entity><DepartmentID>1</DepartmentID><DepartmentName>Bakery</DepartmentName></entity><entity><DepartmentID>2</DepartmentID><DepartmentName>Front counter</DepartmentName></entity></table>",
                 "<table name=\"TransactionTypes\"><entity><TransactionTypeID>0</TransactionTypeID><TransactionTypeDisplay>Punch</TransactionTypeDisplay></entity><entity><TransactionTypeID>1</TransactionTypeID><TransactionTypeDisplay>Transfer</TransactionTypeDisplay></entity></table>",
@@ -93,9 +90,7 @@ namespace PC600.Tests.Employee
                 "<table name=\"EmployeeAllowedDepartments\"><entity><EmployeeID>5</EmployeeID><DepartmentID>1</DepartmentID></entity><entity><EmployeeID>5</EmployeeID><DepartmentID>2</DepartmentID></entity></table>",
                 "<table name=\"Lockouts\"><entity><LockoutID>1</LockoutID><EmployeeID>3</EmployeeID><LockoutDate>" + today.ToString("s") + "</LockoutDate><LockoutTime>" +
                     today.AddSeconds(86399).ToString("s") + "</LockoutTime><LockoutType>1</LockoutType></entity></table>",
-                "<table name=\"WorkedHours\"><entity><EmployeeID>1</EmployeeID><HoursThisPeriod>12.5</HoursThisPeriod><HoursLastPeriod>38.5</HoursLastPeriod><AsOf>" + today.ToString("s") + "</AsOf></entity></table>" })
-                xact.WriteTableData(xml, new string[0], false);
-            xact.ProcessCommand(entities.CreateDataTransactionCommandFromXml("<update action=\"Complete\" />"));
+                "<table name=\"WorkedHours\"><entity><EmployeeID>1</EmployeeID><HoursThisPeriod>12.5</HoursThisPeriod><HoursLastPeriod>38.5</HoursLastPeriod><AsOf>" + today.ToString("s") + "</AsOf></entity></table>");
             Data.GetSystemInfo().SupportedUserValidationTypes = (int)(UserValidationTypes.PIN | UserValidationTypes.ProxBadge);
         }
 
@@ -250,7 +245,7 @@ namespace PC600.Tests.Employee
 
             // the keys 1 2 5 0 and Enter (two decimals, as the new device's SystemInfo has it)
             foreach (string key in new[] { "amount1", "amount2", "amount5", "amount0", "amountEnter" })
-                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(entry.Controls[key], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                Touch.Down(entry.Controls[key]);
 
             Assert.IsType<EmployeeAmountEntryConfirmView>(View);
             var tips = Data.GetTipsByID(Data.GetEmployeeByID(6).GetID());

@@ -43,11 +43,8 @@ namespace PC600.Tests.Shell
 
         static void Run(Action<Form> job)
         {
-            RootWorkItem.Services.Clear();
-            RootWorkItem.Items.Clear();
-            RootWorkItem.Services.Add<IDrawingService>(RootWorkItem.Services.AddNew(typeof(Program).Assembly.GetType("PC600.Shell.Services.DrawingService", true)));
             var program = new TestProgram { Job = job };
-            program.Start();
+            ShellStart.Start(program, false);
             if (program.Error != null)
                 ExceptionDispatchInfo.Capture(program.Error).Throw();
         }
@@ -62,21 +59,16 @@ namespace PC600.Tests.Shell
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
-        static void Raise(Control control, string method, EventArgs e)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
-        }
-
         [Fact]
         public void LogoTapShowsTheIdleScreenAndATapDismissesIt()
         {
             Run(form =>
             {
                 Assert.IsType<DefaultView>(CurrentView);
-                Raise(Field<Control>(form, "m_iconLogo"), "OnClick", EventArgs.Empty);
+                Touch.Click(Field<Control>(form, "m_iconLogo"));
                 Assert.Equal("IdleView", CurrentView.GetType().Name); // internal to the shell
 
-                Raise((Control)CurrentView, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+                Touch.Down((Control)CurrentView);
                 Assert.IsType<DefaultView>(CurrentView);
             });
         }
@@ -94,8 +86,8 @@ namespace PC600.Tests.Shell
                     RootWorkItem.Services.Get<IDefaultPresenter>().RequestPINEntry();
                     var pin = Assert.IsType<PINEntryView>(CurrentView);
                     foreach (char digit in "528436")
-                        Raise(Field<Control>(pin, "pin" + digit), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
-                    Raise(Field<Control>(pin, "pinEnter"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+                        Touch.Down(Field<Control>(pin, "pin" + digit));
+                    Touch.Down(Field<Control>(pin, "pinEnter"));
 
                     Assert.Equal(i == 1 ? 1 - before : before, enabled());
                 }

@@ -96,15 +96,9 @@ namespace PC600.Tests.Supervisor
                 Job = () =>
                 {
                     Pump();
-                    var xact = Get<IDataTransactionService>();
-                    var entities = Get<IEntityService>();
-                    xact.ProcessCommand(entities.CreateDataTransactionCommandFromXml("<update action=\"Start\" />"));
-                    foreach (string table in Tables)
-                        xact.WriteTableData(table, new string[0], false);
                     // Bob may not punch after 00:01 today
-                    xact.WriteTableData("<table name=\"Lockouts\"><entity><LockoutID>1</LockoutID><EmployeeID>102</EmployeeID><LockoutDate>" + Get<ITimeService>().CurrentTime.Date.ToString("s") +
-                        "</LockoutDate><LockoutTime>2000-01-01T00:01:00</LockoutTime><LockoutType>2</LockoutType></entity></table>", new string[0], false);
-                    xact.ProcessCommand(entities.CreateDataTransactionCommandFromXml("<update action=\"Complete\" />"));
+                    HostTables.Load(Tables.Concat(new[] { "<table name=\"Lockouts\"><entity><LockoutID>1</LockoutID><EmployeeID>102</EmployeeID><LockoutDate>" +
+                        Get<ITimeService>().CurrentTime.Date.ToString("s") + "</LockoutDate><LockoutTime>2000-01-01T00:01:00</LockoutTime><LockoutType>2</LockoutType></entity></table>" }).ToArray());
                     Pump();
                     Get<IDefaultPresenter>().RequestDeviceSupervisor();
                     Pump();
@@ -131,7 +125,7 @@ namespace PC600.Tests.Supervisor
         {
             var view = Assert.IsType<MessageView>(CurrentView);
             var ok = view.Controls.OfType<ImageButton>().Single(b => b.Visible);
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ok, new object[] { EventArgs.Empty });
+            PC600.Tests.Shell.Touch.Click(ok);
             Pump(700);
         }
 
