@@ -27,21 +27,25 @@ namespace OpenNETCF.ToolHelp
         {
             try
             {
-                string[] args = File.ReadAllText("/proc/" + p.Id + "/cmdline").Split(new[] { '\0' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] args;
+                try
+                {
+                    args = File.ReadAllText("/proc/" + p.Id + "/cmdline").Split(new[] { '\0' }, StringSplitOptions.RemoveEmptyEntries);
+                }
+                catch (IOException)
+                {
+                    args = new string[0];
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    args = new string[0];
+                }
                 if (args.Length == 0) return p.ProcessName;
                 string exe = args.Skip(1).FirstOrDefault(a => !a.StartsWith("-") && a.EndsWith(".exe", StringComparison.OrdinalIgnoreCase));
                 string program = Path.GetFileName(args[0]);
                 return program.StartsWith("mono") && exe != null ? Path.GetFileName(exe) : program;
             }
-            catch (IOException)
-            {
-                return p.ProcessName;
-            }
-            catch (UnauthorizedAccessException)
-            {
-                return p.ProcessName;
-            }
-            catch (InvalidOperationException) // it ended while the list was read
+            catch (InvalidOperationException) // it ended while the list was read (its name is then gone too)
             {
                 return string.Empty;
             }
