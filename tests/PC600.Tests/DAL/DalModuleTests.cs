@@ -44,7 +44,10 @@ namespace PC600.Tests.DAL
             var data = StartDal();
 
             Assert.False(File.Exists("/FlashDisk/uhexception.txt"));
-            Assert.Contains(data.GetEventLogItems(), e => e.EventType == LogZone.ERROR && e.EventDetail.Contains("the clock crashed"));
+            // DatabaseLogService writes the row on a pool thread
+            Func<IEventLogItem, bool> crash = e => e.EventType == LogZone.ERROR && e.EventDetail.Contains("the clock crashed");
+            for (int i = 0; i < 50 && !data.GetEventLogItems().Any(crash); i++) Thread.Sleep(100);
+            Assert.Contains(data.GetEventLogItems(), e => crash(e));
         }
     }
 }
