@@ -394,6 +394,10 @@ namespace TerminalHost
         {
             if (m_store.Punches.Any(p => p.PunchGuid == punch.PunchGuid))
                 return ResultCode.RegistrationGuidExists;
+            // The host decides the direction: the employee's punches alternate In (0) and Out (1).
+            var last = LastPunch(punch.EmployeeGuid);
+            punch.VerifiedDirection = (short)(last != null && last.VerifiedDirection == 0 ? 1 : 0);
+            punch.VerifiedDirectionSpecified = true;
             m_store.Punches.Add(punch);
             Save();
             return ResultCode.Success;
@@ -409,7 +413,6 @@ namespace TerminalHost
             return PunchesOf(employeeGuid).LastOrDefault();
         }
 
-        // The host decides the direction: the employee's punches alternate In (0) and Out (1).
         AddPunchResult AddRegistration(Punch punch, HostData data)
         {
             if (!(data.Employees ?? new Employee[0]).Any(e => string.Equals(e.EmployeeGuid, punch.EmployeeGuid, StringComparison.OrdinalIgnoreCase)))
@@ -417,8 +420,6 @@ namespace TerminalHost
             if (m_store.Punches.Any(p => p.PunchGuid == punch.PunchGuid))
                 return new AddPunchResult { Result = ResultCode.DuplicatePunch };
             var last = LastPunch(punch.EmployeeGuid);
-            punch.VerifiedDirection = (short)(last != null && last.VerifiedDirection == 0 ? 1 : 0);
-            punch.VerifiedDirectionSpecified = true;
             Keep(punch);
             return new AddPunchResult
             {
