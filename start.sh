@@ -5,6 +5,8 @@ set -euo pipefail
 cd "$(dirname "$0")"
 ROOT=$PWD
 export MONO_IOMAP=all
+# the font families the programs ask for, given the nearest installed ones (fonts.conf; fonts-paratype)
+export FONTCONFIG_FILE=$ROOT/fonts.conf
 
 run_x() {
   if [ -n "${DISPLAY:-}" ]; then "$@"; else xvfb-run -a -s "-screen 0 ${SCREEN:-800x480}x24" "$@"; fi
