@@ -194,15 +194,16 @@ namespace PC600.Tests.Sync
             SyncWith(false);
             var now = DateTime.Now;
             var punch = NewPunch(101, now.AddMinutes(-30));
-            var outPunch = NewPunch(101, now.AddMinutes(-12));
 
             m_data.AddPunch(punch);
-            m_data.AddPunch(outPunch);
 
-            Assert.True(WaitFor(() => HostHas(punch) && HostHas(outPunch), 60), "the host got no punch");
+            Assert.True(WaitFor(() => HostHas(punch), 60), "the host got no punch");
             Assert.True(WaitFor(() => SentToHost(punch) is DateTime, 20), "SentToHost not stamped");
             Assert.DoesNotContain(m_data.GetPendingPunches(), p => p.GUID == punch.GUID);
-            // the next sync brings Ann's totals (E1, E7): the host pairs the two punches as In and Out
+            // Ann punches again; the next sync brings her totals (E1, E7): the host pairs the two punches as In and Out
+            var outPunch = NewPunch(101, now.AddMinutes(-12));
+            m_data.AddPunch(outPunch);
+            Assert.True(WaitFor(() => HostHas(outPunch), 60), "the host got no second punch");
             m_fixture.Sync();
             Assert.Equal(0.3m, m_data.WorkedHoursForUser(m_data.GetEmployeeByID(101).GetID()));
         }
