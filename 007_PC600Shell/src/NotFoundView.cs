@@ -175,6 +175,11 @@ namespace PC600.Shell
                               ClockInClockOutTypes.PunchNotPerformed ||
                               (PINPresenter.NavigationType & ClockInClockOutTypes.NotScheduledPunchAttempt) ==
                               ClockInClockOutTypes.NotScheduledPunchAttempt;
+            // A view that sends the user home drops the pending post-login form, as PINPresenter.ScreenTimeout does.
+            if (notPunchAttempt)
+            {
+                PINPresenter.AfterAuthenticatedForm = null;
+            }
 
             int screenTimeout = ConfigService.GetCurrentConfiguration().IdleMessageTimeout;
 

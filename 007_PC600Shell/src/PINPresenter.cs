@@ -186,6 +186,7 @@ namespace PC600.Shell
             if (viewType == typeof(DefaultView))
             {
                 this.NavigationType = NavigationType.PIN_Punch;
+                AfterAuthenticatedForm = null;
             }
 
             //Any where it is used will take it to default as (swap to away screen is not handled by the PIN screen

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
@@ -251,6 +252,27 @@ namespace PC600.Tests.Employee
             var tips = Data.GetTipsByID(Data.GetEmployeeByID(6).GetID());
             Assert.Equal(before + 1, tips.Length);
             Assert.Contains(tips, t => t.Amount == 12.5m);
+        }
+
+        // Enter amounts, then home by the header logo or by the "Not found" of an unknown PIN: the supervisor's PIN
+        // opens the employee list, not the amount view
+        [Fact]
+        public void GoingHomeDropsThePendingAmountEntry()
+        {
+            Home.RequestPINThenTips();
+            Touch.Click((Control)m_form.GetType().GetField("m_iconLogo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_form));
+            Assert.IsType<DefaultView>(View);
+            Home.RequestDeviceSupervisor();
+            Pin.PINEntered("9999", UserValidationTypes.PIN);
+            Assert.IsType<EmployeeListView>(View);
+
+            Home.RequestPINThenTips();
+            Pin.PINEntered("4321", UserValidationTypes.PIN);
+            Touch.Click((Control)View);
+            Assert.IsType<DefaultView>(View);
+            Home.RequestDeviceSupervisor();
+            Pin.PINEntered("9999", UserValidationTypes.PIN);
+            Assert.IsType<EmployeeListView>(View);
         }
     }
 }
