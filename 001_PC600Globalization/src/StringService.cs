@@ -156,11 +156,11 @@ namespace PC600.Globalization
                 outName = lastName + ", " + firstName[0] + ".";
             else
             {
-                string endName = ", " + firstName.Substring(0, 1) + ".";
+                string endName = string.IsNullOrEmpty(firstName) ? string.Empty : ", " + firstName.Substring(0, 1) + ".";
                 // A last name too long for the "Last, F." form is cut so that it, "..", and ", F."
                 // fill exactly maxChars. Example: maxChars 10 keeps 10 - 4 - 2 = 4 letters:
-                // "Abcd.., F.". This throws if maxChars is under 6, or if firstName is empty.
-                outName = lastName.Substring(0, (maxChars - endName.Length - "..".Length)) + ".." + endName;
+                // "Abcd.., F.". An empty firstName drops ", F."; a maxChars too small keeps no letters.
+                outName = lastName.Substring(0, Math.Min(lastName.Length, Math.Max(0, maxChars - endName.Length - "..".Length))) + ".." + endName;
             }
             return outName;
         }
