@@ -256,6 +256,7 @@ namespace PC600.WCF.Legacy
 		    }
 		    catch (System.Exception ex)
 		    {
+		        retVal.ShouldQueue = true;
 		        LogService.Log(LogZone.Service, "AddRegistration Failure " + ex.Message);
 		    }
 
@@ -1495,6 +1496,7 @@ namespace PC600.WCF.Legacy
 			}
 			catch (System.Exception ex)
 			{
+				retVal = EmployeeErrorType.GeneralError;
 				LogService.Log(LogZone.Service, "UpdateEmployee Failure " + ex.Message);
 			}
 
@@ -1603,6 +1605,8 @@ namespace PC600.WCF.Legacy
 		#region Helper Methods
 		private IEmployeeBenefit[] ParseEmployeeBenefits(EmployeeBenefit[] wcfInput, int? EmployeeId = new int?())
 		{
+			if (wcfInput == null)
+				return new IEmployeeBenefit[0];
 			List<IEmployeeBenefit> retVal = wcfInput != null ? new List<IEmployeeBenefit>(wcfInput.Length) : null;
 			foreach (EmployeeBenefit eb in wcfInput)
 			{
