@@ -49,11 +49,15 @@ namespace PC600.Configuration.BusinessEntities
 		{
 			m_dataService = dataService;
 
-			// GetSystemInfo is called twice, so a null result means the properties keep their type
-			// defaults (zero, false, TwelveHour) until LoadValues is called.
+			// GetSystemInfo is called twice; a null result loads the fallback defaults from
+			// LoadValues.
 			if (dataService.GetSystemInfo() != null)
 			{
 				LoadValues(dataService.GetSystemInfo());
+			}
+			else
+			{
+				LoadValues(null);
 			}
 		}
 
