@@ -19,8 +19,9 @@ namespace PC600.Configuration.BusinessEntities
             try
             {
                 FileInfo fi = new FileInfo(inFile);
-                FileStream fs = fi.OpenRead();
-                StreamReader sr = new StreamReader(fs);
+                using (FileStream fs = fi.OpenRead())
+                using (StreamReader sr = new StreamReader(fs))
+                {
 
                 string line = string.Empty;
                 string key = string.Empty;
@@ -48,6 +49,7 @@ namespace PC600.Configuration.BusinessEntities
                         key = line.Trim(new char[] { '[', ']' });
                         Table.Add(key, new Dictionary<string, string>());
                     }
+                }
                 }
             }
             catch (Exception)
