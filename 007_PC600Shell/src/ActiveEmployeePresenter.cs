@@ -431,7 +431,7 @@ namespace PC600.Shell
             // Punch-specific messages are looked at only when no general message exists, the
             // employee's environment is not the global one, and the employee is not on a temporary
             // out.
-            if (DataService.GetSystemInfo().GlobalEnvironmentID != ActiveEmployee.Environment.EnvironmentID)
+            if (ActiveEmployee.Environment == null || DataService.GetSystemInfo().GlobalEnvironmentID != ActiveEmployee.Environment.EnvironmentID)
             {
                 if (message == null)
                 {
