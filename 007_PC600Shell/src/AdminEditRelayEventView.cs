@@ -233,6 +233,8 @@ namespace PC600.Shell
 
             Sunday.Tag = Monday.Tag = Tuesday.Tag = Wednesday.Tag = Thursday.Tag = Friday.Tag = Saturday.Tag = false;
             selectedDay = 0;
+            selectedEvent = null;
+            guidEdited = Guid.Empty;
 
             if( Presenter.SelectedEvent != null )
             {
