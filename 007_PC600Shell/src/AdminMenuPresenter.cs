@@ -1360,12 +1360,12 @@ namespace PC600.Shell
                 foreach (RecurringEvent re in ScheduleService.GetAllEvents<RecurringEvent>())
                 {
                     // Events store milliseconds: 3 seconds becomes 3000.
-                    re.Duration = RelayDurationSeconds * 1000;
+                    re.Duration = m_relayDuration * 1000;
                 }
 
                 // have to do immediate update because sys info is cached - we want data updated
                 //   immediately to sync when this value is changed
-                DataService.SetScheduleDuration(RelayDurationSeconds * 1000);
+                DataService.SetScheduleDuration(m_relayDuration * 1000);
 
                 // The seconds value is saved to system info last, after the event and schedule
                 // durations are set.
