@@ -37,6 +37,7 @@ namespace PC600.Shell
         /// than onto an earlier result.
         /// </summary>
         private Image m_originalBackground;
+        private System.Threading.Timer m_syncTimer;
         private ImageButton btnBack;
         private ImageButton lblInformation;
         private ImageButton lblHeader;
@@ -128,10 +129,15 @@ namespace PC600.Shell
         {
             RedrawStrings();
             // One-shot timer (period -1) that starts a host sync two seconds after a successful
-            // result is shown; nothing keeps a reference to it, and FireTimer runs on a
+            // result is shown; it is held in a field until the next activation, and FireTimer runs on a
             // thread-pool thread, not the UI thread.
+            if (m_syncTimer != null)
+            {
+                m_syncTimer.Dispose();
+                m_syncTimer = null;
+            }
             if(Success)
-                new System.Threading.Timer(new TimerCallback(FireTimer), null, 2000, -1);//fire this timer in 2 seconds, so that the button mouseup effect can trigger first
+                m_syncTimer = new System.Threading.Timer(new TimerCallback(FireTimer), null, 2000, -1);//fire this timer in 2 seconds, so that the button mouseup effect can trigger first
             base.OnActivated();
         }
 
