@@ -241,6 +241,7 @@ namespace PC600.Shell
                 {
                     //Entry is cleared, so go back to previous octet and display
                     ipPortion = IPPortions[--m_pos].Trim();
+                    DrawNetworkDisplay();
                 }
             }
             else
