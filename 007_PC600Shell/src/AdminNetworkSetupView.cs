@@ -226,6 +226,10 @@ namespace PC600.Shell
         /// </summary>
         void btnDHCPSwitch_Click(object sender, EventArgs e)
         {
+            if (mLastNetworkInfo == null)
+            {
+                return;
+            }
             mLastNetworkInfo.bDHCP = !mLastNetworkInfo.bDHCP;
             // The address fields are cleared before the settings are applied. The poll below then
             // waits for a fresh address instead of reusing the one from the previous mode.
