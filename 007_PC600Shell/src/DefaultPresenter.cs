@@ -90,7 +90,16 @@ namespace PC600.Shell
                 {
                     // The template's employee ID is looked up to an employee and back to its
                     // identifier, which FPSwiped then looks up again.
-                    FPSwiped(DataService.GetEmployeeByID(NewTemplate.EmployeeID).GetID());
+                    IEmployee templateEmployee = DataService.GetEmployeeByID(NewTemplate.EmployeeID);
+                    if (templateEmployee != null)
+                    {
+                        FPSwiped(templateEmployee.GetID());
+                    }
+                    else
+                    {
+                        RaiseRequestNewView(typeof(NotFoundView));
+                        fingerPrintProcessing = false;
+                    }
                 }
                 else
                 {
