@@ -124,6 +124,7 @@ namespace PC600.Shell
       {
         Presenter.AddAmount(Amount);
         Amount = 0;
+        DrawTipDisplay();
       }
     }
 
@@ -270,6 +271,8 @@ namespace PC600.Shell
           headerString, GraphicsConfiguration.StandardTextFont, TipDisplayBrush, amountDisplay.Left,
           1 + ((int)(amountDisplay.Height - suggestedTipNameSize.Height) / 2));
       }
+
+      tipDisplay.Dispose();
 
       // The previous bar image is disposed before it is replaced, because every redraw allocates a
       // new bitmap.
