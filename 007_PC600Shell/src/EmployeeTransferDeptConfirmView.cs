@@ -29,6 +29,7 @@ namespace PC600.Shell
 
         private bool updatePending = true;
         private Timer m_tmrTimeout;
+        private Bitmap m_bgImage;
 
         /// <summary> 
         /// Required designer variable.
@@ -222,6 +223,9 @@ namespace PC600.Shell
                 }
             }
             this.BackgroundImage = ib;
+            if (m_bgImage != null)
+                m_bgImage.Dispose();
+            m_bgImage = ib;
         }
 
         protected override void Dispose(bool disposing)
