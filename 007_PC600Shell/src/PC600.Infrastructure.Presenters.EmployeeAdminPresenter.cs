@@ -236,13 +236,16 @@ namespace PC600.Shell
             // SupervisorEmployee must already be set, because the new employee is linked to the
             // current supervisor's GUID.
             se.SupervisorId = SupervisorEmployee.GUID;
-            // DataService fills badgeNumber and pin through the ref parameters. Only
-            // DuplicateAlreadyExists is treated as a failure; every other result copies those
-            // values back.
+            // DataService fills badgeNumber and pin through the ref parameters. Any result
+            // other than Success is treated as a failure; only Success copies those values
+            // back.
             EmployeeErrorType eet = DataService.AddEmployee(employee, se, ref badgeNumber, ref pin);
-            if (eet == EmployeeErrorType.DuplicateAlreadyExists)
+            if (eet != EmployeeErrorType.Success)
             {
-                ShowEmployeeDuplicateError(eet, null, null);
+                if (eet == EmployeeErrorType.DuplicateAlreadyExists)
+                    ShowEmployeeDuplicateError(eet, null, null);
+                else
+                    DisplayOperationResult(false, null, typeof(EmployeeListView));
                 return null;
             }
             employee.BadgeNumber = badgeNumber;
@@ -639,8 +642,7 @@ namespace PC600.Shell
         public IMessageRange[] GetTextPunchMessagesForEmployee()
         {
             // With ranges enabled, the environment's in and out messages are returned in that
-            // order. A null Environment skips this branch and then throws when its EnvironmentID
-            // is read.
+            // order. A null Environment skips this branch and reads environment 1.
             if ((AdministeredEmployee.Environment != null) && (AdministeredEmployee.Environment.UseRanges))
             {
                 IMessageRange inMessage = this.EntityService.CreateMessageRange();
@@ -651,7 +653,7 @@ namespace PC600.Shell
                 return new IMessageRange[] { inMessage, outMessage };
             }
 
-            return this.DataService.GetMessageRangesByEnvironmentID(AdministeredEmployee.Environment.EnvironmentID)
+            return this.DataService.GetMessageRangesByEnvironmentID(AdministeredEmployee.Environment != null ? AdministeredEmployee.Environment.EnvironmentID : 1)
                                       .Where(e => !string.IsNullOrEmpty(e.Message))
                                       .ToArray();
         }
@@ -776,12 +778,11 @@ namespace PC600.Shell
                 if ((response.Value.buttonType == ButtonTypes.OKCancel) && (response.Value.buttonPressed == MessageFormTypes.AddPunchFromList))
                 {
                     IPunch punch = DataService.CreateRegistrationForEmployee(AdministeredEmployee, m_punchDate, 0, TransactionTypes.Missed);
-                    // The supervisor GUID is assigned before the null check, so a null punch
-                    // throws here. m_supervisorEmployee must be set before punches are added or
-                    // deleted.
-                    punch.SupervisorId = m_supervisorEmployee.GUID;
+                    // The supervisor GUID is assigned after the null check.
+                    // m_supervisorEmployee must be set before punches are added or deleted.
                     if (punch != null)
                     {
+                        punch.SupervisorId = m_supervisorEmployee.GUID;
                         // message will display to indicate punch was created
                         RealtimeEmployeeInquiry inquiry = DataService.AddPunch(punch);
 
@@ -818,10 +819,15 @@ namespace PC600.Shell
                     if (raiseFormType == EmployeeErrorType.DuplicateAuthValue)
                     {
                         // The view is left unchanged here, so the duplicate error raised by the
-                        // timer replaces the PIN prompt. The previous PIN is put back only on
-                        // DuplicateAuthValue; any other failure keeps the new PIN in memory.
+                        // timer replaces the PIN prompt. The previous PIN is put back on any
+                        // failure.
                         ShowEmployeeDuplicateError(EmployeeErrorType.DuplicateAuthValue, AdministeredEmployee, AdministeredEmployee.EmployeePIN);
                         AdministeredEmployee.EmployeePIN= previousPIN;
+                    }
+                    else if (raiseFormType != EmployeeErrorType.Success)
+                    {
+                        AdministeredEmployee.EmployeePIN = previousPIN;
+                        DisplayOperationResult(false, null, typeof(EmployeeSettingsView));
                     }
                     else
                     {
