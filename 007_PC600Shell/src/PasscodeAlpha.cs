@@ -164,21 +164,24 @@ namespace PC600.Shell
             // the set transparency.
             Bitmap bm = new Bitmap(this.BackgroundImage);
             using (Graphics g = Graphics.FromImage(bm))
+            using (Bitmap background = Properties.Resources.Admin_Home_Bkgd)
             {
                 //Set the bitmap transparent
-                ImageAttributes transparency = new ImageAttributes();
+                ImageAttributes transparency = m_transparency;
                 transparency.SetColorKey(Color.FromArgb(255, 0, 255),Color.FromArgb(255,0,255));
 
                 // The source rectangle covers the whole resource image, which has the same size as
                 // this control, so the drawing maps it one to one onto the new bitmap.
-                Rectangle sourceRect = new Rectangle(0, 0, Properties.Resources.Admin_Home_Bkgd.Width, Properties.Resources.Admin_Home_Bkgd.Height);
+                Rectangle sourceRect = new Rectangle(0, 0, background.Width, background.Height);
 
                 // Draw the background image onto a new image with
                 // the predefined transparency attributes.
-                g.DrawImage(Properties.Resources.Admin_Home_Bkgd, sourceRect, 0, 0, sourceRect.Width, sourceRect.Height, GraphicsUnit.Pixel, transparency);
+                g.DrawImage(background, sourceRect, 0, 0, sourceRect.Width, sourceRect.Height, GraphicsUnit.Pixel, transparency);
 
                 // Paint the resulting image on the screen.
+                Image previous = this.BackgroundImage;
                 this.BackgroundImage = bm;
+                previous.Dispose();
             }
         }
 
