@@ -104,7 +104,10 @@ namespace PC600.Shell
                 }
             }
 
+            Image oldImage = BackgroundImage;
             BackgroundImage = bmp;
+            if (oldImage != null)
+                oldImage.Dispose();
         }
         #endregion
         /// <summary>
