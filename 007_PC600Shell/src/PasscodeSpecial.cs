@@ -20,6 +20,9 @@ namespace PC600.Shell
 
         private ImageAttributes m_transparency = new ImageAttributes();
 
+        // The bitmap most recently created by OnPaintBackground, so it can be released once replaced.
+        private Bitmap m_paintedImage;
+
         public PasscodeSpecial(PC600.Infrastructure.BusinessEntities.IGraphicsConfiguration gc, IStringService service)
         {
             InitializeComponent();
@@ -185,7 +188,7 @@ namespace PC600.Shell
             Bitmap tempImage = new Bitmap(this.BackgroundImage);
             using (Graphics g = Graphics.FromImage(tempImage))
             {
-                ImageAttributes m_transparency = new ImageAttributes();
+                ImageAttributes m_transparency = this.m_transparency;
                 m_transparency.SetColorKey(Color.FromArgb(255, 0, 255), Color.FromArgb(255, 0, 255));
                 // The source and destination rectangles are both the full size of the resource
                 // image, so it is copied at 1:1 scale without any stretching.
@@ -193,7 +196,13 @@ namespace PC600.Shell
                 g.DrawImage(PC600.Shell.Properties.Resources.Admin_Home_Bkgd, size, 0, 0,size.Width,size.Height, 
                                    GraphicsUnit.Pixel,m_transparency);
             }
+            Image previousImage = this.BackgroundImage;
             this.BackgroundImage = tempImage;
+            if (previousImage != null && previousImage == m_paintedImage)
+            {
+                previousImage.Dispose();
+            }
+            m_paintedImage = tempImage;
         }
 
         /// <summary>
