@@ -40,7 +40,13 @@ namespace PC600.Shell
         static void Main()
         {
             // stop the app from running multiple instances
-            NamedMutex mutex = new NamedMutex(true, "PC600_RUNNING_MUTEX");
+            bool createdNew;
+            NamedMutex mutex = new NamedMutex(true, "PC600_RUNNING_MUTEX", out createdNew);
+            if (!createdNew)
+            {
+                mutex.Close();
+                return;
+            }
             // Logging is started before anything else, so font and startup steps can be logged.
             NetLogger.Instance.Init(5050);
             

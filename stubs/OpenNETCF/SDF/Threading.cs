@@ -77,6 +77,12 @@ namespace OpenNETCF.Threading
             m_mutex = new Mutex(initiallyOwned, name, out m_owned);
         }
 
+        public NamedMutex(bool initiallyOwned, string name, out bool createdNew)
+        {
+            m_mutex = new Mutex(initiallyOwned, name, out createdNew);
+            m_owned = initiallyOwned && createdNew;
+        }
+
         public void Close()
         {
             if (m_owned) m_mutex.ReleaseMutex();
