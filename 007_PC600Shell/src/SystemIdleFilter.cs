@@ -171,9 +171,13 @@ namespace PC600.Shell
         {
             if (sysInfo.Value != null)
             {
-                // This path does not apply the 30000 ms fallback, so a configured value of zero is
-                // assigned here as it stands.
+                // A configured value of zero falls back to 30000 ms here as well, because a zero
+                // interval is not usable.
                 int sysTimeout = ConfigurationService.GetCurrentConfiguration().DefaultScreenTimeout;
+                if (sysTimeout == 0)
+                {
+                    sysTimeout = DefaultScreenTimeoutInterval;
+                }
                 // check idle timeout changes
                 if (m_idleTimer.Interval != sysTimeout)
                 {
@@ -237,7 +241,8 @@ namespace PC600.Shell
                 {
                     m_supervisorMode = false;
 
-                    m_idleTimer.Interval = ConfigurationService.GetCurrentConfiguration().DefaultScreenTimeout;
+                    int defaultTimeout = ConfigurationService.GetCurrentConfiguration().DefaultScreenTimeout;
+                    m_idleTimer.Interval = defaultTimeout == 0 ? DefaultScreenTimeoutInterval : defaultTimeout;
                     m_idleTimer.Reset();
                 }
             }
