@@ -20,6 +20,8 @@ namespace PC600.Shell
         private Infrastructure.Presenters.IUserMessagePresenter Presenter { get; set; }
         private Infrastructure.BusinessEntities.IGraphicsConfiguration GraphicsConfiguration { get; set; }
 
+        private Bitmap renderedBackground;
+
         [OpenNETCF.IoC.InjectionConstructor]
         public UserMessageView([OpenNETCF.IoC.ServiceDependency]Infrastructure.Presenters.IUserMessagePresenter presenter, [OpenNETCF.IoC.ServiceDependency]Infrastructure.Services.IStringService stringService,
             [OpenNETCF.IoC.ServiceDependency]Infrastructure.Services.IConfigurationService configService)
@@ -97,7 +99,13 @@ namespace PC600.Shell
                 }
             }
 
+            Bitmap previous = this.renderedBackground;
             this.BackgroundImage = Image;
+            this.renderedBackground = Image;
+            if (previous != null)
+            {
+                previous.Dispose();
+            }
         }
 
         #region Component Designer generated code
