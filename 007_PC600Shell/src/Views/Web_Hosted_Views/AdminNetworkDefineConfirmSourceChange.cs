@@ -23,8 +23,11 @@ namespace PC600.Shell.Views.Web_Hosted_Views
 
             StringService = stringService;
 
-            // Runs before lblHeader is assigned anywhere in this class, and InitializeComponent is
-            // never called here, so lblHeader must be set up elsewhere before this point.
+            // lblHeader is created here because InitializeComponent is never called and
+            // RedrawStrings needs it.
+            lblHeader = new ImageButton();
+            Controls.Add(lblHeader);
+
             RedrawStrings();
 
             lblHeader.Font = GraphicsConfiguration.ButtonTextFont;
