@@ -92,8 +92,8 @@ namespace PC600.Shell
 
             this.m_tmrTimeout = new Timer();
             // This one-shot tick forces upper-case letter mode a short time after activation, so
-            // the keypad panel is created after the view is laid out. The timer then disposes
-            // itself, while OnActivated enables it again on the next visit.
+            // the keypad panel is created after the view is laid out. The timer then stops
+            // itself, and OnActivated enables it again on the next visit.
             m_tmrTimeout.Tick += new EventHandler((a, d) => 
             {
                 this.ClearModeButtons();
@@ -103,7 +103,6 @@ namespace PC600.Shell
                 // hide-and-refresh branch and only shows the alpha panel with upper-case keys.
                 this.SwitchMode(WIFI_KEY_ENTRY_MODE.AlphaUpper);
                 this.m_tmrTimeout.Enabled = false;
-                this.m_tmrTimeout.Dispose();
             });
 
             this.back.UpImage = Properties.Resources.BackButtonUP;
@@ -423,6 +422,11 @@ namespace PC600.Shell
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+
+            if (disposing && (this.m_tmrTimeout != null))
+            {
+                this.m_tmrTimeout.Dispose();
             }
 
             base.Dispose(disposing);
