@@ -1159,10 +1159,10 @@ namespace PC600.DAL.Services
                     }
                     return retVal;
                 }
-                // On timeout, or when no longer Connected, the state drops to Idle. Execution then
-                // falls through with retVal as the remote thread left it, without reading the
-                // local store.
+                // On timeout, or when no longer Connected, the state drops to Idle and the local
+                // store answers instead.
                 ConnectionState = ConnectionState.Idle;
+                retVal = m_localStore.GetRealtimeEmployeeDetails(ID);
             }
             else
             {
@@ -1303,6 +1303,7 @@ namespace PC600.DAL.Services
                             catch (Exception ex)
                             {
                                 LogService.Log(LogZone.WCF, ex.Message);
+                                retVal = EmployeeErrorType.DatabaseError;
                             }
                             are.Set();
                         }) { IsBackground = true }.Start();
@@ -1749,8 +1750,15 @@ namespace PC600.DAL.Services
 
                     // In live-result mode while not Connected, both stores are called
                     // synchronously: remote first, then local. An exception from the remote call
-                    // skips the local write and returns the default inquiry.
-                    m_remoteStore.AddPunch(punch);
+                    // is logged and the local write still happens.
+                    try
+                    {
+                        m_remoteStore.AddPunch(punch);
+                    }
+                    catch (Exception ex)
+                    {
+                        LogService.Log(LogZone.WCF, ex.Message);
+                    }
                     // no connection at all
                     m_localStore.AddPunch(punch);
                     retVal = GetRealtimeEmployeeDetails(punch.EmployeeID);
@@ -1823,6 +1831,7 @@ namespace PC600.DAL.Services
                             catch (Exception ex)
                             {
                                 LogService.Log(LogZone.WCF, ex.Message);
+                                retVal = EmployeeErrorType.DatabaseError;
                             }
                             are.Set();
                         }) { IsBackground = true }.Start();
@@ -2228,8 +2237,9 @@ namespace PC600.DAL.Services
 
                 // we failed to contact remote WCF
                 ConnectionState = ConnectionState.Idle;
-                // attempt again
-                DeletePunch(punch);
+                // attempt again on both sides
+                m_remoteStore.DeletePunch(punch);
+                return retVal = m_localStore.DeletePunch(punch);
             }
             else
             {
@@ -2743,10 +2753,10 @@ namespace PC600.DAL.Services
                 // retVal holds whatever the background thread had assigned.
                 if (are.WaitOne(RemoteTimeout, false) && ConnectionState == ConnectionState.Connected)
                 {
-                    
+                    terminalExists = tExists;
                     return retVal;
                 }
-                // tExists is copied out only on the fallback path after a failed wait or lost
+                // tExists is also copied out on the fallback path after a failed wait or lost
                 // connection.
                 terminalExists = tExists;
             }
