@@ -305,9 +305,8 @@ namespace PC600.DAL.Services
             { 
                 this.EmployeeInsertCommand.Parameters["@Picture"].Value = DBNull.Value;
             }
-            // The guard tests SentToHost, but the value written is UpdateDateTime, so a row that
-            // was sent stores its update time in this column.
-            this.EmployeeInsertCommand.Parameters["@SentToHost"].Value = employee.SentToHost == DateTime.MinValue ? (object)DBNull.Value : employee.UpdateDateTime;
+            // A row that was sent stores its SentToHost date in this column.
+            this.EmployeeInsertCommand.Parameters["@SentToHost"].Value = employee.SentToHost == DateTime.MinValue ? (object)DBNull.Value : employee.SentToHost;
             this.EmployeeInsertCommand.Parameters["@SupportedUserValidationTypes"].Value = employee.SupportedUserValidationTypes;
             this.EmployeeInsertCommand.Parameters["@UpdateDateTime"].Value = employee.UpdateDateTime == DateTime.MinValue ? (object)DBNull.Value : employee.UpdateDateTime;
             this.EmployeeInsertCommand.Parameters["@AllowAccess"].Value = employee.AllowAccess;
