@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlServerCe;
+using System.Text;
 
 using PC600.DAL.Tables;
 using PC600.Infrastructure;
@@ -219,6 +220,7 @@ namespace PC600.DAL.Services
                 catch (ObjectDisposedException)
                 {
                     m_connection = Database.CreateConnection();
+                    m_connection.Open();
                 }
             }
             return m_connection;
@@ -372,6 +374,7 @@ namespace PC600.DAL.Services
         // use the temporary IDGuid table to update everything in Punches with the new EmployeeID (by GUID)
         public void UpdatePunchEmployeesFromIDGuidTable(IDbConnection connection, IDbTransaction transaction)
         {
+            Dictionary<int, int> idMap = new Dictionary<int, int>();
             using (SqlCeCommand idGuidCmd = new SqlCeCommand("SELECT EmployeeID, GUID FROM IDGuid", connection as SqlCeConnection, transaction as SqlCeTransaction))
             {
                 using (SqlCeDataReader idGuidReader = idGuidCmd.ExecuteReader())
@@ -386,9 +389,9 @@ namespace PC600.DAL.Services
 
                         // find the current ID of the employee
                         int newId;
-                        // This command gets no transaction, unlike the reader above it, so the
-                        // lookup runs outside the transaction the caller passed in.
-                        using (SqlCeCommand employeeIdCmd = new SqlCeCommand(@"SELECT EmployeeID FROM Employees WHERE GUID = @GUID", connection as SqlCeConnection))
+                        // This command runs in the transaction the caller passed in, like the
+                        // reader above it.
+                        using (SqlCeCommand employeeIdCmd = new SqlCeCommand(@"SELECT EmployeeID FROM Employees WHERE GUID = @GUID", connection as SqlCeConnection, transaction as SqlCeTransaction))
                         {
                             employeeIdCmd.Parameters.AddWithValue("@GUID", guid);
                             // Convert.ToInt32 turns a DBNull result into 0, so when no employee
@@ -397,16 +400,36 @@ namespace PC600.DAL.Services
                             newId = Convert.ToInt32(employeeIdCmd.ExecuteScalar());
                         }
 
-                        // if it has changed, update all Punches
+                        // if it has changed, note it for the update of all Punches
                         if (newId != oldId)
                         {
-                            // oldId is formatted inside quotes while newId is not, so the
-                            // comparison relies on SQL Server Compact converting the quoted text
-                            // back to the integer EmployeeID column type.
-                            string updateSql = String.Format(@"UPDATE Punches SET EmployeeID = {0} WHERE EmployeeID = '{1}'", newId, oldId);
-                            ExecuteNonQuery(updateSql, connection);
+                            idMap[oldId] = newId;
                         }
                     }
+                }
+            }
+
+            // one statement maps every old ID from the original values, so a punch already moved
+            // is not matched again by a later old ID
+            if (idMap.Count > 0)
+            {
+                using (SqlCeCommand updateCmd = new SqlCeCommand())
+                {
+                    StringBuilder cases = new StringBuilder();
+                    StringBuilder ids = new StringBuilder();
+                    int n = 0;
+                    foreach (KeyValuePair<int, int> item in idMap)
+                    {
+                        cases.AppendFormat(" WHEN @OldID{0} THEN @NewID{0}", n);
+                        ids.AppendFormat(n == 0 ? "@OldID{0}" : ", @OldID{0}", n);
+                        updateCmd.Parameters.AddWithValue("@OldID" + n, item.Key);
+                        updateCmd.Parameters.AddWithValue("@NewID" + n, item.Value);
+                        n++;
+                    }
+                    updateCmd.CommandText = String.Format(@"UPDATE Punches SET EmployeeID = CASE EmployeeID{0} END WHERE EmployeeID IN ({1})", cases, ids);
+                    updateCmd.Connection = connection as SqlCeConnection;
+                    updateCmd.Transaction = transaction as SqlCeTransaction;
+                    updateCmd.ExecuteNonQuery();
                 }
             }
         }
