@@ -60,7 +60,7 @@ namespace PC600.DAL.Services
                 // "0xFFFFFFFF" gives -1.
                 if (value.StartsWith("0x", StringComparison.CurrentCultureIgnoreCase))
                 {
-                    return (Int32)UInt32.Parse(value.Replace("0x", String.Empty), NumberStyles.AllowHexSpecifier | NumberStyles.HexNumber);
+                    return (Int32)UInt32.Parse(value.Substring(2), NumberStyles.AllowHexSpecifier | NumberStyles.HexNumber);
                 }
                 // Parsing without a culture argument follows the device's current culture, for
                 // numbers here and for the Decimal, Single and DateTime branches below.
@@ -71,7 +71,7 @@ namespace PC600.DAL.Services
             {
                 if (value.StartsWith("0x", StringComparison.CurrentCultureIgnoreCase))
                 {
-                    return (Int16)UInt16.Parse(value.Replace("0x", String.Empty), NumberStyles.AllowHexSpecifier | NumberStyles.HexNumber);
+                    return (Int16)UInt16.Parse(value.Substring(2), NumberStyles.AllowHexSpecifier | NumberStyles.HexNumber);
                 }
                 return Int16.Parse(value);
             }
