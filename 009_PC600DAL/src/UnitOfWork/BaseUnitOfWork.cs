@@ -110,6 +110,10 @@ namespace PC600.DAL.UnitOfWork
                         }
                     }
 
+                    m_inserts.Clear();
+                    m_updates.Clear();
+                    m_deletes.Clear();
+
                     // Only the last item's row count decides the result; with nothing queued, it
                     // returns false.
                     return result > 0;
