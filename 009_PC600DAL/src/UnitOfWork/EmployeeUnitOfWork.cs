@@ -215,8 +215,11 @@ namespace PC600.DAL.UnitOfWork
                     }
                 }
 
-                // With all three queues empty this returns false. The queues are not cleared here,
-                // so committing again replays the same items.
+                // With all three queues empty this returns false. The queues are cleared after a
+                // successful pass, so committing again does not replay the same items.
+                m_inserts.Clear();
+                m_updates.Clear();
+                m_deletes.Clear();
                 return (results > 0);
             }
 
