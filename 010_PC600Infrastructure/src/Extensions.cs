@@ -112,7 +112,7 @@ namespace PC600.Infrastructure
             {
                 if (seconds)
                 {
-                    return time.ToString("%h:mm:ss", Formatter);
+                    return time.ToString("%h:mm:ss tt", Formatter);
                 }
                 else
                 {
