@@ -203,9 +203,9 @@ namespace PC600.Infrastructure.Logic
             {
                 // Filters LocalFaceTemplates rather than the Faces argument, which only guards
                 // against null. Selects templates changed since the last sync and never marked for
-                // purge, plus any never sent to the host.
+                // purge, plus any never sent to the host that are not deleted.
                 IFaceIdTemplate[] localFaces = LocalFaceTemplates.Where(x => (x.StoredOn < DateTime.MaxValue && x.StoredOn > LastSyncTime) 
-					|| x.SentToHost == DateTime.MinValue).ToArray();
+					|| (x.SentToHost == DateTime.MinValue && !x.IsDeleted)).ToArray();
                 if (localFaces.Any())
                 {
                     var templates = from template in localFaces
