@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using PC600.Infrastructure.BusinessEntities;
@@ -14,6 +15,7 @@ namespace PC600.Infrastructure.Logic
         private ILogService LogService { get; set; }
         private IFingerprintFMD[] LocalFingers { get; set; }
         private DateTime SyncTime { get; set; }
+        private readonly HashSet<int> insertedPrimaryEmployees = new HashSet<int>();
 
         public CTFingerSyncProcessor(DateTime inSyncTime, IDataService inLocalStore, IDataService inRemoteStore, ILogService inLogService, IFingerprintFMD[] inLocalFingers)
         {
@@ -150,6 +152,10 @@ namespace PC600.Infrastructure.Logic
         private void InsertHostFinger(IFingerprintFMD HostFinger)
         {
             LocalStore.AddFingerprintFMDRow(new EntityIdentifier(HostFinger.EmployeeID, HostFinger.GUID), HostFinger.SavedIndex, HostFinger.FingerID, HostFinger.FMDString, SyncTime, HostFinger.GUID);
+            if (HostFinger.IsPrimary)
+            {
+                insertedPrimaryEmployees.Add(HostFinger.EmployeeID);
+            }
         }
 
         private void UpdateFinger(IFingerprintFMD Finger)
@@ -269,10 +275,10 @@ namespace PC600.Infrastructure.Logic
                 var primaries = employeeGroup.Where(x => x.IsPrimary && !x.IsDeleted).OrderByDescending(x => x.StoredOn);
                 var secondaries = employeeGroup.Where(x => !x.IsPrimary && !x.IsDeleted).OrderByDescending(x => x.StoredOn);
 
-                // With no primary left, the newest secondary is promoted by setting SavedIndex 0
-                // and the older secondaries are deleted. For example, secondaries stored at 10:00
-                // and 09:00 keep 10:00 and delete 09:00.
-                if ((primaries.Count() == 0) && (secondaries.Count() > 0))
+                // With no primary left and none inserted from the server, the newest secondary is
+                // promoted by setting SavedIndex 0 and the older secondaries are deleted. For
+                // example, secondaries stored at 10:00 and 09:00 keep 10:00 and delete 09:00.
+                if ((primaries.Count() == 0) && (secondaries.Count() > 0) && !insertedPrimaryEmployees.Contains(employeeGroup.Key))
                 {
                     var good = secondaries.First();
 
