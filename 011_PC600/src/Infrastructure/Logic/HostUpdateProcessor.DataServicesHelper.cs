@@ -152,8 +152,8 @@ namespace PC600.Infrastructure.Logic {
                 }
             } else {
                 bool localUpdate = false;
-                // localInfo is used without a null check on this path.
-                if(RemoteStore != null && !localInfo.IsHostedMode) {
+                // A missing local record counts as a failed sync on this path.
+                if(RemoteStore != null && localInfo != null && !localInfo.IsHostedMode) {
                     localUpdate = RemoteStore.UpdateSystemInfoOnHostImmediate(localInfo);
                 }
                 if(!localUpdate) {
@@ -195,7 +195,7 @@ namespace PC600.Infrastructure.Logic {
                     }
                 }
             }
-            UpdateFailure = !success;
+            UpdateFailure |= !success;
         }
         /// <summary>
         /// Swaps each employee's nested references for the matching objects from the freshly loaded
