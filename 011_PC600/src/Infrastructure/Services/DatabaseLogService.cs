@@ -114,9 +114,9 @@ namespace PC600.Infrastructure.Services
                     var entry = EntityService.CreateEventLogItem();
                     entry.EventDetail = message;
                     entry.EventTime = (eventTime != null ? eventTime.Value : t);
-                    // The increment happens outside the lock, so concurrent work items can race on
-                    // the counter.
-                    entry.ID = ++m_lastEventID;
+                    // The increment happens outside the lock, so it is made atomic to give each
+                    // concurrent work item its own value.
+                    entry.ID = Interlocked.Increment(ref m_lastEventID);
                     entry.EventType = z;
 
                     lock (m_syncRoot)
