@@ -30,6 +30,7 @@ namespace PC600.Infrastructure.Services
         bool m_appAllowHostSync = true;
         bool m_ignoreUpdateCheck;
         bool m_hostSyncRequired;
+        volatile bool m_sysInfoReceived;
 
         AutoResetEvent m_queueDataReady = new AutoResetEvent(false);
 
@@ -86,6 +87,7 @@ namespace PC600.Infrastructure.Services
         {
             if (sysInfo.Value != null)
             {
+                m_sysInfoReceived = true;
                 // Host sync only runs in web service or hosted mode; any other mode stops the
                 // timer.
                 if ((sysInfo.Value.CommunicationMode == AppCommunicationMode.Webservice) || (sysInfo.Value.IsHostedMode))
@@ -101,7 +103,7 @@ namespace PC600.Infrastructure.Services
                 if (m_updateCheckInterval != sysInfo.Value.HostDataCheckInterval)
                 {
                     m_updateCheckInterval = sysInfo.Value.HostDataCheckInterval;
-                    if (m_syncTimer != null)
+                    if (m_syncTimer != null && m_syncEnabled)
                     {
                         m_syncTimer.Change(m_updateCheckInterval, m_updateCheckInterval);
                     }
@@ -223,13 +225,13 @@ namespace PC600.Infrastructure.Services
 
             // OnSystemInfoChanged may already have set SyncEnabled while the timer was still null.
             // The setter then returns early on an unchanged value, so the timer has to be started
-            // directly here. In the other case setting true starts it, even if system info had
+            // directly here. In the other case setting true starts it, unless system info had
             // left sync disabled.
             if (this.SyncEnabled)
             {
                 HandleSettingSyncTimer(true);
             }
-            else
+            else if (!m_sysInfoReceived)
             {
                 this.SyncEnabled = true;
             }
@@ -237,7 +239,7 @@ namespace PC600.Infrastructure.Services
 
         /// <summary>
         /// Runs on a timer thread. The timer is stopped first so a slow sync cannot overlap the
-        /// next tick, and the finally block re-arms it whatever path is taken.
+        /// next tick, and the finally block re-arms it on any path while sync is enabled.
         /// </summary>
         private void HostUpdateHandlerProc(object state)
         {
@@ -373,7 +375,8 @@ namespace PC600.Infrastructure.Services
                 try
                 {
                     //Restart the timer...
-                    m_syncTimer.Change(m_updateCheckInterval, m_updateCheckInterval);
+                    if (m_syncEnabled)
+                        m_syncTimer.Change(m_updateCheckInterval, m_updateCheckInterval);
                 }
                 catch (ObjectDisposedException)
                 {
