@@ -368,7 +368,7 @@ namespace PC600.Infrastructure.Services
                 System.Diagnostics.Debugger.Break();
             }
             
-            PowerManagement.HardReset();
+            PowerManagement.SoftReset();
         }
 
         /// <summary>
@@ -431,10 +431,10 @@ namespace PC600.Infrastructure.Services
                         if (key != null)
                         {
                             // clear user overrides in the static settings
-                            key.DeleteValue("IpAddress");
-                            key.DeleteValue("Subnetmask");
-                            key.DeleteValue("DNS");
-                            key.DeleteValue("DefaultGateway");
+                            key.DeleteValue("IpAddress", false);
+                            key.DeleteValue("Subnetmask", false);
+                            key.DeleteValue("DNS", false);
+                            key.DeleteValue("DefaultGateway", false);
 
                             // enable DHCP
                             key.SetValue("EnableDHCP", 1, RegistryValueKind.DWord);
@@ -453,7 +453,7 @@ namespace PC600.Infrastructure.Services
             }
 
             // call the network manager to apply the new settings
-            m_nic.Rebind();
+            RebindCurrentNIC();
         }
 
         /// <summary>
