@@ -170,6 +170,10 @@ namespace PC600.Infrastructure.Services
             try
             {
                 int result = Read_BatVoltage(out voltage);
+                if (result < 0)
+                {
+                    return -1d;
+                }
             }
             catch (MissingMethodException)
             {
