@@ -88,7 +88,7 @@ int SetSystemPowerState(void *psState, uint32_t flags, uint32_t Options)
     return 0;
 }
 
-#define IOCTL_HAL_REBOOT 0x101002c
+#define IOCTL_HAL_REBOOT 0x101003c
 
 BOOL KernelIoControl(int dwIoControlCode, void *inBuf, int inBufSize, void *outBuf, int outBufSize, int *bytesReturned)
 {

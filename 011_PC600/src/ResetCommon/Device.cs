@@ -11,7 +11,7 @@ namespace ResetCommon
     {
         private const int POWER_FORCE = 0x00001000;
         private const int ERROR_SUCCESS = 0;
-        private const int IOCTL_HAL_REBOOT = 0x101002c;
+        private const int IOCTL_HAL_REBOOT = 0x101003c;
 
         [DllImport("coredll.dll", EntryPoint = "SetSystemPowerState", SetLastError = true)]
         private extern static int SetSystemPowerState(IntPtr psState, PowerStateFlags flags, uint Options);
