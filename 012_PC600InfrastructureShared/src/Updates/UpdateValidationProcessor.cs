@@ -62,6 +62,8 @@ namespace PC600.Infrastructure.Shared.Updates
 
         private void LoadFileInfos(XElement Node, string FilePath)
         {
+            if (Node == null)
+                return;
             var relativeNames = Node.Descendants("characteristic").Where(x => x.HasAttributes &&
                                                                           x.Attribute("translation") != null &&
                                                                           x.Attribute("translation").Value == "install");
