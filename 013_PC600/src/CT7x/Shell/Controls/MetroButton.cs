@@ -67,6 +67,7 @@ namespace CT7x.Shell.Controls
         {
             // The buffers match the old Width and Height, so they must be rebuilt at the new size.
             ResetBuffers();
+            base.OnResize(e);
         }
 
         public override Color ForeColor
@@ -278,7 +279,7 @@ namespace CT7x.Shell.Controls
                                             // Drops one trailing character at a time until the
                                             // text fits in Width minus the width of "...   ", then
                                             // appends "...".
-                                            if (sz.Width >= (Width - ofSet))
+                                            if (sz.Width >= (Width - ofSet) && strOut.Length > 0)
                                             {
                                                 var newS = sz.Width;
                                                 do
@@ -287,7 +288,7 @@ namespace CT7x.Shell.Controls
                                                     var newSZ = g.MeasureString(strOut, this.Font);
                                                     newS = newSZ.Width;
                                                 }
-                                                while (newS >= Width - ofSet);
+                                                while (newS >= Width - ofSet && strOut.Length > 0);
                                                 strOut = strOut + "...";
                                                 newS = g.MeasureString(strOut, this.Font).Width;
                                                 // Centres on the width of the truncated string, not
