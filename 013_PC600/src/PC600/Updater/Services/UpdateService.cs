@@ -223,6 +223,13 @@ namespace PC600.Updater.Services
             catch (Exception ex)
             {
                 LogService.WriteLine("Unexpected error occurred: " + ex.ToString());
+                RaiseInstallError(ex.Message);
+                try
+                {
+                    MarkUpdateAsInProgress(false);
+                }
+                catch { }
+                CurrentState = InstallState.RecoveryFailed;
             }
             finally
             {
@@ -735,6 +742,12 @@ namespace PC600.Updater.Services
                     File.Copy(file, destFile);
                 }
                 catch { }
+            }
+
+            //recursively copy each subdirectory to our destination
+            foreach (var directory in Directory.GetDirectories(source))
+            {
+                CopyDirectoryRecursive(directory, Path.Combine(destination, Path.GetFileName(directory)));
             }
         }
 
