@@ -227,27 +227,27 @@ namespace PC600.WCF.Entities {
         }
         public IEmployee[] GetEmployeeByPIN(string pin) {
             // Each lookup fetches the whole employee list from the server and filters it locally.
-            // A failed fetch returns null, and the Where call below then throws.
-            IEmployee[] allEmployees = GetEmployeeList();
+            // A failed fetch returns null, which is treated as an empty list.
+            IEmployee[] allEmployees = GetEmployeeList() ?? new IEmployee[0];
             IEmployee[] employees = allEmployees.Where(n => (n.EmployeePIN == pin)).ToArray();
 
             return employees;
         }
         public IEmployee[] GetEmployeeByBadgeNumber(string badge) {
-            IEmployee[] allEmployees = GetEmployeeList();
+            IEmployee[] allEmployees = GetEmployeeList() ?? new IEmployee[0];
             IEmployee[] employees = allEmployees.Where(n => (n.BadgeNumber == badge)).ToArray();
 
             return employees;
         }
         public IEmployee GetEmployeeByID(EntityIdentifier id) {
-            IEmployee[] allEmployees = GetEmployeeList();
+            IEmployee[] allEmployees = GetEmployeeList() ?? new IEmployee[0];
             // FirstOrDefault returns null when no employee has the matching ID.
             IEmployee employee = allEmployees.Where(n => (n.EmployeeID == id.ID)).FirstOrDefault();
 
             return employee;
         }
         public IEmployee GetEmployeeByID(int id) {
-            IEmployee[] allEmployees = GetEmployeeList();
+            IEmployee[] allEmployees = GetEmployeeList() ?? new IEmployee[0];
             IEmployee employee = allEmployees.Where(n => (n.EmployeeID == id)).FirstOrDefault();
             return employee;
         }
@@ -497,10 +497,10 @@ namespace PC600.WCF.Entities {
         public string BenefitsTotalHoursForUser(EntityIdentifier ID) {
             IEmployeeBenefit[] benefits = GetEmployeeBenefitsByID(ID);
             decimal returnVal = 0;
-            // A null benefits array, which is returned when the connection check fails, makes this
-            // loop throw. Balances are summed and formatted with two decimals, e.g. 1.5 plus 2.25
+            // A null benefits array, which is returned when the connection check fails, is treated
+            // as empty. Balances are summed and formatted with two decimals, e.g. 1.5 plus 2.25
             // gives "3.75".
-            foreach (IEmployeeBenefit b in benefits) {
+            foreach (IEmployeeBenefit b in benefits ?? new IEmployeeBenefit[0]) {
                 returnVal += b.Balance;
             }
 
