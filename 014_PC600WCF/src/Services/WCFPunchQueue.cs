@@ -72,8 +72,7 @@ namespace PC600.WCF.Services
                 try
                 {
                     var result = RemoteService.AddOfflinePunches(entities.Select(x => x.Punch).ToList());
-                    // When Success is false, the batch is neither marked sent nor re-queued, so
-                    // those punches are dropped from the queue.
+                    // When Success is false, the whole batch is re-queued.
                     if (result.Success)
                     {
                         entities.ForEach(x =>
@@ -91,6 +90,8 @@ namespace PC600.WCF.Services
                             }
                         });
                     }
+                    else
+                        entities.ForEach(x => { QueueEntity(x); });
                 }
                 catch (System.Exception)
                 {
