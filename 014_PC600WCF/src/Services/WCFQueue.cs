@@ -128,7 +128,8 @@ namespace PC600.WCF.Services
             {
                 lock (EntityQueue)
                 {
-                    entity = EntityQueue.Dequeue();
+                    if (EntityQueue.Count > 0)
+                        entity = EntityQueue.Dequeue();
                 }
             }
             return entity;
@@ -183,10 +184,13 @@ namespace PC600.WCF.Services
 
         private bool DoesQueueContainEntity(T Entity)
         {
-            if (Comparer == null)
-                return EntityQueue.Contains(Entity);
-            else
-                return EntityQueue.Contains(Entity, Comparer);
+            lock (EntityQueue)
+            {
+                if (Comparer == null)
+                    return EntityQueue.Contains(Entity);
+                else
+                    return EntityQueue.Contains(Entity, Comparer);
+            }
         }
 
         protected void ClearQueue()
