@@ -24,6 +24,9 @@ namespace PC600.WCF.Services
         [OpenNETCF.IoC.EventPublication("event:SystemInfoUpdateQueued")]
         public event EventHandler<GenericEventArgs<bool>> SystemInfoUpdateQueued;
 
+        private readonly object m_queueLock = new object();
+        private ISystemInfo m_lastQueued;
+
         public void QueueSystemInfo(ISystemInfo sysInfo)
         {
             QueueEntity(sysInfo);
@@ -82,14 +85,14 @@ namespace PC600.WCF.Services
                     }
                     else
                     {
-                        // Re-queuing here replaces anything newer queued since dequeue, because
+                        // Re-queued only when nothing newer was queued since dequeue, because
                         // QueueEntity clears first.
-                        QueueEntity(sysinfo);
+                        RequeueIfLatest(sysinfo);
                     }
                 }
                 catch (Exception)
                 {
-                    QueueEntity(sysinfo);
+                    RequeueIfLatest(sysinfo);
                 }
             }
         }
@@ -103,8 +106,23 @@ namespace PC600.WCF.Services
             if (Entity != null)
             {
                 // Clearing before adding keeps only the most recent value.
-                ClearQueue();
-                base.QueueEntity(Entity);
+                lock (m_queueLock)
+                {
+                    ClearQueue();
+                    base.QueueEntity(Entity);
+                    m_lastQueued = Entity;
+                }
+            }
+        }
+
+        private void RequeueIfLatest(ISystemInfo entity)
+        {
+            lock (m_queueLock)
+            {
+                if (ReferenceEquals(m_lastQueued, entity))
+                {
+                    QueueEntity(entity);
+                }
             }
         }
 
