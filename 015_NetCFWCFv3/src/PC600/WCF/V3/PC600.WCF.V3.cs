@@ -1731,6 +1731,7 @@ namespace PC600.WCF.V3
             }
             catch (Exception ex)
             {
+                retVal = EmployeeErrorType.DatabaseError;
                 LogService.Log(LogZone.Payloads, "UpdateEmployee Failure " + ex.Message);
             }
 
@@ -1924,8 +1925,8 @@ namespace PC600.WCF.V3
         /// </summary>
         private IEmployeeBenefit[] ParseEmployeeBenefits(EmployeeBenefit[] wcfInput, int? EmployeeId = null)
         {
-            var retVal = wcfInput != null ? new List<IEmployeeBenefit>(wcfInput.Length) : null;
-            foreach (var wcfB in wcfInput)
+            var retVal = new List<IEmployeeBenefit>(wcfInput != null ? wcfInput.Length : 0);
+            foreach (var wcfB in wcfInput ?? new EmployeeBenefit[0])
             {
                 if (!EmployeeId.HasValue || (wcfB.EmployeeID == EmployeeId.Value))
                 {
