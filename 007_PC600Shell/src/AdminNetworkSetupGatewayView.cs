@@ -199,13 +199,14 @@ namespace PC600.Shell
             string currentOctet = GatewayPortions[pos].Trim();
 
             // When the current octet is empty, clear steps back to the previous one and deletes
-            // nothing in this press. A second press then removes a digit. Nothing is redrawn on
-            // this press.
+            // nothing in this press. A second press then removes a digit. The display is redrawn
+            // without the separator.
             if (currentOctet.Length == 0)
             {
                 if (pos - 1 >= 0)
                 {
                     currentOctet = GatewayPortions[--pos].Trim();
+                    DrawNetworkDisplay();
                 }
             }
             else

@@ -249,6 +249,7 @@ namespace PC600.Shell
                 if (pos - 1 >= 0)
                 {
                     part = IPPortions[--pos].Trim();
+                    DrawNetworkDisplay();
                     // Change previous octet
                     // NOTE: Nothing to do since at the start of a new "part" no characters are entered
                 }

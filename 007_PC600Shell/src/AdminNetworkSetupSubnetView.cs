@@ -281,6 +281,7 @@ namespace PC600.Shell
             if (__section.Length == 0 && this.pos - 1 >= 0)
             {
                 __section = this.SubnetPortions[this.pos = this.pos - 1].Trim();
+                this.DrawNetworkDisplay();
             }
             else if (__section.Length != 0)
             {
