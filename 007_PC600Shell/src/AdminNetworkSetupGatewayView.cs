@@ -322,6 +322,8 @@ namespace PC600.Shell
                 gDB.DrawString(displayString, DigitFont, DigitDisplayBrush, xOffset, yOffset);
             }
 
+            entryImage.Dispose();
+
             // The old bitmap is disposed before the new one replaces it, so each redraw doesn't
             // leak a GDI bitmap.
             if (digitDisplay.UpImage != null)

@@ -401,6 +401,8 @@ namespace PC600.Shell
 
             }
 
+            numbers.Dispose();
+
             // Each redraw builds a new bitmap, so the previous one is disposed first. Without
             // this, every key press would leave a bitmap behind.
             if (digitDisplay.UpImage != null)

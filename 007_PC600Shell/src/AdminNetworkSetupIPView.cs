@@ -399,6 +399,8 @@ namespace PC600.Shell
                 graphics.DrawString(ip, DigitFont, DigitDisplayBrush, centerX, centerY);
             }
 
+            btmIPCells.Dispose();
+
             // Disposing before the swap keeps only one generated bitmap alive per redraw.
             if (digitDisplay.UpImage != null)
                 digitDisplay.UpImage.Dispose();

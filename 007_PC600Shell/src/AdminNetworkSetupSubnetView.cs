@@ -408,6 +408,8 @@ namespace PC600.Shell
                 g.DrawString(__display, this.DigitFont, this.DigitDisplayBrush, __x, __y + ENTRY_Y_OFFSET);
             }
 
+            __background.Dispose();
+
             // dispose of the old display image
             if (this.digitDisplay.UpImage != null)
             {

@@ -389,6 +389,8 @@ namespace PC600.Shell
 
             }
 
+            bm.Dispose();
+
             if (this.pinDisplay.UpImage != null)
             {
                 this.pinDisplay.UpImage.Dispose();
