@@ -87,14 +87,15 @@ namespace PC600.Shell
             {
                 // First, prepare a graphics attributes object to make a mask color transparent
                 using (System.Drawing.Imaging.ImageAttributes imgAttrib = new ImageAttributes())
+                using (Bitmap background = Resources.Admin_Home_Bkgd)
                 {
                     // Set the color key (Magenta) to spec transparent
                     imgAttrib.SetColorKey(Color.FromArgb(255, 0, 255), Color.FromArgb(255, 0, 255));
 
                     // Set up rectangle to hold the img
-                    Rectangle bkgdRect = new Rectangle(0, 0, Resources.Admin_Home_Bkgd.Width, Resources.Admin_Home_Bkgd.Height);
+                    Rectangle bkgdRect = new Rectangle(0, 0, background.Width, background.Height);
 
-                    g.DrawImage(Resources.Admin_Home_Bkgd,
+                    g.DrawImage(background,
                                 bkgdRect,
                                 0, 0,  //  X,Y co-ordinates on source image
                                 bkgdRect.Width,

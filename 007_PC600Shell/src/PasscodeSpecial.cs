@@ -187,13 +187,14 @@ namespace PC600.Shell
             // paint, and a new Bitmap is allocated every time.
             Bitmap tempImage = new Bitmap(this.BackgroundImage);
             using (Graphics g = Graphics.FromImage(tempImage))
+            using (Bitmap background = PC600.Shell.Properties.Resources.Admin_Home_Bkgd)
             {
                 ImageAttributes m_transparency = this.m_transparency;
                 m_transparency.SetColorKey(Color.FromArgb(255, 0, 255), Color.FromArgb(255, 0, 255));
                 // The source and destination rectangles are both the full size of the resource
                 // image, so it is copied at 1:1 scale without any stretching.
-                Rectangle size=new Rectangle(0,0,PC600.Shell.Properties.Resources.Admin_Home_Bkgd.Width,PC600.Shell.Properties.Resources.Admin_Home_Bkgd.Height);
-                g.DrawImage(PC600.Shell.Properties.Resources.Admin_Home_Bkgd, size, 0, 0,size.Width,size.Height, 
+                Rectangle size=new Rectangle(0,0,background.Width,background.Height);
+                g.DrawImage(background, size, 0, 0,size.Width,size.Height, 
                                    GraphicsUnit.Pixel,m_transparency);
             }
             Image previousImage = this.BackgroundImage;
