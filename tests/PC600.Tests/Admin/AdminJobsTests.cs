@@ -215,6 +215,10 @@ namespace PC600.Tests.Admin
             Admin.AddRelayEvent(new RecurringEvent { Days = ScheduleDay.Daily, Start = ((AdminMenuPresenter)Admin).CurrentTime.AddSeconds(2) });
             for (int i = 0; i < 50 && RelayPulses() == before; i++) Thread.Sleep(100);
             Assert.Equal(before + 1, RelayPulses());
+
+            // a new relay duration applies to the events at once
+            Admin.RelayDurationSeconds = 3;
+            Assert.Equal(3000, RootWorkItem.Services.Get<IScheduleService>().GetAllEvents<RecurringEvent>().Single().Duration);
         }
 
         [Fact]

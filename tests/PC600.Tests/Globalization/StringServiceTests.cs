@@ -30,5 +30,14 @@ namespace PC600.Tests.Globalization
             Assert.Equal(1, listener.Calls);
             Assert.Equal("fr-CA", RootWorkItem.Services.Get<IStringService>().GetCurrentCulture().Name);
         }
+
+        // a name too long for the header is cut to "Last.., F.", or to "Last.." with no first name
+        [Fact]
+        public void LongNameIsCutWithOrWithoutAFirstName()
+        {
+            var strings = new StringService();
+            Assert.Equal("Abcd.., F.", strings.FormatEmployeeOut("Flo", '\0', "Abcdefghij", 10));
+            Assert.Equal(new string('A', 25) + "..", strings.FormatEmployeeOut("", '\0', new string('A', 30), 27));
+        }
     }
 }

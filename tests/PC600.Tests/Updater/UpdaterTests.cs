@@ -58,6 +58,16 @@ namespace PC600.Tests.Updater
         }
 
         [Fact]
+        public void UpdateWithAnUnreadableScriptEndsInRecoveryFailed()
+        {
+            using (Serve(null))
+            {
+                File.WriteAllText(Updates + "/10.0.0.0/UpdateScript.xml", "<UpdateScript><Database>"); // not well-formed
+                Assert.Equal(InstallState.RecoveryFailed, RunUpdate());
+            }
+        }
+
+        [Fact]
         public void UsbUpdateScriptRunsItsSteps()
         {
             File.Delete("/FlashDisk/PC600/UsbTest.txt");
@@ -171,11 +181,14 @@ namespace PC600.Tests.Updater
                         Thread.Sleep(500);
                     Directory.CreateDirectory("/FlashDisk/Backups/PC600bak");
                     File.WriteAllText("/FlashDisk/Backups/PC600bak/RolledBack.txt", "backup");
+                    Directory.CreateDirectory("/FlashDisk/Backups/PC600bak/Sounds");
+                    File.WriteAllText("/FlashDisk/Backups/PC600bak/Sounds/Cue.txt", "cue");
 
                     Assert.True(TapUntilExit(updater)); // ErrorView's Rollback
                 }
             }
             Assert.Equal("backup", File.ReadAllText("/FlashDisk/PC600/RolledBack.txt"));
+            Assert.Equal("cue", File.ReadAllText("/FlashDisk/PC600/Sounds/Cue.txt"));
             Assert.False(Directory.Exists("/FlashDisk/Backups/PC600bak"));
         }
 

@@ -87,14 +87,30 @@ namespace PC600.Tests.Web
             Assert.True(status == HttpStatusCode.OK, status + ": " + answer);
         }
 
+        static string Employee(int employeeId, Guid guid)
+        {
+            return "<entity><EmployeeID>" + employeeId + "</EmployeeID><GUID>" + guid +
+                "</GUID><FirstName>Ann</FirstName><LastName>Lee</LastName><EmployeeClassID>1</EmployeeClassID></entity>";
+        }
+
         // the tables come inside a transaction, as the host sends them (Complete rebuilds the caches)
-        static IPunch AddPunch(int employeeId, DateTime time)
+        static void PostEmployees(params string[] employees)
         {
             Ok("POST", "/Update", "<update action=\"Start\" />");
             Ok("POST", "/TransactionTypes", "<table name=\"TransactionTypes\"><entity><TransactionTypeID>0</TransactionTypeID><TransactionTypeDisplay>Punch</TransactionTypeDisplay></entity></table>");
-            Ok("POST", "/Employees", "<table name=\"Employees\"><entity><EmployeeID>" + employeeId + "</EmployeeID><GUID>" + Guid.NewGuid() +
-                "</GUID><FirstName>Ann</FirstName><LastName>Lee</LastName><EmployeeClassID>1</EmployeeClassID></entity></table>");
+            Ok("POST", "/Environments", "<table name=\"Environments\"><entity><EnvironmentID>1</EnvironmentID><InAudioCueID>0</InAudioCueID><OutAudioCueID>0</OutAudioCueID></entity></table>");
+            Ok("POST", "/Employees", "<table name=\"Employees\">" + string.Concat(employees) + "</table>");
             Ok("POST", "/Update", "<update action=\"Complete\" />");
+        }
+
+        static IPunch AddPunch(int employeeId, DateTime time)
+        {
+            PostEmployees(Employee(employeeId, Guid.NewGuid()));
+            return Punch(employeeId, time);
+        }
+
+        static IPunch Punch(int employeeId, DateTime time)
+        {
             var data = RootWorkItem.Services.Get<IDataService>();
             var punch = data.CreateRegistrationForEmployee(data.GetEmployeeByID(employeeId), time, 0, TransactionTypes.Punch);
             data.AddPunch(punch);
@@ -158,6 +174,23 @@ namespace PC600.Tests.Web
 
             Assert.Equal(before - 1, int.Parse(Get("/Punches/count")));
             Assert.DoesNotContain(punch.GUID.ToString(), Get("/Punches/NewOnly"), StringComparison.OrdinalIgnoreCase);
+        }
+
+        // the host renumbers Ann 61 -> 62 and Bob 62 -> 63: each punch follows its employee's GUID
+        [Fact]
+        public void RenumberedEmployeesKeepTheirOwnPunches()
+        {
+            Guid ann = Guid.NewGuid(), bob = Guid.NewGuid();
+            PostEmployees(Employee(61, ann), Employee(62, bob));
+            var annPunch = Punch(61, DateTime.Today.AddHours(6));
+            var bobPunch = Punch(62, DateTime.Today.AddHours(7));
+
+            PostEmployees(Employee(62, ann), Employee(63, bob));
+
+            // the table as stored (the punch cache is not reloaded by Complete)
+            string punches = Get("/Punches");
+            Assert.Contains("<EmployeeID>62</EmployeeID><GUID>" + annPunch.GUID + "</GUID>", punches);
+            Assert.Contains("<EmployeeID>63</EmployeeID><GUID>" + bobPunch.GUID + "</GUID>", punches);
         }
 
         [Fact]
