@@ -40,7 +40,7 @@ case "${1:-shell}" in
     # the update stand-in for Admin -> Device information -> Check for updates (as ./start.sh updater)
     dotnet build stubs/UpdateServer/UpdateServer.csproj -nologo -v q -clp:ErrorsOnly -o /tmp/pc600-updateserver
     map_update_host
-    # A9 Test connection asks www.google.com (DNS, port 80) before the host: with no internet here, that is this
+    # Test connection asks www.google.com (DNS, port 80) before the host: with no internet here, that is this
     # machine, where the update stand-in answers on port 80
     getent hosts www.google.com >/dev/null || echo '127.0.0.1 www.google.com' >> /etc/hosts
     mono /tmp/pc600-updateserver/UpdateServer.exe "${UPDATES:-$ROOT/stubs/UpdateServer/updates}" $UPDATE_PREFIXES &

@@ -23,7 +23,7 @@ using Xunit;
 
 namespace PC600.Tests.Admin
 {
-    // The admin jobs (jobs.md A3-A9) through AdminMenuPresenter as MainForm registers it, on the real program path:
+    // The admin jobs through AdminMenuPresenter as MainForm registers it, on the real program path:
     // modules from ProfileCatalog.xml, MainForm, a fresh \FlashDisk\PC600.sdf; the device stand-in beside the tests.
     public class AdminJobsTests : IDisposable
     {
@@ -229,7 +229,7 @@ namespace PC600.Tests.Admin
             Assert.Equal(before + 1, RelayPulses());
         }
 
-        // A9: Home -> down arrow -> Test Connection against the host stand-in; www.google.com, whose DNS name and web port
+        // Home -> down arrow -> Test Connection against the host stand-in; www.google.com, whose DNS name and web port
         // the test checks first, is this machine here (the test's /etc/hosts, a listener on port 80)
         [Fact]
         public void TestConnectionSaysOKForTheHostAndFailedWithItStopped()
@@ -269,7 +269,7 @@ namespace PC600.Tests.Admin
             return steps.LeftText;
         }
 
-        // A2: Device Information -> Check for Update, asking the update stand-in on the update host name mapped to 127.0.0.1
+        // Device Information -> Check for Update, asking the update stand-in on the update host name mapped to 127.0.0.1
         [Fact]
         public void UpdateAvailableShowsTheRestartView()
         {

@@ -20,7 +20,7 @@ using Xunit;
 
 namespace PC600.Tests.Employee
 {
-    // The employee jobs at the clock (jobs.md E1-E9) through the presenters as MainForm registers them, on the real
+    // The employee jobs at the clock through the presenters as MainForm registers them, on the real
     // program path: modules from ProfileCatalog.xml, MainForm, \FlashDisk\PC600.sdf (kept between tests: a file
     // deleted under the services of an earlier test breaks SQLite) loaded inside a data transaction as the web
     // handlers load it; each test counts the rows it adds. The badge reader reads one end of a socat pty pair made here

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace PC600.Tests.Shell
 {
-    // The idle screen (jobs.md E11, E12) on the shell as Program.Main runs it, OnApplicationRun included: its message
+    // The idle screen on the shell as Program.Main runs it, OnApplicationRun included: its message
     // filters, ScreenIdlePresenter, the shutdown-event thread and the message loop. The job runs once the form is
     // shown; then PC600_SHUTDOWN_EVENT ends the program as a launcher ends it.
     public class IdleScreenTests

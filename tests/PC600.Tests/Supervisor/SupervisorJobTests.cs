@@ -16,7 +16,7 @@ using Xunit;
 
 namespace PC600.Tests.Supervisor
 {
-    // The supervisor jobs (jobs.md S2, S4-S9) on the running shell: the program started as Program.Main starts it
+    // The supervisor jobs on the running shell: the program started as Program.Main starts it
     // (fresh /FlashDisk/PC600.sdf), the tables loaded as POST /Update + POST /{Table} load them (IDataTransactionService),
     // the supervisor (PIN 9999) let in by DefaultPresenter/PINPresenter, each job driven through EmployeeAdminPresenter
     // as its views call it and confirmed with MessageView's OK button. All of it runs on the form's thread.

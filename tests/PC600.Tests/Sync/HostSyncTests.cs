@@ -28,13 +28,13 @@ namespace PC600.Tests.Sync
 
         public SyncFixture()
         {
-            // the DNS watchdog (B8) writes the host's entry only when the address differs from the last one it wrote in
+            // the DNS watchdog writes the host's entry only when the address differs from the last one it wrote in
             // this process (a static), and each new WCFDataService first removes the entry: start as a new process does
             typeof(PC600.WCF.Module).Assembly.GetType("PC600.WCF.Entities.WCFDataService", true)
                 .GetField("LastIpAddress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             Modules.Start(new PC600.Infrastructure.Module(), new PC600.Configuration.Module(), new PC600.DAL.Module(), new PC600.WCF.Module());
             Events = RootWorkItem.Items.AddNew<SyncEvents>();
-            // as MainForm registers it: Admin -> Sync Now (A1) calls its DoHostSync
+            // as MainForm registers it: Admin -> Sync Now calls its DoHostSync
             RootWorkItem.Services.AddNew<AdminMenuPresenter, IAdminMenuPresenter>();
 
             string dir = Path.Combine(Path.GetTempPath(), "terminalhost-test");
@@ -59,7 +59,7 @@ namespace PC600.Tests.Sync
                 serializer.Serialize(stream, data);
         }
 
-        // Admin -> Sync Now (A1), then wait for HostUpdateSync to finish a run
+        // Admin -> Sync Now, then wait for HostUpdateSync to finish a run
         public void Sync()
         {
             for (int attempt = 0; attempt < 3; attempt++)
@@ -183,7 +183,7 @@ namespace PC600.Tests.Sync
             bool exists;
             Assert.False(RootWorkItem.Items.Get<IDataService>("item:REMOTE_DATA_STORE").UpdateRequired(out exists));
             Assert.True(exists);
-            // the DNS watchdog (B8) keeps the host's address in the device's hosts table
+            // the DNS watchdog keeps the host's address in the device's hosts table
             using (var key = Registry.LocalMachine.OpenSubKey(@"Comm\Tcpip\Hosts\127.0.0.1"))
                 Assert.Equal(new byte[] { 127, 0, 0, 1 }, (byte[])key.GetValue("ipaddr"));
         }
@@ -200,7 +200,7 @@ namespace PC600.Tests.Sync
             Assert.True(WaitFor(() => HostHas(punch), 60), "the host got no punch");
             Assert.True(WaitFor(() => SentToHost(punch) is DateTime, 20), "SentToHost not stamped");
             Assert.DoesNotContain(m_data.GetPendingPunches(), p => p.GUID == punch.GUID);
-            // Ann punches again; the next sync brings her totals (E1, E7): the host pairs the two punches as In and Out
+            // Ann punches again; the next sync brings her totals: the host pairs the two punches as In and Out
             var outPunch = NewPunch(101, now.AddMinutes(-12));
             m_data.AddPunch(outPunch);
             Assert.True(WaitFor(() => HostHas(outPunch), 60), "the host got no second punch");
