@@ -356,8 +356,8 @@ namespace PC600.Shell
         {
             // A fresh bitmap of the cell image's size is drawn and becomes digitDisplay's up
             // image.
-            Bitmap numbers = Properties.Resources.Admin_IP_Cell;
-            Bitmap newDisplay = new Bitmap(numbers.Width, numbers.Height);
+            Bitmap cellImage = Properties.Resources.Admin_IP_Cell;
+            Bitmap newDisplay = new Bitmap(cellImage.Width, cellImage.Height);
             using (Graphics g = Graphics.FromImage(newDisplay))
             {
                 //Create the transparent graphics to get rid of magenta backgrounds.
@@ -368,7 +368,7 @@ namespace PC600.Shell
                 //Create a cell~sized portion of the background  first
                 g.DrawImage(
                     BackgroundImage,
-                    new Rectangle(0, 0, numbers.Width, numbers.Height),
+                    new Rectangle(0, 0, cellImage.Width, cellImage.Height),
                     digitDisplay.Left,
                     digitDisplay.Top,
                     digitDisplay.Width,
@@ -378,12 +378,12 @@ namespace PC600.Shell
 
                 //Now draw the entry box with edit strip skin
                 g.DrawImage(
-                    numbers,
-                    new Rectangle(0, 0, numbers.Width, numbers.Height),
+                    cellImage,
+                    new Rectangle(0, 0, cellImage.Width, cellImage.Height),
                     0,
                     0,
-                    numbers.Width,
-                    numbers.Height,
+                    cellImage.Width,
+                    cellImage.Height,
                     GraphicsUnit.Pixel,
                     att);
 
@@ -401,7 +401,7 @@ namespace PC600.Shell
 
             }
 
-            numbers.Dispose();
+            cellImage.Dispose();
 
             // Each redraw builds a new bitmap, so the previous one is disposed first. Without
             // this, every key press would leave a bitmap behind.

@@ -111,13 +111,13 @@ namespace PC600.Shell
             this.btnOK.DownImage = Resources.YesNo_DWN;
 
             // The period and delete keys use the same images as the number keys.
-            ImageButton[] __num = { digit0, digit1, digit2, digit3, digit4, digit5, digit6, digit7, digit8, digit9, digit0, digitDel, digitPeriod };
-            foreach (ImageButton number in __num)
+            ImageButton[] keys = { digit0, digit1, digit2, digit3, digit4, digit5, digit6, digit7, digit8, digit9, digit0, digitDel, digitPeriod };
+            foreach (ImageButton number in keys)
             {
                 number.UpImage = Resources.NumberButton_UP;
             }
 
-            foreach (ImageButton number in __num)
+            foreach (ImageButton number in keys)
             {
                 number.DownImage = Resources.NumberButton_DWN;
             }
@@ -191,29 +191,29 @@ namespace PC600.Shell
         private void btnOK_Click(object sender, EventArgs e)
         {
             // ensure its valid first...
-            string __subnet = this.GetSubnet(true);
+            string subnet = this.GetSubnet(true);
             // The connectivity service decides validity; IPAddress.Parse below only runs on
             // strings it accepts.
-            if (ViewBase.ConnectivityService.IsValidIPv4(__subnet))
+            if (ViewBase.ConnectivityService.IsValidIPv4(subnet))
             {
                 // update network info
-                IPAddress __ipAddress = null;
+                IPAddress subnetAddress = null;
                 try
                 {
-                    // If parsing throws, the exception is swallowed and __ipAddress stays null, so
+                    // If parsing throws, the exception is swallowed and subnetAddress stays null, so
                     // nothing is saved and the view stays open.
-                    __ipAddress = IPAddress.Parse(__subnet);
+                    subnetAddress = IPAddress.Parse(subnet);
                 }
                 catch
                 {
                 }
 
-                if (__ipAddress != null)
+                if (subnetAddress != null)
                 {
                     // update network info and notify
-                    NetworkInformation __info = this.Presenter.GetLastNetworkInfo();
-                    __info.subnet = __ipAddress;
-                    this.Presenter.SetNetworkInfo(this.Presenter.LastNIC, __info);
+                    NetworkInformation info = this.Presenter.GetLastNetworkInfo();
+                    info.subnet = subnetAddress;
+                    this.Presenter.SetNetworkInfo(this.Presenter.LastNIC, info);
 
                     // move to the Setting view...
                     this.Presenter.RequestNetworkSetupView();
@@ -274,18 +274,18 @@ namespace PC600.Shell
         {
             // Delete works on the trimmed octet, so padding spaces are never removed as if they
             // were digits.
-            string __section = this.SubnetPortions[this.pos].Trim();
+            string octet = this.SubnetPortions[this.pos].Trim();
             // On an empty octet, delete steps back to the previous octet without removing
             // anything; the next press removes that octet's last digit. On the first octet, when
             // it is empty, nothing happens.
-            if (__section.Length == 0 && this.pos - 1 >= 0)
+            if (octet.Length == 0 && this.pos - 1 >= 0)
             {
-                __section = this.SubnetPortions[this.pos = this.pos - 1].Trim();
+                octet = this.SubnetPortions[this.pos = this.pos - 1].Trim();
                 this.DrawNetworkDisplay();
             }
-            else if (__section.Length != 0)
+            else if (octet.Length != 0)
             {
-                this.SubnetPortions[this.pos] = __section.Substring(0, __section.Length - 1);
+                this.SubnetPortions[this.pos] = octet.Substring(0, octet.Length - 1);
                 this.DrawNetworkDisplay();
             }
         }
@@ -297,19 +297,19 @@ namespace PC600.Shell
         /// <param name="e">Args</param>
         private void digitClick(object sender, MouseEventArgs e)
         {
-            string __section = null;
+            string octet = null;
             // pos stays within 0 to MAX_OCTETS - 1, so this test only guards the array index.
             if (this.pos < MAX_OCTETS)
             {
                 // pad it out if required...
-                __section = this.SubnetPortions[this.pos].Trim();
+                octet = this.SubnetPortions[this.pos].Trim();
 
                 // move along...
-                if (__section.Trim().Length >= MAX_OCTET_LENGTH)
+                if (octet.Trim().Length >= MAX_OCTET_LENGTH)
                 {
                     if (++this.pos < MAX_OCTETS)
                     {
-                        __section = this.SubnetPortions[this.pos].Trim();
+                        octet = this.SubnetPortions[this.pos].Trim();
                     }
                     else
                     {
@@ -320,13 +320,13 @@ namespace PC600.Shell
                 }
             }
 
-            if (__section != null && __section.Length < MAX_OCTET_LENGTH)
+            if (octet != null && octet.Length < MAX_OCTET_LENGTH)
             {
                 // The digit comes from the button's Tag, which the constructor sets to the same
                 // text as its label.
-                __section = __section + ((sender as ImageButton).Tag as string);
+                octet = octet + ((sender as ImageButton).Tag as string);
                 // Once a digit is added, the stored octet holds only digits, with no padding.
-                this.SubnetPortions[this.pos] = __section;
+                this.SubnetPortions[this.pos] = octet;
                 this.DrawNetworkDisplay();
             }
         }
@@ -381,34 +381,34 @@ namespace PC600.Shell
         private void DrawNetworkDisplay()
         {
             // re-draw the network information...
-            Bitmap __background = Resources.Admin_IP_Cell;
+            Bitmap cellImage = Resources.Admin_IP_Cell;
             // The display image is composed off-screen and then swapped in, so a new bitmap is
             // allocated on every keypress.
-            Bitmap __final = new Bitmap(__background.Width, __background.Height);
+            Bitmap newDisplay = new Bitmap(cellImage.Width, cellImage.Height);
 
             // draw the background and paint it on top
-            using (Graphics g = Graphics.FromImage(__final))
+            using (Graphics g = Graphics.FromImage(newDisplay))
             {
                 // Pure magenta (255, 0, 255) is treated as transparent, so those pixels in the
                 // cell image let the view background drawn beneath show through.
-                ImageAttributes __attr = new ImageAttributes();
-                __attr.SetColorKey(Color.FromArgb(255, 0, 255), Color.FromArgb(255, 0, 255));
+                ImageAttributes attributes = new ImageAttributes();
+                attributes.SetColorKey(Color.FromArgb(255, 0, 255), Color.FromArgb(255, 0, 255));
                 // The part of the view background under digitDisplay is copied first, so the
                 // control blends into the screen instead of showing a blank box.
-                g.DrawImage(this.BackgroundImage, new Rectangle(0, 0, __background.Width, __background.Height), digitDisplay.Left, digitDisplay.Top, digitDisplay.Width, digitDisplay.Height, GraphicsUnit.Pixel, __attr);
-                g.DrawImage(__background, new Rectangle(0, 0, __background.Width, __background.Height), 0, 0, __background.Width, __background.Height, GraphicsUnit.Pixel, __attr);
+                g.DrawImage(this.BackgroundImage, new Rectangle(0, 0, cellImage.Width, cellImage.Height), digitDisplay.Left, digitDisplay.Top, digitDisplay.Width, digitDisplay.Height, GraphicsUnit.Pixel, attributes);
+                g.DrawImage(cellImage, new Rectangle(0, 0, cellImage.Width, cellImage.Height), 0, 0, cellImage.Width, cellImage.Height, GraphicsUnit.Pixel, attributes);
 
                 // determine the full subnet with periods
-                string __display = this.GetSubnet(false);
+                string text = this.GetSubnet(false);
 
                 // draw the subnet in the center of the background
-                SizeF __sz = g.MeasureString(__display, this.DigitFont);
-                int __x = (int)(this.Width - __sz.Width - ENTRY_MARGIN) / 2;
-                int __y = (int)(this.digitDisplay.Height - __sz.Height) / 2;
-                g.DrawString(__display, this.DigitFont, this.DigitDisplayBrush, __x, __y + ENTRY_Y_OFFSET);
+                SizeF textSize = g.MeasureString(text, this.DigitFont);
+                int x = (int)(this.Width - textSize.Width - ENTRY_MARGIN) / 2;
+                int y = (int)(this.digitDisplay.Height - textSize.Height) / 2;
+                g.DrawString(text, this.DigitFont, this.DigitDisplayBrush, x, y + ENTRY_Y_OFFSET);
             }
 
-            __background.Dispose();
+            cellImage.Dispose();
 
             // dispose of the old display image
             if (this.digitDisplay.UpImage != null)
@@ -416,7 +416,7 @@ namespace PC600.Shell
                 this.digitDisplay.UpImage.Dispose();
             }
 
-            this.digitDisplay.UpImage = __final;
+            this.digitDisplay.UpImage = newDisplay;
             }
 
         /// <summary>
@@ -428,33 +428,33 @@ namespace PC600.Shell
         {
             // PERIOD is also the caption of the period button, so the display separator matches
             // the keypad label.
-            string __period = this.StringService.GetString("PERIOD");
+            string period = this.StringService.GetString("PERIOD");
 
-            string __value = string.Empty;
+            string subnet = string.Empty;
             if (!realSubnet)
             {
                 // The display form keeps the padding and shows a separator only between octets
                 // already reached, e.g. pos 1 shows "255" + period + "2". It uses the localized
                 // PERIOD string.
-                __value = string.Format("{0}{1}{2}{3}{4}{5}{6}",
+                subnet = string.Format("{0}{1}{2}{3}{4}{5}{6}",
                     this.SubnetPortions[0],
-                    this.pos >= 1 ? __period : string.Empty,
+                    this.pos >= 1 ? period : string.Empty,
                     this.SubnetPortions[1],
-                    this.pos >= 2 ? __period : string.Empty,
+                    this.pos >= 2 ? period : string.Empty,
                     this.SubnetPortions[2],
-                    this.pos == (MAX_OCTETS - 1) ? __period : string.Empty,
+                    this.pos == (MAX_OCTETS - 1) ? period : string.Empty,
                     this.SubnetPortions[3]);
             }
             else
             {
-                __value = string.Format("{0}.{1}.{2}.{3}",
+                subnet = string.Format("{0}.{1}.{2}.{3}",
                     this.SubnetPortions[0].Trim(),
                     this.SubnetPortions[1].Trim(),
                     this.SubnetPortions[2].Trim(),
                     this.SubnetPortions[3].Trim());
             }
 
-            return __value;
+            return subnet;
         }
 
         #region Designer Generated
