@@ -325,47 +325,47 @@ namespace PC600.Shell
         {
             // Weekday, Weekend and Daily are multi-day flags. They are tested as whole masks so
             // that an event stored with a group flag also presses each of its single days.
-            bool wk = ((selectedDay & ScheduleDay.Weekday) == ScheduleDay.Weekday);
-            bool wd = ((selectedDay & ScheduleDay.Weekend) == ScheduleDay.Weekend);
-            bool dl = ((selectedDay & ScheduleDay.Daily) == ScheduleDay.Daily);
+            bool weekday = ((selectedDay & ScheduleDay.Weekday) == ScheduleDay.Weekday);
+            bool weekend = ((selectedDay & ScheduleDay.Weekend) == ScheduleDay.Weekend);
+            bool daily = ((selectedDay & ScheduleDay.Daily) == ScheduleDay.Daily);
 
-            if( ( ScheduleDay.Sunday & selectedDay ) == ScheduleDay.Sunday || wd || dl )
+            if( ( ScheduleDay.Sunday & selectedDay ) == ScheduleDay.Sunday || weekend || daily )
             {
                 Sunday.PressDownAndLocked( true );
                 Sunday.Tag = true;
             }
 
-            if( ( ScheduleDay.Monday & selectedDay ) == ScheduleDay.Monday || wk || dl )
+            if( ( ScheduleDay.Monday & selectedDay ) == ScheduleDay.Monday || weekday || daily )
             {
                 Monday.PressDownAndLocked( true );
                 Monday.Tag = true;
             }
 
-            if( ( ScheduleDay.Tuesday & selectedDay ) == ScheduleDay.Tuesday || wk || dl )
+            if( ( ScheduleDay.Tuesday & selectedDay ) == ScheduleDay.Tuesday || weekday || daily )
             {
                 Tuesday.PressDownAndLocked( true );
                 Tuesday.Tag = true;
             }
 
-            if( ( ScheduleDay.Wednesday & selectedDay ) == ScheduleDay.Wednesday || wk || dl )
+            if( ( ScheduleDay.Wednesday & selectedDay ) == ScheduleDay.Wednesday || weekday || daily )
             {
                 Wednesday.PressDownAndLocked( true );
                 Wednesday.Tag = true;
             }
 
-            if( ( ScheduleDay.Thursday & selectedDay ) == ScheduleDay.Thursday || wk || dl )
+            if( ( ScheduleDay.Thursday & selectedDay ) == ScheduleDay.Thursday || weekday || daily )
             {
                 Thursday.PressDownAndLocked( true );
                 Thursday.Tag = true;
             }
 
-            if( ( ScheduleDay.Friday & selectedDay ) == ScheduleDay.Friday || wk || dl )
+            if( ( ScheduleDay.Friday & selectedDay ) == ScheduleDay.Friday || weekday || daily )
             {
                 Friday.PressDownAndLocked( true );
                 Friday.Tag = true;
             }
 
-            if( ( ScheduleDay.Saturday & selectedDay ) == ScheduleDay.Saturday || wd || dl )
+            if( ( ScheduleDay.Saturday & selectedDay ) == ScheduleDay.Saturday || weekend || daily )
             {
                 Saturday.PressDownAndLocked( true );
                 Saturday.Tag = true;

@@ -259,22 +259,20 @@ namespace PC600.Shell
         {
             // True only when both Sunday and Saturday are set. It then forces just those two
             // slots, which their own flags already mark.
-            bool everyday = (p & (ScheduleDay.Sunday | ScheduleDay.Saturday)) == (ScheduleDay.Sunday | ScheduleDay.Saturday);
-            bool weekdays = (p & (ScheduleDay.Monday | ScheduleDay.Tuesday | ScheduleDay.Wednesday | ScheduleDay.Thursday | ScheduleDay.Friday))
-                            == (ScheduleDay.Monday | ScheduleDay.Tuesday | ScheduleDay.Wednesday | ScheduleDay.Thursday | ScheduleDay.Friday);
+            bool weekend = (p & ScheduleDay.Weekend) == ScheduleDay.Weekend;
+            bool weekdays = (p & ScheduleDay.Weekday) == ScheduleDay.Weekday;
             // True only when all seven day flags are set, and it forces every slot to show its
             // day.
-            bool eitherEither = (p & (ScheduleDay.Sunday | ScheduleDay.Monday | ScheduleDay.Tuesday | ScheduleDay.Wednesday | ScheduleDay.Thursday | ScheduleDay.Friday | ScheduleDay.Saturday))
-                                == (ScheduleDay.Sunday | ScheduleDay.Monday | ScheduleDay.Tuesday | ScheduleDay.Wednesday | ScheduleDay.Thursday | ScheduleDay.Friday | ScheduleDay.Saturday);
+            bool daily = (p & ScheduleDay.Daily) == ScheduleDay.Daily;
 
             string s = string.Format(" - {0}{1}{2}{3}{4}{5}{6}",
-            ((p & ScheduleDay.Sunday) == ScheduleDay.Sunday || everyday || eitherEither) ? StringService.GetString("WeekdaySunday") : "_",
-            ((p & ScheduleDay.Monday) == ScheduleDay.Monday || weekdays || eitherEither) ? StringService.GetString("WeekdayMonday") : "_",
-            ((p & ScheduleDay.Tuesday) == ScheduleDay.Tuesday || weekdays || eitherEither) ? StringService.GetString("WeekdayTuesday") : "_",
-            ((p & ScheduleDay.Wednesday) == ScheduleDay.Wednesday || weekdays || eitherEither) ? StringService.GetString("WeekdayWednesday") : "_",
-            ((p & ScheduleDay.Thursday) == ScheduleDay.Thursday || weekdays || eitherEither) ? StringService.GetString("WeekdayThursday") : "_",
-            ((p & ScheduleDay.Friday) == ScheduleDay.Friday || weekdays || eitherEither) ? StringService.GetString("WeekdayFriday") : "_",
-            ((p & ScheduleDay.Saturday) == ScheduleDay.Saturday || everyday || eitherEither) ? StringService.GetString("WeekdaySaturday") : "_"
+            ((p & ScheduleDay.Sunday) == ScheduleDay.Sunday || weekend || daily) ? StringService.GetString("WeekdaySunday") : "_",
+            ((p & ScheduleDay.Monday) == ScheduleDay.Monday || weekdays || daily) ? StringService.GetString("WeekdayMonday") : "_",
+            ((p & ScheduleDay.Tuesday) == ScheduleDay.Tuesday || weekdays || daily) ? StringService.GetString("WeekdayTuesday") : "_",
+            ((p & ScheduleDay.Wednesday) == ScheduleDay.Wednesday || weekdays || daily) ? StringService.GetString("WeekdayWednesday") : "_",
+            ((p & ScheduleDay.Thursday) == ScheduleDay.Thursday || weekdays || daily) ? StringService.GetString("WeekdayThursday") : "_",
+            ((p & ScheduleDay.Friday) == ScheduleDay.Friday || weekdays || daily) ? StringService.GetString("WeekdayFriday") : "_",
+            ((p & ScheduleDay.Saturday) == ScheduleDay.Saturday || weekend || daily) ? StringService.GetString("WeekdaySaturday") : "_"
             );
             return s;
         }
