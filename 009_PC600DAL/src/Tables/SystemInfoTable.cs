@@ -121,7 +121,7 @@ namespace PC600.DAL.Tables
 				Name = "GlobalEnvironmentID",
 				DataType = SqlDbType.Int
 			};
-			var dtChk = new ColumnInfo
+			var dataCheckInterval = new ColumnInfo
 			{
 				Name = "HostDataCheckInterval",
 				DataType = SqlDbType.Int
@@ -147,7 +147,7 @@ namespace PC600.DAL.Tables
 				Name = "IdleMessageTimeout",
 				DataType = SqlDbType.Int
 			};
-			var ipChk = new ColumnInfo
+			var ipAddress = new ColumnInfo
 			{
 				Name = "IPAddress",
 				DataType = SqlDbType.NVarChar,
@@ -179,7 +179,7 @@ namespace PC600.DAL.Tables
 				Name = "RelayMode",
 				DataType = SqlDbType.Int
 			};
-			var stid = new ColumnInfo
+			var sentToHost = new ColumnInfo
 			{
 				Name = "SentToHost",
 				DataType = SqlDbType.DateTime
@@ -189,7 +189,7 @@ namespace PC600.DAL.Tables
 				Name = "SignalDuration",
 				DataType = SqlDbType.Int
 			};
-			var net = new ColumnInfo
+			var subnet = new ColumnInfo
 			{
 				Name = "Subnet",
 				DataType = SqlDbType.NVarChar,
@@ -200,7 +200,7 @@ namespace PC600.DAL.Tables
 				Name = "SupportedUSerValidationTypes",
 				DataType = SqlDbType.Int
 			};
-			var syNc = new ColumnInfo
+			var timeSyncMode = new ColumnInfo
 			{
 				Name = "TimeSyncMode",
 				DataType = SqlDbType.Int
@@ -258,8 +258,8 @@ namespace PC600.DAL.Tables
 			return new[]
 			{
 					admin, amt, scrlr, cloc, comm, home, dflt, serial, dhcp, dbl, dst, esc,
-					fpThresh, gw, env, dtChk, avail, hostIp, hostTimeout, idle, ipChk, lang,
-					mx, power, pmem, relays, stid, dur, net, sut, syNc, tz, tip, tx, vol, mca,
+					fpThresh, gw, env, dataCheckInterval, avail, hostIp, hostTimeout, idle, ipAddress, lang,
+					mx, power, pmem, relays, sentToHost, dur, subnet, sut, timeSyncMode, tz, tip, tx, vol, mca,
 					hmod, model, lastsync, rtlive
 			};
 		}
