@@ -391,25 +391,25 @@ namespace PC600.Globalization
             string ret = string.Empty;
             try
             {
-                int start = TZName.IndexOf(' ', 0);
-                int finish = start > -1 ? TZName.IndexOf(' ', start + 1) : -1;
-                int timeor = finish > -1 ? TZName.IndexOf(' ', finish + 1) : -1;
+                int firstSpace = TZName.IndexOf(' ', 0);
+                int secondSpace = firstSpace > -1 ? TZName.IndexOf(' ', firstSpace + 1) : -1;
+                int thirdSpace = secondSpace > -1 ? TZName.IndexOf(' ', secondSpace + 1) : -1;
 
                 // Three or more spaces and no comma: keeps the text before the third space, which
                 // is the first three words.
-                if (start != -1 && finish != -1 && timeor != -1
+                if (firstSpace != -1 && secondSpace != -1 && thirdSpace != -1
                     && !TZName.Contains(","))	//Pacific Standard Time (Norway), to series, Rosyth
                 {
-                    ret = TZName.Substring(0, timeor);
+                    ret = TZName.Substring(0, thirdSpace);
                 }	//Eastern Standard Time (PEI), Pacific Daylight Time (USA), Pacific Standard Time (Brithish) series format
-                else if (start != -1 && finish != -1 && timeor == -1
+                else if (firstSpace != -1 && secondSpace != -1 && thirdSpace == -1
                     && !TZName.Contains(","))	//native format, Pacific Standard Time 
                 {
                     ret = TZName;
                 }
-                else if (start != -1 && finish != -1)	// Pacific Daylight Time (USA), Pacific Daylight Time (Mexico), Pacific Standard Time USA), Pacific Standard Time (Mexico) 
+                else if (firstSpace != -1 && secondSpace != -1)	// Pacific Daylight Time (USA), Pacific Daylight Time (Mexico), Pacific Standard Time USA), Pacific Standard Time (Mexico) 
                 {
-                    ret = TZName.Substring(0, finish);
+                    ret = TZName.Substring(0, secondSpace);
 
                     if (ret[ret.Length - 1] == ',')
                     {

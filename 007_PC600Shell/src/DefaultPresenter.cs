@@ -238,9 +238,9 @@ namespace PC600.Shell
                 // The message shows an Ignore button and returns to DefaultView. The result of
                 // RaiseRequestNewView is cast without a null check, so a RequestNewView subscriber
                 // must be attached.
-                MessageView view2 = RaiseRequestNewView(typeof(MessageView)) as MessageView;
-                view2.Presenter.MessageOptions = new MessageFormParameters(StringService.GetString("EmptyDatabase"), MessageFormTypes.Error, MessageFormButtons.Ignore, typeof(DefaultView));
-                view2 = RaiseRequestNewView(typeof(MessageView)) as MessageView;
+                MessageView messageView = RaiseRequestNewView(typeof(MessageView)) as MessageView;
+                messageView.Presenter.MessageOptions = new MessageFormParameters(StringService.GetString("EmptyDatabase"), MessageFormTypes.Error, MessageFormButtons.Ignore, typeof(DefaultView));
+                messageView = RaiseRequestNewView(typeof(MessageView)) as MessageView;
             }
             return isValid;
         }
@@ -401,11 +401,11 @@ namespace PC600.Shell
                 // Set before queuing, on the UI thread, so a second finger-present event arriving
                 // before the worker starts cannot queue a duplicate lookup.
                 fingerPrintProcessing = true;
-                IFingerprintService sender2 = sender as IFingerprintService;
+                IFingerprintService fingerprintService = sender as IFingerprintService;
                 // The match runs on a pool thread so the UI thread stays responsive;
                 // fingerPrintProcessing was set just above so further finger-present events are
                 // ignored until FindFP or FPSwiped clears it.
-                ThreadPool.QueueUserWorkItem(FindFP, sender2);
+                ThreadPool.QueueUserWorkItem(FindFP, fingerprintService);
             }
         }
 

@@ -22,7 +22,7 @@ namespace PC600.Shell
         #endregion
 
         bool spanish = false;
-        private bool m_b;
+        private bool m_enableScreenTimeouts;
 
         #region Constructors
         [InjectionConstructor]
@@ -224,8 +224,8 @@ namespace PC600.Shell
 
         private void test_Click(object sender, EventArgs e)
         {
-            RequestEnableScreenTimeouts(this, new GenericEventArgs<bool>(m_b)); 
-            m_b = !m_b;
+            RequestEnableScreenTimeouts(this, new GenericEventArgs<bool>(m_enableScreenTimeouts)); 
+            m_enableScreenTimeouts = !m_enableScreenTimeouts;
         }
     
         #region Public Methods & Properties

@@ -127,10 +127,10 @@ namespace PC600.Shell
 			ImageButton button = sender as ImageButton;
 			// Tag holds the IMessage set by ShowTexts. A button whose Tag is not an IMessage does
 			// nothing.
-			IMessage der = button.Tag as IMessage;
-			if (der != null)
+			IMessage selectedMessage = button.Tag as IMessage;
+			if (selectedMessage != null)
 			{
-				Presenter.PromptSetTextMessage(der);
+				Presenter.PromptSetTextMessage(selectedMessage);
 			}
 		}
 

@@ -104,13 +104,13 @@ namespace PC600.Shell
             }
             pinBackspace.UpImage = Properties.Resources.Alpha_Lrg_Button_Up;
 
-            ImageButton[] donImageButtons =
+            ImageButton[] downImageButtons =
                 new ImageButton[]{pinA, pinB, pinC, pinD, pinE, pinF, pinG, pinH, pinI, pinK, pinJ
                     , pinL, pinM, pinN, pinO, pinP, pinQ, pinR, pinS, pinT, pinU, pinV, pinW, pinX ,pinY, pinZ, pinComma, pinPeriod};
             Bitmap downImage = Properties.Resources.Alpha_Sm_Button_Dwn;
             
             pinPeriod.DownImage = downImage;
-            foreach (ImageButton imageButton in donImageButtons)
+            foreach (ImageButton imageButton in downImageButtons)
             {
                 imageButton.DownImage = downImage;
             }

@@ -137,10 +137,10 @@ namespace PC600.Shell {
         }
 
         void btnPunchDelete_Click(object sender, EventArgs e) {
-            ImageButton bndelete = sender as ImageButton;
-            if (bndelete != null) {
+            ImageButton deleteButton = sender as ImageButton;
+            if (deleteButton != null) {
                 // The Tag is the IPunch assigned by ShowPunches for the page currently shown.
-                Presenter.PromptDeletePunch(bndelete.Tag as IPunch);
+                Presenter.PromptDeletePunch(deleteButton.Tag as IPunch);
             }
         }
 
@@ -282,17 +282,17 @@ namespace PC600.Shell {
                     pbtn.Tag = item;
                     // and set its visibility and value
                     pbtn.Visible = true;
-                    string str = string.Empty;
+                    string timeText = string.Empty;
                     // Analog clocks show 12-hour time with AM/PM. All others use 24-hour time.
                     if (Presenter.ClockType == ClockType.Analog) {
-                        str = item.RecordedOn.ToString("hh:mm tt");
+                        timeText = item.RecordedOn.ToString("hh:mm tt");
                     }
                     else {
-                        str = item.RecordedOn.ToString("HH:mm");
+                        timeText = item.RecordedOn.ToString("HH:mm");
                     }
                     // Punches whose transaction type ID is 1 are shown in square brackets. A
                     // missing TransactionType shows the plain time.
-                    pbtn.CenterText = (item.TransactionType != null && item.TransactionType.TransactionTypeID == 1) ? string.Format("[{0}]", str) : str;
+                    pbtn.CenterText = (item.TransactionType != null && item.TransactionType.TransactionTypeID == 1) ? string.Format("[{0}]", timeText) : timeText;
                 }
 
                 // This runs once per slot, but only the result tied to btnPunch1 matters. The

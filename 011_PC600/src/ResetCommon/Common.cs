@@ -350,10 +350,10 @@ namespace ResetCommon
                     .FirstOrDefault();
                 if (adapter != null)
                 {
-                    var stuff = adapter.PreferredAccessPoints;
+                    var preferredAccessPoints = adapter.PreferredAccessPoints;
                     // Removes each preferred network while iterating the collection read before
                     // the loop.
-                    foreach(AccessPoint pap in stuff)
+                    foreach(AccessPoint pap in preferredAccessPoints)
                     {
                         adapter.RemovePreferredNetwork(pap);
                     }

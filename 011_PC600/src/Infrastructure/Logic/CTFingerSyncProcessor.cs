@@ -32,7 +32,7 @@ namespace PC600.Infrastructure.Logic
         /// </summary>
         public bool ProcessServerFingers(Boolean IncludeAllFingers, out Boolean InsertedFingers)
         {
-            Boolean sendvalue = false;
+            Boolean success = false;
             InsertedFingers = false;
             try
             {
@@ -49,7 +49,7 @@ namespace PC600.Infrastructure.Logic
                     InsertedFingers = true;
                 }
 
-                sendvalue = true;
+                success = true;
             }
             catch (Exception ex)
             {
@@ -58,7 +58,7 @@ namespace PC600.Infrastructure.Logic
                     LogService.Log(LogZone.OutputFramework, "Failed to sync fps from server: " + ex.Message);
                 }
             }
-            return sendvalue;
+            return success;
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace PC600.Infrastructure.Logic
 
         private Boolean UpdatePairFromServer(IFingerprintFMD HostFinger, IFingerprintFMD LocalFinger)
         {
-            Boolean sendvalue = false;
+            Boolean success = false;
             if (HostFinger != null)
             {
                 // StoredOn of DateTime.MaxValue marks a row already deleted, unassigned or
@@ -136,17 +136,17 @@ namespace PC600.Infrastructure.Logic
                             LocalFinger.SentToHost = DateTime.MaxValue;
                         }
 
-                        sendvalue = true;
+                        success = true;
                     }
                 }
                 else
                 {
                     InsertHostFinger(HostFinger);
-                    sendvalue = true;
+                    success = true;
                 }
             }
 
-            return sendvalue;
+            return success;
         }
 
         private void InsertHostFinger(IFingerprintFMD HostFinger)

@@ -542,9 +542,9 @@ namespace PC600.Infrastructure.Services
             nid.subnet = nic.CurrentSubnetMask;
 
             // gateway is not set when DHCP is enabled, we have to convert the nic name to the NIC key for the registry
-            var regKey2 = GetNICRegKeyByAdapter(nic.Name);
+            var regKey = GetNICRegKeyByAdapter(nic.Name);
             // Registry-backed lookup; a missing key or value gives IPAddress.Any rather than null.
-            nid.gateway = Gateway_get(regKey2, nid.bDHCP);
+            nid.gateway = Gateway_get(regKey, nid.bDHCP);
 
             return nid;
         }

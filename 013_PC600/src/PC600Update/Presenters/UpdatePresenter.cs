@@ -98,22 +98,22 @@ namespace PC600Update.Presenters
             CopyProgressInfo cpi = info.Value;
 
             string file = cpi.FileName;
-            int br = info.Value.BytesCopied;
+            int bytesCopied = info.Value.BytesCopied;
 
             string bytesRead;
             // Counts below 1000 are shown raw. Below 1,000,000 the count is divided by 1024, so
             // 500000 shows "488k". Above that decimal millions are used, so 2500000 shows "2.50M".
-            if (br < 1000)
+            if (bytesCopied < 1000)
             {
-                bytesRead = br.ToString();
+                bytesRead = bytesCopied.ToString();
             }
-            else if (br < 1000000)
+            else if (bytesCopied < 1000000)
             {
-                bytesRead = (br / 1024).ToString() + "k";
+                bytesRead = (bytesCopied / 1024).ToString() + "k";
             }
             else
             {
-                bytesRead = ((float)br / 1000000).ToString("0.00M");
+                bytesRead = ((float)bytesCopied / 1000000).ToString("0.00M");
             }
             this.Message = string.Format("Copying File {0}: {1}", file, bytesRead);
         }

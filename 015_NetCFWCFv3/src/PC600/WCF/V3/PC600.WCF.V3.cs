@@ -1887,18 +1887,18 @@ namespace PC600.WCF.V3
                 // The probe runs on a background thread so the caller waits at most
                 // IsAvailableTimeout milliseconds, even if the channel blocks for up to its 5
                 // minute send timeout.
-                var mre = new System.Threading.AutoResetEvent(false);
+                var probeDone = new System.Threading.AutoResetEvent(false);
                 new System.Threading.Thread(() =>
                 {
                     retVal = PerformIsAvailableTest(start);
-                    mre.Set();
+                    probeDone.Set();
                 }) { IsBackground = true }.Start();
 
                 // The return value of WaitOne is not checked. If the probe has not finished within
                 // IsAvailableTimeout, retVal is still false here and the state below becomes None.
                 // A probe that finishes later still writes retVal, but this call has already read
                 // it.
-                mre.WaitOne(IsAvailableTimeout, false);
+                probeDone.WaitOne(IsAvailableTimeout, false);
 
                 // The window is stamped with the time the probe started, not the time it finished.
                 // A 3000 ms wait therefore leaves only about 1000 ms of caching afterwards.
