@@ -28,32 +28,32 @@ namespace PC600.Shell
         /// </summary>
         private void InitializeComponent()
         {
-            this.label2 = new System.Windows.Forms.Label();
-            this.label3 = new System.Windows.Forms.Label();
+            this.lblHeader = new System.Windows.Forms.Label();
+            this.lblEmployeeName = new System.Windows.Forms.Label();
             this.btnOverride = new ImageButton();
             this.SuspendLayout();
             // 
-            // label2
+            // lblHeader
             // 
-            this.label2.BackColor = System.Drawing.Color.Black;
-            this.label2.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold);
-            this.label2.ForeColor = System.Drawing.Color.White;
-            this.label2.Location = new System.Drawing.Point(0, 0);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(240, 20);
-            this.label2.Text = "Lockout Screen For";
-            this.label2.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.lblHeader.BackColor = System.Drawing.Color.Black;
+            this.lblHeader.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold);
+            this.lblHeader.ForeColor = System.Drawing.Color.White;
+            this.lblHeader.Location = new System.Drawing.Point(0, 0);
+            this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Size = new System.Drawing.Size(240, 20);
+            this.lblHeader.Text = "Lockout Screen For";
+            this.lblHeader.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             // 
-            // label3
+            // lblEmployeeName
             // 
-            this.label3.BackColor = System.Drawing.Color.Black;
-            this.label3.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold);
-            this.label3.ForeColor = System.Drawing.Color.White;
-            this.label3.Location = new System.Drawing.Point(0, 20);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(240, 20);
-            this.label3.Text = "Pat Sample";
-            this.label3.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.lblEmployeeName.BackColor = System.Drawing.Color.Black;
+            this.lblEmployeeName.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold);
+            this.lblEmployeeName.ForeColor = System.Drawing.Color.White;
+            this.lblEmployeeName.Location = new System.Drawing.Point(0, 20);
+            this.lblEmployeeName.Name = "lblEmployeeName";
+            this.lblEmployeeName.Size = new System.Drawing.Size(240, 20);
+            this.lblEmployeeName.Text = "Pat Sample";
+            this.lblEmployeeName.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             // 
             // btnOverride
             // 
@@ -67,8 +67,8 @@ namespace PC600.Shell
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.Controls.Add(this.btnOverride);
-            this.Controls.Add(this.label3);
-            this.Controls.Add(this.label2);
+            this.Controls.Add(this.lblEmployeeName);
+            this.Controls.Add(this.lblHeader);
             this.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.Name = "EmployeeLockoutView";
             this.Size = new System.Drawing.Size(240, 262);
@@ -78,8 +78,8 @@ namespace PC600.Shell
 
         #endregion
 
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label lblHeader;
+        private System.Windows.Forms.Label lblEmployeeName;
         private ImageButton btnOverride;
     }
 }

@@ -34,7 +34,7 @@ namespace PC600.Shell
             btnOverride.Click += btnOverride_Click;
 
             //labels
-            label2.Text = StringService.GetString("LockoutScreenFor");
+            lblHeader.Text = StringService.GetString("LockoutScreenFor");
         }
         private IActiveEmployeePresenter Presenter { get; set; }
 

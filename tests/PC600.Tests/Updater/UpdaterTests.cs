@@ -192,7 +192,7 @@ namespace PC600.Tests.Updater
             Assert.False(Directory.Exists("/FlashDisk/Backups/PC600bak"));
         }
 
-        // taps the updater's one button (its views' button1, at 223,297 203x49 on the borderless form at 0,0) until the
+        // taps the updater's one button (the views' btnRestart or btnRollback, at 223,297 203x49 on the borderless form at 0,0) until the
         // updater ends, at most 30 s
         static bool TapUntilExit(Process updater)
         {

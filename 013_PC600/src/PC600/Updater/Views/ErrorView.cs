@@ -19,7 +19,7 @@ namespace PC600.Updater.Views
 
         private textElement[] txtElements;
         private IContainer components;
-        private MetroButton button1;
+        private MetroButton btnRollback;
         private PictureBox image;
 
         [InjectionConstructor]
@@ -33,33 +33,33 @@ namespace PC600.Updater.Views
 
             image.Image = PC600.Updater.Properties.Resources.alert_red;
 
-            button1.Text = "Rollback";
-            button1.Visible = true;
+            btnRollback.Text = "Rollback";
+            btnRollback.Visible = true;
 
             Coloring = ViewColoring.Red;
             UpdateColors();
 
             var imageCenter = (image.Top + image.Bottom)/2 - 25;
             txtElements = new textElement[2];
-            txtElements[0].location = new Point(button1.Left, imageCenter - 65);
+            txtElements[0].location = new Point(btnRollback.Left, imageCenter - 65);
             txtElements[0].font = GraphicsService.Fonts.Bold36pt;
             txtElements[0].text = "Error";
-            txtElements[1].location = new Point(button1.Left, imageCenter - 10);
+            txtElements[1].location = new Point(btnRollback.Left, imageCenter - 10);
             txtElements[1].font = GraphicsService.Fonts.Normal28pt;
             txtElements[1].text = "";
 
 
-            button1.Click += new System.EventHandler(rollback_Click);
+            btnRollback.Click += new System.EventHandler(rollback_Click);
         }
 
         protected override void UpdateColors()
         {
             base.UpdateColors();
 
-            button1.Font = GraphicsService.Fonts.Alerts.ButtonText;
-            button1.BackColor = BandColor;
-            button1.ForeColor = GraphicsService.Colors.TextColor;
-            button1.ActiveColor = SelectionColor;
+            btnRollback.Font = GraphicsService.Fonts.Alerts.ButtonText;
+            btnRollback.BackColor = BandColor;
+            btnRollback.ForeColor = GraphicsService.Colors.TextColor;
+            btnRollback.ActiveColor = SelectionColor;
         }
 
         private void rollback_Click(object sender, System.EventArgs e)
@@ -108,16 +108,16 @@ namespace PC600.Updater.Views
         #region Designer Generated Code
         private void InitializeComponent()
         {
-            this.button1 = new CT7x.Shell.Controls.MetroButton();
+            this.btnRollback = new CT7x.Shell.Controls.MetroButton();
             this.image = new System.Windows.Forms.PictureBox();
             this.SuspendLayout();
             // 
-            // button1
+            // btnRollback
             // 
-            this.button1.Location = new System.Drawing.Point(223, 297);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(203, 49);
-            this.button1.TabIndex = 1;
+            this.btnRollback.Location = new System.Drawing.Point(223, 297);
+            this.btnRollback.Name = "btnRollback";
+            this.btnRollback.Size = new System.Drawing.Size(203, 49);
+            this.btnRollback.TabIndex = 1;
             // 
             // image
             // 
@@ -130,7 +130,7 @@ namespace PC600.Updater.Views
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.Controls.Add(this.image);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btnRollback);
             this.Name = "ErrorView";
             this.Size = new System.Drawing.Size(800, 480);
             this.ResumeLayout(false);

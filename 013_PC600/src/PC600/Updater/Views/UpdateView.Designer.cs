@@ -15,17 +15,17 @@ namespace PC600.Updater.Views
 
         private void InitializeComponent()
         {
-            this.button1 = new CT7x.Shell.Controls.MetroButton();
+            this.btnRestart = new CT7x.Shell.Controls.MetroButton();
             this.image = new System.Windows.Forms.PictureBox();
             this.SuspendLayout();
             // 
-            // button1
+            // btnRestart
             // 
-            this.button1.Location = new System.Drawing.Point(223, 297);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(203, 49);
-            this.button1.TabIndex = 1;
-            this.button1.Visible = false;
+            this.btnRestart.Location = new System.Drawing.Point(223, 297);
+            this.btnRestart.Name = "btnRestart";
+            this.btnRestart.Size = new System.Drawing.Size(203, 49);
+            this.btnRestart.TabIndex = 1;
+            this.btnRestart.Visible = false;
             // 
             // image
             // 
@@ -38,13 +38,13 @@ namespace PC600.Updater.Views
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.Controls.Add(this.image);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btnRestart);
             this.Name = "UpdateView";
             this.Size = new System.Drawing.Size(800, 480);
             this.ResumeLayout(false);
         }
 
-        private CT7x.Shell.Controls.MetroButton button1;
+        private CT7x.Shell.Controls.MetroButton btnRestart;
         private System.Windows.Forms.PictureBox image;
     }
 }

@@ -27,7 +27,7 @@ namespace PC600.Updater.Views
             InitializeComponent();
             // Run the handler once with the service's current state before subscribing, so
             // txtElements is set before the first paint and the screen shows the real stage even
-            // if no change event arrives. It needs button1 and image, so it must come after
+            // if no change event arrives. It needs btnRestart and image, so it must come after
             // InitializeComponent.
             presenter_InstallStateChanged(this, new GenericEventArgs<InstallState>(svc.CurrentState));
             presenter.InstallStateChanged += presenter_InstallStateChanged;
@@ -36,19 +36,19 @@ namespace PC600.Updater.Views
 
             Coloring = ViewColoring.Red;
             UpdateColors();
-            button1.Text = "restart now";
+            btnRestart.Text = "restart now";
             // The designer hides this button; only the failure, complete and up-to-date states
             // make it visible.
-            button1.Click += (e, g) => Presenter.RequestRestart();
+            btnRestart.Click += (e, g) => Presenter.RequestRestart();
         }
 
         protected override void UpdateColors()
         {
             base.UpdateColors();
-            button1.Font = GraphicsService.Fonts.Alerts.ButtonText;
-            button1.BackColor = BandColor;
-            button1.ForeColor = GraphicsService.Colors.TextColor;
-            button1.ActiveColor = SelectionColor;
+            btnRestart.Font = GraphicsService.Fonts.Alerts.ButtonText;
+            btnRestart.BackColor = BandColor;
+            btnRestart.ForeColor = GraphicsService.Colors.TextColor;
+            btnRestart.ActiveColor = SelectionColor;
         }
 
         void presenter_InstallStateChanged(object sender, GenericEventArgs<InstallState> e)
@@ -69,7 +69,7 @@ namespace PC600.Updater.Views
             // The layout is rebuilt on every call. Stages without a case below keep this single
             // element, with no text assigned.
             txtElements = new textElement[1];
-            txtElements[0].location = new Point(button1.Left, txtY);
+            txtElements[0].location = new Point(btnRestart.Left, txtY);
             txtElements[0].font = GraphicsService.Fonts.Normal35pt;
 
             switch (e.Value)
@@ -96,13 +96,13 @@ namespace PC600.Updater.Views
                     break;
                 case InstallState.RecoveryFailed:
                     txtElements = new textElement[2];
-                    txtElements[0].location = new Point(button1.Left, txtY-35);
+                    txtElements[0].location = new Point(btnRestart.Left, txtY-35);
                     txtElements[0].font = GraphicsService.Fonts.Normal20pt;
                     txtElements[0].text = "The update has failed and your clock can't";
-                    txtElements[1].location = new Point(button1.Left, txtY);
+                    txtElements[1].location = new Point(btnRestart.Left, txtY);
                     txtElements[1].font = GraphicsService.Fonts.Normal20pt;
                     txtElements[1].text = "recover. Please contact technical support.";
-                    button1.Visible = true;
+                    btnRestart.Visible = true;
                     break;
                 case InstallState.InstallComplete:
                     // Coloring changes here take effect through the UpdateColors call after the
@@ -110,25 +110,25 @@ namespace PC600.Updater.Views
                     Coloring = ViewColoring.Green;
                     image.Image = Properties.Resources.check_green;            
                     txtElements = new textElement[2];
-                    txtElements[0].location = new Point(button1.Left, txtY - 55);
+                    txtElements[0].location = new Point(btnRestart.Left, txtY - 55);
                     txtElements[0].font = GraphicsService.Fonts.Bold36pt;
                     txtElements[0].text = "Update complete.";
-                    txtElements[1].location = new Point(button1.Left, txtY);
+                    txtElements[1].location = new Point(btnRestart.Left, txtY);
                     txtElements[1].font = GraphicsService.Fonts.Normal28pt;
                     txtElements[1].text = "A restart is required.";
-                    button1.Visible = true;
+                    btnRestart.Visible = true;
                     break;
                 case InstallState.UpToDate:
                     Coloring = ViewColoring.Green;
                     image.Image = Properties.Resources.check_green;             
                     txtElements = new textElement[2];
-                    txtElements[0].location = new Point(button1.Left, txtY-30);
+                    txtElements[0].location = new Point(btnRestart.Left, txtY-30);
                     txtElements[0].font = GraphicsService.Fonts.Bold28pt;
                     txtElements[0].text = "Your software is up to date";
-                    txtElements[1].location = new Point(button1.Left, txtY);
+                    txtElements[1].location = new Point(btnRestart.Left, txtY);
                     txtElements[1].font = GraphicsService.Fonts.Normal28pt;
                     txtElements[1].text = "";
-                    button1.Visible = true;
+                    btnRestart.Visible = true;
                     break;
             }
 
