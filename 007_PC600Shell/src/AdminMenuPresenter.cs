@@ -1390,8 +1390,7 @@ namespace PC600.Shell
 
         public int GetRelayEventCount()
         {
-            int iCount = ScheduleService.GetAllEvents<RecurringEvent>().Count();
-            return iCount;
+            return ScheduleService.GetAllEvents<RecurringEvent>().Count();
         }
 
         public bool SchedulerEnabled

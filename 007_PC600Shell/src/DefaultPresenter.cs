@@ -240,7 +240,7 @@ namespace PC600.Shell
                 // must be attached.
                 MessageView messageView = RaiseRequestNewView(typeof(MessageView)) as MessageView;
                 messageView.Presenter.MessageOptions = new MessageFormParameters(StringService.GetString("EmptyDatabase"), MessageFormTypes.Error, MessageFormButtons.Ignore, typeof(DefaultView));
-                messageView = RaiseRequestNewView(typeof(MessageView)) as MessageView;
+                RaiseRequestNewView(typeof(MessageView));
             }
             return isValid;
         }

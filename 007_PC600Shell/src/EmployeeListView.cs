@@ -56,7 +56,7 @@ namespace PC600.Shell
 
             // The row height is the list button image height plus 2 pixels. It is read before
             // InitializeComponent.
-            rowHeightRegular = ((Image)Properties.Resources.empl_up).Height + 2;
+            rowHeightRegular = Properties.Resources.empl_up.Height + 2;
             InitializeComponent();
 
             // This runs after InitializeComponent because the title bar is drawn into

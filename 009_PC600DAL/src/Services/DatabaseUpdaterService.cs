@@ -98,7 +98,7 @@ namespace PC600.DAL.Services
 			// catches it.
 			string resourceFileName = asm.GetManifestResourceNames().First(x => x == "PC600.DAL.Services.UpdaterResource.resources");
 
-			Stream resourceStrm = (Stream)asm.GetManifestResourceStream(resourceFileName);
+			Stream resourceStrm = asm.GetManifestResourceStream(resourceFileName);
 
 			ResourceReader reader = new ResourceReader(resourceStrm);
 
@@ -119,7 +119,7 @@ namespace PC600.DAL.Services
 					{
 						sqlScript = (string)dr.Value;                        
 
-						ScriptItem item = new ScriptItem((string)key, (string)sqlScript);
+						ScriptItem item = new ScriptItem((string)key, sqlScript);
 
 						// Scripts at or below the stored version were already applied and are
 						// skipped.

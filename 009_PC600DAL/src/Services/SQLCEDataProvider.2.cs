@@ -75,16 +75,14 @@ namespace PC600.DAL.Services
                 ScheduleInsertCommand = ScheduleTable.GetInsertCommand() as SqlCeCommand;
             }
 
-            ((SqlCeCommand)ScheduleInsertCommand).Connection = connection as SqlCeConnection;
+            ScheduleInsertCommand.Connection = connection as SqlCeConnection;
 
-            ((SqlCeCommand)ScheduleInsertCommand).Parameters["@ScheduleID"].Value = schedule.Identifier;
-            ((SqlCeCommand)ScheduleInsertCommand).Parameters["@Start"].Value = schedule.Start;
-            ((SqlCeCommand)ScheduleInsertCommand).Parameters["@Duration"].Value = schedule.Duration;
-            ((SqlCeCommand)ScheduleInsertCommand).Parameters["@Days"].Value = (int)schedule.Days;
+            ScheduleInsertCommand.Parameters["@ScheduleID"].Value = schedule.Identifier;
+            ScheduleInsertCommand.Parameters["@Start"].Value = schedule.Start;
+            ScheduleInsertCommand.Parameters["@Duration"].Value = schedule.Duration;
+            ScheduleInsertCommand.Parameters["@Days"].Value = (int)schedule.Days;
 
-            int result = ((SqlCeCommand)ScheduleInsertCommand).ExecuteNonQuery();
-            bool rowsWereAffected = result > 0;
-            return rowsWereAffected;
+            return ScheduleInsertCommand.ExecuteNonQuery() > 0;
         }
         public RecurringEvent[] GetAllSchedules(IDbConnection connection)
         {

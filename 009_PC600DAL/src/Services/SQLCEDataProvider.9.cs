@@ -208,8 +208,7 @@ namespace PC600.DAL.Services
             SqlCeConnection CEConnection = GetDatabaseConnection() as SqlCeConnection;
             using (SqlCeCommand dbCommand = new SqlCeCommand(queryText, CEConnection))
             {
-                int nResult = (int)dbCommand.ExecuteScalar();
-                return nResult;
+                return (int)dbCommand.ExecuteScalar();
             }
         }
 
@@ -224,8 +223,7 @@ namespace PC600.DAL.Services
             SqlCeConnection CEConnection = GetDatabaseConnection() as SqlCeConnection;
             using (SqlCeCommand dbCommand = new SqlCeCommand(queryText, CEConnection))
             {
-                int nResult = (int)dbCommand.ExecuteScalar();
-                return nResult;
+                return (int)dbCommand.ExecuteScalar();
             }
         }
 
