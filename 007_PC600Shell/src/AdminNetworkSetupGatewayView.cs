@@ -14,7 +14,7 @@ namespace PC600.Shell
 {
     public partial class AdminNetworkSetupGatewayView : ViewBaseAdmin
     {
-        private string[] GatewayPortions = new string[4];
+        private string[] GatewayPortions = new string[MAX_OCTETS];
         private const int MAX_OCTET_LENGTH = 3;
         private const int MAX_OCTETS = 4;
         private const int ENTRY_MARGIN = 24;
@@ -223,7 +223,7 @@ namespace PC600.Shell
 
             // pos never leaves 0..3 here, so this guard always passes and currentOctet is never
             // null after it.
-            if (pos < 4)
+            if (pos < MAX_OCTETS)
             {
                 currentOctet = GatewayPortions[pos].Trim();
 

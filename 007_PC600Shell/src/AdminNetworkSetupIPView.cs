@@ -229,7 +229,7 @@ namespace PC600.Shell
         /// </summary>
         private void digitPeriod_Click(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            if (pos + 1 < 4)
+            if (pos + 1 < MAX_OCTETS)
             {
                 pos++;
                 DrawNetworkDisplay();
@@ -293,7 +293,7 @@ namespace PC600.Shell
             }
             if (part != null)
             {
-                if ((part.Length < 3))
+                if ((part.Length < MAX_OCTET_LENGTH))
                 {
                     // The digit comes from the button's Tag, which the constructor sets to the
                     // same text as its label.

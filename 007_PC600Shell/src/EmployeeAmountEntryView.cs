@@ -253,15 +253,15 @@ namespace PC600.Shell
         {
           string tipStr = string.Format(AmountFormat, Amount);
           var size = g.MeasureString(tipStr, AmountFont);
-          int xPos = (int)(amountDisplay.Width - size.Width - 14);
-          int yPos = 1 + (int)(amountDisplay.Height - size.Height) / 2;
+          int xPos = (int)(amountDisplay.Width - size.Width - amount_ENTRY_MARGIN);
+          int yPos = amount_ENTRY_Y_OFFSET + (int)(amountDisplay.Height - size.Height) / 2;
           g.DrawString(tipStr, AmountFont, TipDisplayBrush, xPos, yPos);
         }
         else
         {
           SizeF size = g.MeasureString("0", AmountFont);
-          int xPos = (int)(amountDisplay.Width - size.Width - 14);
-          int yPos = 1 + (int)(amountDisplay.Height - size.Height) / 2;
+          int xPos = (int)(amountDisplay.Width - size.Width - amount_ENTRY_MARGIN);
+          int yPos = amount_ENTRY_Y_OFFSET + (int)(amountDisplay.Height - size.Height) / 2;
           g.DrawString("0", AmountFont, TipDisplayBrush, xPos, yPos);
         }
         // Draw static header text

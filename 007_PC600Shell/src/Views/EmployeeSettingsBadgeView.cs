@@ -43,7 +43,7 @@ namespace PC600.Shell.Views
             lblCurrentBadgeActual.UpImage = Resources.S_BadgeSett_Cell;
 
             // set up the margins and fonts
-            btnChangeBadge.LeftMargin = btnDeleteBadge.LeftMargin = 10;
+            btnChangeBadge.LeftMargin = btnDeleteBadge.LeftMargin = BUTTON_MARGIN;
             btnChangeBadge.Font = btnDeleteBadge.Font = lblDisableBadgeText.Font = lblCurrentText.Font = GraphicsConfiguration.ButtonTextFont;
             // This overrides the ButtonTextFont set on these two labels in the line above.
             lblCurrentText.Font = lblDisableBadgeText.Font = GraphicsConfiguration.StandardTextFont;

@@ -40,7 +40,7 @@ namespace PC600.DAL.Services
         /// <summary>
         /// The time in ms to wait for the DataService to respond before timing out
         /// </summary>
-        private int m_wcfTimeout = 5000;
+        private int m_wcfTimeout = REMOTE_TIMEOUT_MS;
         private const int REMOTE_TIMEOUT_MS = 5000;
         private const int REMOTE_EMPLOYEELIST_TIMEOUT_MS = 30000;
         private const int UPDATE_TIMEOUT_MS = 30000;
