@@ -1765,7 +1765,7 @@ namespace PC600.DAL.Services
                 mySystemInfo.CommunicationMode = 0;
                 mySystemInfo.DatabaseVersion = "2.1.0";
                 mySystemInfo.DefaultHomeScreen = 0;
-                ((IEntity)mySystemInfo).GUID = Guid.NewGuid();
+                mySystemInfo.GUID = Guid.NewGuid();
 
                 // This default is kept if the device service is missing or its MACAddress getter
                 // throws. The swallowed exception keeps the sample data loading on hosts that have

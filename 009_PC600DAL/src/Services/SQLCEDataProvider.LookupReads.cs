@@ -341,7 +341,7 @@ namespace PC600.DAL.Services
                             var supervisorOverride = EntityService.CreateSupervisorOverride();
 
                             supervisorOverride.SupervisorID = reader.GetInt32(m_supervisorOverridesFieldOrdinals["SupervisorID"]);
-                            ((IEntity)supervisorOverride).GUID = reader.IsDBNull(m_supervisorOverridesFieldOrdinals["GUID"])
+                            supervisorOverride.GUID = reader.IsDBNull(m_supervisorOverridesFieldOrdinals["GUID"])
                                                           ? Guid.Empty
                                                           : new Guid(reader.GetString(m_supervisorOverridesFieldOrdinals["GUID"]));
                             // A null GUID column maps to Guid.Empty. A null UploadDate maps to
@@ -495,7 +495,7 @@ namespace PC600.DAL.Services
                         // TemplateID, EmployeeID and the finger IDs are read with no null check,
                         // so a null in any of them throws and the whole load fails.
                         fingerprintTemplate.TemplateID = reader.GetInt32(m_fingerprintTemplatesFieldOrdinals["TemplateID"]);
-                        ((IEntity)fingerprintTemplate).GUID = reader.IsDBNull(m_fingerprintTemplatesFieldOrdinals["GUID"])
+                        fingerprintTemplate.GUID = reader.IsDBNull(m_fingerprintTemplatesFieldOrdinals["GUID"])
                                                    ? Guid.Empty
                                                    : new Guid(reader.GetString(m_fingerprintTemplatesFieldOrdinals["GUID"]));
                         fingerprintTemplate.EmployeeID = reader.GetInt32(m_fingerprintTemplatesFieldOrdinals["EmployeeID"]);

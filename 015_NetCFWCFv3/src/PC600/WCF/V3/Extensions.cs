@@ -108,8 +108,7 @@ namespace PC600.WCF.V3
             var service = RootWorkItem.Services.Get<ITimeService>();
 
             // Requires pInternal.EmployeeID to be non-null, because both ID and GUID are read from
-            // it. pInternal must also implement IEntity, or the cast throws InvalidCastException.
-            // Both GUIDs are sent as strings.
+            // it. Both GUIDs are sent as strings.
             var p = new Punch()
             {
                 Department = Department,
@@ -118,7 +117,7 @@ namespace PC600.WCF.V3
                 EmployeeID = pInternal.EmployeeID.ID,
                 EmployeeIDSpecified = true,
                 EmployeeGuid = pInternal.EmployeeID.GUID.ToString(),
-                PunchGuid = ((IEntity)pInternal).GUID.ToString(),
+                PunchGuid = pInternal.GUID.ToString(),
                 RecordedOn = pInternal.RecordedOn,
                 RecordedOnSpecified = true,
                 SupervisorOverrideID = pInternal.SupervisorOverrideID,
@@ -260,7 +259,7 @@ namespace PC600.WCF.V3
             // The DepartmentID, EmployeeClassID, EmployeeTypeID and EnvironmentID fields are
             // flagged as specified even when they are 0. A missing department is therefore sent as
             // ID 0, not omitted. PayClassID falls back to 0 as well but has no Specified flag
-            // here. eInternal must implement IEntity for the GUID cast.
+            // here.
             var ret = new Employee()
             {
                 AllowAccess = eInternal.AllowAccess,
@@ -274,7 +273,7 @@ namespace PC600.WCF.V3
                 DepartmentIDSpecified = true,
                 EmployeeClassID = employeeClass == null ? 0 : employeeClass.EmployeeClassID,
                 EmployeeClassIDSpecified = true,
-                EmployeeGuid = ((IEntity)eInternal).GUID.ToString(),
+                EmployeeGuid = eInternal.GUID.ToString(),
                 EmployeeID = eInternal.EmployeeID,
                 EmployeeIDSpecified = true,
                 EmployeeNumber = eInternal.EmployeeNumber,
@@ -307,7 +306,7 @@ namespace PC600.WCF.V3
 
         /// <summary>
         /// Unlike punches, UploadedOn is copied from the tip instead of being stamped at
-        /// conversion. Requires a non-null EmployeeID, and iTip must implement IEntity.
+        /// conversion. Requires a non-null EmployeeID.
         /// </summary>
         public static Tip AsWCFTip( this ITip iTip )
         {
@@ -322,7 +321,7 @@ namespace PC600.WCF.V3
                   RecordedOnSpecified = true,
                   TipCode = iTip.TipCode,
                   TipCodeSpecified = true,
-                  TipGuid = ((IEntity)iTip).GUID.ToString(),
+                  TipGuid = iTip.GUID.ToString(),
                   TransactionID = iTip.TransactionID,
                   TransactionIDSpecified = true,
                   UploadedOn = iTip.UploadedOn,
