@@ -43,6 +43,17 @@ namespace PC600.Shell
         [ServiceDependency]
         public IConfigurationService ConfigurationService { get; set; }
 
+        // A configured timeout of zero falls back to 30000 ms, because a zero interval is not
+        // usable.
+        private int DefaultIdleTimeout
+        {
+            get
+            {
+                int timeout = ConfigurationService.GetCurrentConfiguration().DefaultScreenTimeout;
+                return timeout == 0 ? DefaultScreenTimeoutInterval : timeout;
+            }
+        }
+
         [InjectionConstructor]
         public SystemIdleFilter([ServiceDependency]IConfigurationService configService)
         {
@@ -52,12 +63,7 @@ namespace PC600.Shell
             this.ConfigurationService = configService;
             NetLogger.Instance.WriteLine("SystemIdleFilter Constructor");
             m_idleTimer = new Timer(); // default 30s
-            // A configured timeout of zero falls back to 30000 ms, because a zero interval is not
-            // usable.
-            int idleTimeout = configService.GetCurrentConfiguration().DefaultScreenTimeout == 0
-                                  ? DefaultScreenTimeoutInterval
-                                  : configService.GetCurrentConfiguration().DefaultScreenTimeout;
-            m_idleTimer.Interval = idleTimeout;
+            m_idleTimer.Interval = DefaultIdleTimeout;
             m_idleTimer.Tick += m_idleTimer_Tick;
             m_idleTimer.Start();
 
@@ -171,13 +177,7 @@ namespace PC600.Shell
         {
             if (sysInfo.Value != null)
             {
-                // A configured value of zero falls back to 30000 ms here as well, because a zero
-                // interval is not usable.
-                int sysTimeout = ConfigurationService.GetCurrentConfiguration().DefaultScreenTimeout;
-                if (sysTimeout == 0)
-                {
-                    sysTimeout = DefaultScreenTimeoutInterval;
-                }
+                int sysTimeout = DefaultIdleTimeout;
                 // check idle timeout changes
                 if (m_idleTimer.Interval != sysTimeout)
                 {
@@ -241,8 +241,7 @@ namespace PC600.Shell
                 {
                     m_supervisorMode = false;
 
-                    int defaultTimeout = ConfigurationService.GetCurrentConfiguration().DefaultScreenTimeout;
-                    m_idleTimer.Interval = defaultTimeout == 0 ? DefaultScreenTimeoutInterval : defaultTimeout;
+                    m_idleTimer.Interval = DefaultIdleTimeout;
                     m_idleTimer.Reset();
                 }
             }
