@@ -110,9 +110,8 @@ namespace PC600.DAL.UnitOfWork
                         }
                     }
 
-                    m_inserts.Clear();
-                    m_updates.Clear();
-                    m_deletes.Clear();
+                    // the written items leave the queues (Rollback only empties them)
+                    Rollback();
 
                     // Only the last item's row count decides the result; with nothing queued, it
                     // returns false.

@@ -216,10 +216,9 @@ namespace PC600.DAL.UnitOfWork
                 }
 
                 // With all three queues empty this returns false. The queues are cleared after a
-                // successful pass, so committing again does not replay the same items.
-                m_inserts.Clear();
-                m_updates.Clear();
-                m_deletes.Clear();
+                // successful pass (Rollback only empties them), so committing again does not replay
+                // the same items.
+                Rollback();
                 return (results > 0);
             }
 
