@@ -60,13 +60,6 @@ namespace PC600.Shell
 
             btnBack.UpImage = Properties.Resources.BackButtonUP;
             btnBack.DownImage = Properties.Resources.BackButtonDWN;
-            // This handler runs alongside the designer-wired btnBack_Click, so both the admin-home
-            // request and the success-dependent navigation fire on one press.
-            btnBack.Click += (a, d) =>
-            {
-                Presenter.RequestAdminHome();
-            };
-
             this.lblHeader.Font = this.GraphicsConfiguration.ButtonTextFont;
             this.lblInformation.UpTextColor = this.lblHeader.UpTextColor = GraphicsConfiguration.SystemTextColorLight;
 

@@ -246,6 +246,13 @@ namespace PC600.Tests.Admin
                 Assert.Equal("GoogleDns: OK\r\nGooglePing: OK\r\nPCODns: OK\r\nPCOPortPing: OK\r\nPCOIsAvailable: OK\r\nTerminalExists: OK\r\nOK", TestConnection());
                 host.Dispose();
                 Assert.EndsWith("PCODns: OK\r\nPCOPortPing: FAILED\r\nPort 443 not available", TestConnection());
+
+                // the hosted source's test, failed: the result's Back goes back to try again
+                Admin.RequestNetworkDefineHostedView();
+                Touch.Click(((Control)RootWorkItem.Services.Get<IStateService>().CurrentView).Controls["TestConnectionButton"]);
+                var result = Assert.IsType<AdminNetworkDefineHostedResultView>(RootWorkItem.Services.Get<IStateService>().CurrentView);
+                Touch.Click(result.Controls["btnBack"]);
+                Assert.IsType<AdminNetworkDefineHostedSourceView>(RootWorkItem.Services.Get<IStateService>().CurrentView);
             }
             finally
             {
