@@ -207,8 +207,8 @@ namespace PC600.Shell {
             //if punch was added, the date is retained
             //otherwise, even if we've been here before, the date (currentSelectedDate) is reset to today
             if ((m_punchAdded == false) || (currentSelectedDate == DateTime.MinValue)) {
-                // OnActivated can run more than once after one add. Clearing the flag makes only
-                // the first activation keep the date.
+                // OnActivated can run more than once after one add, so a set flag is left set
+                // and each of them keeps the date; Back and the screen timeout clear it.
                 m_punchAdded = false; //multiple calls to OnActivated possible
                 currentSelectedDate = TimeService.CurrentTime;
             }
@@ -230,6 +230,8 @@ namespace PC600.Shell {
             if (!this.Visible) {
                 return;
             }
+            // Leaving by the timeout, as by Back, means a later return starts on today's date.
+            this.m_punchAdded = false;
             this.Presenter.ScreenTimeout();
         }
 

@@ -12,6 +12,12 @@ namespace PC600.Tests.Shell
             Raise(control, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
         }
 
+        // the finger lifted: a held list button (ListScroller) stops repeating
+        public static void Up(Control control)
+        {
+            Raise(control, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+        }
+
         public static void Click(Control control)
         {
             Raise(control, "OnClick", EventArgs.Empty);

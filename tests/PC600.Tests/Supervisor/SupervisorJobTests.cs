@@ -174,9 +174,15 @@ namespace PC600.Tests.Supervisor
         {
             Run(() =>
             {
-                DateTime time = Get<ITimeService>().CurrentTime.Date.AddHours(9).AddMinutes(7);
+                DateTime today = Get<ITimeService>().CurrentTime.Date, time = today.AddDays(-1).AddHours(9).AddMinutes(7);
                 Pick(101);
-                Admin.PunchListAddRequested();
+                // the punch list's day back, then its Add punch
+                Admin.PunchListRequested();
+                Pump();
+                var list = Assert.IsType<PunchListView>(CurrentView);
+                PC600.Tests.Shell.Touch.Down(list.Controls["btnDayDown"]);
+                PC600.Tests.Shell.Touch.Up(list.Controls["btnDayDown"]);
+                PC600.Tests.Shell.Touch.Click(list.Controls["btnAddPunch"]);
                 Pump();
                 Admin.PromptAddPunch(time);
                 Pump();
@@ -186,6 +192,21 @@ namespace PC600.Tests.Supervisor
                 var punch = Data.GetPunchesByID(101).Single();
                 Assert.Equal(time, punch.RecordedOn);
                 Assert.Equal((int)TransactionTypes.Missed, punch.TransactionType.TransactionTypeID);
+
+                // back on the list the added punch's day is kept; after a screen timeout the next visit starts on today
+                Func<string> shown = () => ((ImageButton)list.Controls["lblDate"]).CenterText;
+                Assert.Same(list, CurrentView);
+                Assert.Equal(time.ToString("ddd %M/%d/yy"), shown());
+                list.OnScreenTimeout();
+                Pump();
+                Get<IDefaultPresenter>().RequestDeviceSupervisor();
+                Pump();
+                Get<IPINPresenter>().PINEntered("9999", UserValidationTypes.PIN);
+                Pump();
+                Pick(101);
+                Admin.PunchListRequested();
+                Pump();
+                Assert.Equal(today.ToString("ddd %M/%d/yy"), shown());
             });
         }
 
