@@ -82,10 +82,9 @@ namespace PC600.DAL.BusinessEntities
 
         public EntityIdentifier GetID()
         {
-            // Unlike the other entities, the identifier uses a fresh random GUID and ID 0, not the
-            // record's own GUID, so it differs between instances of the same print.
+            // The identifier is built once, on first request, with ID 0 and the record's GUID.
             if (string.IsNullOrEmpty(this._recordID.GUID))
-                this._recordID = new EntityIdentifier(0, Guid.NewGuid());
+                this._recordID = new EntityIdentifier(0, this.GUID);
 
             return this._recordID;
         }
