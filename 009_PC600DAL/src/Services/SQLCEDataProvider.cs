@@ -394,10 +394,9 @@ namespace PC600.DAL.Services
                         using (SqlCeCommand employeeIdCmd = new SqlCeCommand(@"SELECT EmployeeID FROM Employees WHERE GUID = @GUID", connection as SqlCeConnection, transaction as SqlCeTransaction))
                         {
                             employeeIdCmd.Parameters.AddWithValue("@GUID", guid);
-                            // Convert.ToInt32 turns a DBNull result into 0, so when no employee
-                            // now carries this GUID, newId is 0 and the punches for oldId are
-                            // moved to EmployeeID 0 unless oldId was itself 0.
-                            newId = Convert.ToInt32(employeeIdCmd.ExecuteScalar());
+                            // When no employee now carries this GUID, the punches keep oldId.
+                            object found = employeeIdCmd.ExecuteScalar();
+                            newId = found == null || found == DBNull.Value ? oldId : Convert.ToInt32(found);
                         }
 
                         // if it has changed, note it for the update of all Punches

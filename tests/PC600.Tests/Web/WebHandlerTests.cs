@@ -176,14 +176,16 @@ namespace PC600.Tests.Web
             Assert.DoesNotContain(punch.GUID.ToString(), Get("/Punches/NewOnly"), StringComparison.OrdinalIgnoreCase);
         }
 
-        // the host renumbers Ann 61 -> 62 and Bob 62 -> 63: each punch follows its employee's GUID
+        // the host renumbers Ann 61 -> 62 and Bob 62 -> 63, and leaves Cy (65) out once: each punch follows its
+        // employee's GUID, and Cy's keeps his number for when he is sent again
         [Fact]
         public void RenumberedEmployeesKeepTheirOwnPunches()
         {
-            Guid ann = Guid.NewGuid(), bob = Guid.NewGuid();
-            PostEmployees(Employee(61, ann), Employee(62, bob));
+            Guid ann = Guid.NewGuid(), bob = Guid.NewGuid(), cy = Guid.NewGuid();
+            PostEmployees(Employee(61, ann), Employee(62, bob), Employee(65, cy));
             var annPunch = Punch(61, DateTime.Today.AddHours(6));
             var bobPunch = Punch(62, DateTime.Today.AddHours(7));
+            var cyPunch = Punch(65, DateTime.Today.AddHours(8));
 
             PostEmployees(Employee(62, ann), Employee(63, bob));
 
@@ -191,6 +193,9 @@ namespace PC600.Tests.Web
             string punches = Get("/Punches");
             Assert.Contains("<EmployeeID>62</EmployeeID><GUID>" + annPunch.GUID + "</GUID>", punches);
             Assert.Contains("<EmployeeID>63</EmployeeID><GUID>" + bobPunch.GUID + "</GUID>", punches);
+
+            PostEmployees(Employee(62, ann), Employee(63, bob), Employee(65, cy));
+            Assert.Contains("<EmployeeID>65</EmployeeID><GUID>" + cyPunch.GUID + "</GUID>", Get("/Punches"));
         }
 
         [Fact]
