@@ -166,16 +166,19 @@ namespace PC600.Infrastructure.Services
 	        {
 		        // The timer is stopped while a sync runs and re-armed below with the short, retry
 		        // or long interval depending on the outcome. If Shutdown has already cleared the
-		        // timer, the call fails and the sync is abandoned.
+		        // timer, or the constructor has not yet set it, the call fails and the sync is
+		        // abandoned.
 		        m_timeSyncTimer.Change( -1, -1 ); // -1 disables the timeout feature so the time synch won't run again.
 	        }
 	        catch ( NullReferenceException )
 	        {
+		        Monitor.Exit( m_syncRoot );
 		        return;
 	        }
 
 			try
 			{
+				CheckDataService();
 
             	try
             	{
