@@ -63,6 +63,10 @@ namespace PC600.Tests.Infrastructure
                 Assert.Equal("9:30 AM", time.GetCurrentTime(ClockType.Standard));
                 Assert.Equal("9:30", time.GetCurrentTime(ClockType.Military));
                 Assert.Equal(new DateTime(2024, 1, 15, 9, 30, 0), time.GetLocalTime(new DateTime(2024, 1, 15, 14, 30, 0, DateTimeKind.Utc)));
+
+                // daylight time that ends on the month's last Sunday, in a month with four (25 October 2026): UTC+1 after it
+                time.SetTimeZone("Amsterdam, Berlin", null);
+                Assert.Equal(new DateTime(2026, 10, 28, 13, 0, 0), time.GetLocalTime(new DateTime(2026, 10, 28, 12, 0, 0, DateTimeKind.Utc)));
             }
             finally
             {

@@ -571,13 +571,15 @@ namespace PC600.Infrastructure.Services
             SetUTCTime( dtUtcEquivalent );
         }
 
+        // n is the week of the month, 1 to 5; 5 is the month's last such weekday, which may be its 4th
         private DateTime FindNthDay( int year, int month, int n, DayOfWeek day )
         {
             DateTime dtFirst = new DateTime( year, month, 1 );
+            DateTime nth;
 
             if ( dtFirst.DayOfWeek == day )
             {
-                return dtFirst.AddDays( ( n - 1 ) * 7 );
+                nth = dtFirst.AddDays( ( n - 1 ) * 7 );
             }
             else
             {
@@ -587,8 +589,9 @@ namespace PC600.Infrastructure.Services
                 int offset = ( (int)day - (int)dtFirst.DayOfWeek );
                 if ( offset < 0 ) offset += 7;
 
-                return dtFirst.AddDays( offset ).AddDays( ( n - 1 ) * 7 );
+                nth = dtFirst.AddDays( offset ).AddDays( ( n - 1 ) * 7 );
             }
+            return nth.Month == month ? nth : nth.AddDays( -7 );
         }
 
         public bool IsInDST( DateTime localDateTime )
