@@ -283,7 +283,8 @@ namespace PC600.WCF.Entities {
             return ProcessWcfRequestArray(() => Client.GetAllSupervisorOverrideCodes(), "Override Codes");
         }
         public ITransactionType GetTransactionTypeByID(int ID) {
-            return GetTransactionTypesByID(ID).FirstOrDefault();
+            // the full list comes back, or null when the connection check fails
+            return (GetTransactionTypesByID(ID) ?? new ITransactionType[0]).FirstOrDefault(t => t.TransactionTypeID == ID);
         }
         public ICustomMessage[] GetCustomMessagesByID(EntityIdentifier id, bool hostCreatedOnly, ICustomMessage[] clockCreated) {
             return ProcessWcfRequestArray(() => Client.GetAllCustomMessages(clockCreated), "Custom Messages");
@@ -498,10 +499,11 @@ namespace PC600.WCF.Entities {
             IEmployeeBenefit[] benefits = GetEmployeeBenefitsByID(ID);
             decimal returnVal = 0;
             // A null benefits array, which is returned when the connection check fails, is treated
-            // as empty. Balances are summed and formatted with two decimals, e.g. 1.5 plus 2.25
-            // gives "3.75".
+            // as empty. The list holds every employee's benefits; this employee's balances are
+            // summed and formatted with two decimals, e.g. 1.5 plus 2.25 gives "3.75".
             foreach (IEmployeeBenefit b in benefits ?? new IEmployeeBenefit[0]) {
-                returnVal += b.Balance;
+                if (b.EmployeeID == ID.ID)
+                    returnVal += b.Balance;
             }
 
             return returnVal.ToString("0.00");
