@@ -2499,21 +2499,21 @@ namespace PC600.DAL.Services
                     }
 
 
-                    // OrderBy then FirstOrDefault picks the earliest End before now, not the
-                    // latest. The same ordering picks the earliest Start after now.
+                    // The latest End before now, and the first Start after that End.
                     var prevEnd = lockouts
                         .Where(n => n.LockoutType == LockoutType.End && n.LockoutTime.TimeOfDay < currentPunchTime.TimeOfDay)
                         .OrderBy(n => n.LockoutTime)
-                        .FirstOrDefault();
+                        .LastOrDefault();
                     
                     var nextStart = lockouts
-                        .Where(n => n.LockoutType == LockoutType.Start && n.LockoutTime.TimeOfDay > currentPunchTime.TimeOfDay)
+                        .Where(n => n.LockoutType == LockoutType.Start && prevEnd != null && n.LockoutTime.TimeOfDay > prevEnd.LockoutTime.TimeOfDay)
                         .OrderBy(n => n.LockoutTime)
                         .FirstOrDefault();
 
 
-                    // retVal becomes true only when now lies between such an End and such a Start.
-                    // After the final inversion, that case returns false.
+                    // retVal becomes true only when now lies between that End and that Start, so no
+                    // Start has opened the day again since the End. After the final inversion, that
+                    // case returns false.
                     if (prevEnd != null && nextStart != null)
                     {
                         // ensure our times are _after_ our start time and _before_ our end time

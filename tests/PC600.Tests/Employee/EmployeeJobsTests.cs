@@ -77,7 +77,14 @@ namespace PC600.Tests.Employee
                 "<EnvironmentID>1</EnvironmentID><SupportedUserValidationTypes>3</SupportedUserValidationTypes><AllowAccess>true</AllowAccess><OverrideNextPunch>false</OverrideNextPunch></entity>";
         }
 
-        // employees 1-6 (one per test), supervisor 9 (PIN 9999); employee 3 is locked out for the rest of today
+        static string Lockout(int id, int employeeId, DateTime day, int hour, int type)
+        {
+            return "<entity><LockoutID>" + id + "</LockoutID><EmployeeID>" + employeeId + "</EmployeeID><LockoutDate>" + day.ToString("s") + "</LockoutDate><LockoutTime>" +
+                day.AddHours(hour).ToString("s") + "</LockoutTime><LockoutType>" + type + "</LockoutType></entity>";
+        }
+
+        // employees 1-7 (one per test), supervisor 9 (PIN 9999); employee 3 is locked out for the rest of today,
+        // employee 7 may punch from 8 to 10, 11 to 12 and 13 to 17 (Start 1, End 2)
         void Load()
         {
             DateTime today = RootWorkItem.Services.Get<ITimeService>().CurrentTime.Date;
@@ -87,10 +94,12 @@ namespace PC600.Tests.Employee
                 "<table name=\"TransactionTypes\"><entity><TransactionTypeID>0</TransactionTypeID><TransactionTypeDisplay>Punch</TransactionTypeDisplay></entity><entity><TransactionTypeID>1</TransactionTypeID><TransactionTypeDisplay>Transfer</TransactionTypeDisplay></entity></table>",
                 "<table name=\"Environments\"><entity><EnvironmentID>1</EnvironmentID><InAudioCueID>0</InAudioCueID><OutAudioCueID>0</OutAudioCueID><LanguageCultureName>en-us</LanguageCultureName><InMessage>Welcome</InMessage><OutMessage>Goodbye</OutMessage><UseRanges>false</UseRanges></entity></table>",
                 "<table name=\"Employees\">" + Emp(1, "1111", "0000000001", 1, "Ann") + Emp(2, "2222", "0000000002", 1, "Bob") + Emp(3, "3333", "0000000003", 1, "Cara") +
-                    Emp(4, "4444", "0000000004", 1, "Dan") + Emp(5, "5555", "0000000005", 1, "Eve") + Emp(6, "6666", "0000000006", 1, "Fay") + Emp(9, "9999", "0000000009", 2, "Sue") + "</table>",
+                    Emp(4, "4444", "0000000004", 1, "Dan") + Emp(5, "5555", "0000000005", 1, "Eve") + Emp(6, "6666", "0000000006", 1, "Fay") + Emp(7, "7777", "0000000007", 1, "Gil") +
+                    Emp(9, "9999", "0000000009", 2, "Sue") + "</table>",
                 "<table name=\"EmployeeAllowedDepartments\"><entity><EmployeeID>5</EmployeeID><DepartmentID>1</DepartmentID></entity><entity><EmployeeID>5</EmployeeID><DepartmentID>2</DepartmentID></entity></table>",
                 "<table name=\"Lockouts\"><entity><LockoutID>1</LockoutID><EmployeeID>3</EmployeeID><LockoutDate>" + today.ToString("s") + "</LockoutDate><LockoutTime>" +
-                    today.AddSeconds(86399).ToString("s") + "</LockoutTime><LockoutType>1</LockoutType></entity></table>",
+                    today.AddSeconds(86399).ToString("s") + "</LockoutTime><LockoutType>1</LockoutType></entity>" + Lockout(2, 7, today, 8, 1) + Lockout(3, 7, today, 10, 2) +
+                    Lockout(4, 7, today, 11, 1) + Lockout(5, 7, today, 12, 2) + Lockout(6, 7, today, 13, 1) + Lockout(7, 7, today, 17, 2) + "</table>",
                 "<table name=\"WorkedHours\"><entity><EmployeeID>1</EmployeeID><HoursThisPeriod>12.5</HoursThisPeriod><HoursLastPeriod>38.5</HoursLastPeriod><AsOf>" + today.ToString("s") + "</AsOf></entity></table>");
             Data.GetSystemInfo().SupportedUserValidationTypes = (int)(UserValidationTypes.PIN | UserValidationTypes.ProxBadge);
         }
@@ -209,6 +218,23 @@ namespace PC600.Tests.Employee
             Assert.IsType<UserConfirmationView>(View);
             Assert.True(Until(() => Punches(3) == before + 1));
             Assert.Equal(9, Data.GetPunchesByID(3).OrderBy(p => p.TransactionID).Last().SupervisorOverrideID);
+
+            // at 11:30, after the day's second Start, employee 7 punches; at 12:30, after the second End, he is locked out
+            var time = RootWorkItem.Services.Get<ITimeService>();
+            DateTime today = time.CurrentTime.Date;
+            try
+            {
+                time.CurrentTime = today.AddHours(11.5);
+                Punch("7777");
+                Assert.IsType<UserConfirmationView>(View);
+                time.CurrentTime = today.AddHours(12.5);
+                Punch("7777");
+                Assert.IsType<UserLockoutView>(View);
+            }
+            finally
+            {
+                OpenNETCF.WindowsCE.DateTimeHelper.SystemTime = DateTime.UtcNow;
+            }
         }
 
         [Fact]
