@@ -582,20 +582,23 @@ namespace PC600.DAL.Services
             // anything recorded before midnight on the 1st is removed.
             DateTime cutoffDate = DateTime.Today.AddDays(-1 * maxAgeInDays);
 
-            // The date is formatted with the current culture into a literal, so parsing it depends
-            // on the device's locale.
-            string queryText = string.Format("DELETE FROM Punches WHERE RecordedOn < '{0}'",
-                cutoffDate);
+            // The date goes in as a parameter, so the device's locale does not matter.
+            string queryText = "DELETE FROM Punches WHERE RecordedOn < @cutoffDate";
 
             // Delete it
             SqlCeCommand cmd = new SqlCeCommand(queryText, cn);
+            cmd.Parameters.AddWithValue("@cutoffDate", cutoffDate);
             try
             {
-                string querytext = string.Format("SELECT COUNT(TransactionID) AS Expr1 FROM Punches WHERE RecordedOn < '{0}'",
-                cutoffDate);
+                string querytext = "SELECT COUNT(TransactionID) AS Expr1 FROM Punches WHERE RecordedOn < @cutoffDate";
                 // The count is checked first so the delete runs only when old rows exist. With
                 // none, 0 is returned without executing the delete.
-                int count = Convert.ToInt32(ExecuteScalar(querytext, cn));
+                int count;
+                using (SqlCeCommand countCmd = new SqlCeCommand(querytext, cn))
+                {
+                    countCmd.Parameters.AddWithValue("@cutoffDate", cutoffDate);
+                    count = Convert.ToInt32(countCmd.ExecuteScalar());
+                }
                 if (count > 0)
                 {
                     rowsAffected = cmd.ExecuteNonQuery();
