@@ -77,7 +77,7 @@ namespace PC600.Tests.Employee
                 "<EnvironmentID>1</EnvironmentID><SupportedUserValidationTypes>3</SupportedUserValidationTypes><AllowAccess>true</AllowAccess><OverrideNextPunch>false</OverrideNextPunch></entity>";
         }
 
-        static string Lockout(int id, int employeeId, DateTime day, int hour, int type)
+        static string Lockout(int id, int employeeId, DateTime day, double hour, int type)
         {
             return "<entity><LockoutID>" + id + "</LockoutID><EmployeeID>" + employeeId + "</EmployeeID><LockoutDate>" + day.ToString("s") + "</LockoutDate><LockoutTime>" +
                 day.AddHours(hour).ToString("s") + "</LockoutTime><LockoutType>" + type + "</LockoutType></entity>";
@@ -97,8 +97,7 @@ namespace PC600.Tests.Employee
                     Emp(4, "4444", "0000000004", 1, "Dan") + Emp(5, "5555", "0000000005", 1, "Eve") + Emp(6, "6666", "0000000006", 1, "Fay") + Emp(7, "7777", "0000000007", 1, "Gil") +
                     Emp(9, "9999", "0000000009", 2, "Sue") + "</table>",
                 "<table name=\"EmployeeAllowedDepartments\"><entity><EmployeeID>5</EmployeeID><DepartmentID>1</DepartmentID></entity><entity><EmployeeID>5</EmployeeID><DepartmentID>2</DepartmentID></entity></table>",
-                "<table name=\"Lockouts\"><entity><LockoutID>1</LockoutID><EmployeeID>3</EmployeeID><LockoutDate>" + today.ToString("s") + "</LockoutDate><LockoutTime>" +
-                    today.AddSeconds(86399).ToString("s") + "</LockoutTime><LockoutType>1</LockoutType></entity>" + Lockout(2, 7, today, 8, 1) + Lockout(3, 7, today, 10, 2) +
+                "<table name=\"Lockouts\">" + Lockout(1, 3, today, 86399 / 3600.0, 1) + Lockout(2, 7, today, 8, 1) + Lockout(3, 7, today, 10, 2) +
                     Lockout(4, 7, today, 11, 1) + Lockout(5, 7, today, 12, 2) + Lockout(6, 7, today, 13, 1) + Lockout(7, 7, today, 17, 2) + "</table>",
                 "<table name=\"WorkedHours\"><entity><EmployeeID>1</EmployeeID><HoursThisPeriod>12.5</HoursThisPeriod><HoursLastPeriod>38.5</HoursLastPeriod><AsOf>" + today.ToString("s") + "</AsOf></entity></table>");
             Data.GetSystemInfo().SupportedUserValidationTypes = (int)(UserValidationTypes.PIN | UserValidationTypes.ProxBadge);

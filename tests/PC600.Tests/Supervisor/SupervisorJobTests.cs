@@ -100,17 +100,23 @@ namespace PC600.Tests.Supervisor
                     HostTables.Load(Tables.Concat(new[] { "<table name=\"Lockouts\"><entity><LockoutID>1</LockoutID><EmployeeID>102</EmployeeID><LockoutDate>" +
                         Get<ITimeService>().CurrentTime.Date.ToString("s") + "</LockoutDate><LockoutTime>2000-01-01T00:01:00</LockoutTime><LockoutType>2</LockoutType></entity></table>" }).ToArray());
                     Pump();
-                    Get<IDefaultPresenter>().RequestDeviceSupervisor();
-                    Pump();
-                    Get<IPINPresenter>().PINEntered("9999", UserValidationTypes.PIN);
-                    Pump();
-                    Assert.IsType<EmployeeListView>(CurrentView);
+                    SupervisorIn();
                     job();
                 }
             };
             ShellStart.Start(program, true);
             if (program.Error != null)
                 ExceptionDispatchInfo.Capture(program.Error).Throw();
+        }
+
+        // Supervisor on the home screen, then Sue's PIN: the employee list
+        static void SupervisorIn()
+        {
+            Get<IDefaultPresenter>().RequestDeviceSupervisor();
+            Pump();
+            Get<IPINPresenter>().PINEntered("9999", UserValidationTypes.PIN);
+            Pump();
+            Assert.IsType<EmployeeListView>(CurrentView);
         }
 
         // the list view's tap on an employee
@@ -199,10 +205,7 @@ namespace PC600.Tests.Supervisor
                 Assert.Equal(time.ToString("ddd %M/%d/yy"), shown());
                 list.OnScreenTimeout();
                 Pump();
-                Get<IDefaultPresenter>().RequestDeviceSupervisor();
-                Pump();
-                Get<IPINPresenter>().PINEntered("9999", UserValidationTypes.PIN);
-                Pump();
+                SupervisorIn();
                 Pick(101);
                 Admin.PunchListRequested();
                 Pump();
